@@ -141,6 +141,7 @@ namespace MeldeVex
                 root.AppendChild(element_to_add);
             }
 
+            Directory.CreateDirectory(AppDataPath + @"\WeldaRia");
             xmlDoc.Save(xmlFileName);
 
 

@@ -2,6 +2,11 @@ using Northwoods.Go;
 
 namespace MeldeVex
 {
+    /// <summary>
+    /// Direction of a link: downlink from the master side, or uplink towards it.
+    /// </summary>
+    public enum link_dir { DL, UL }
+
 	/// <summary>
 	/// Summary description for ARLLink.
 	/// </summary>

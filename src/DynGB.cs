@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Iocomp.Classes;
 using Iocomp.Instrumentation.Plotting;
 using Iocomp.Instrumentation.Standard;
+using Label = System.Windows.Forms.Label;
 
 namespace MeldeVex
 {

@@ -54,7 +54,6 @@ namespace MeldeVex
     
         public FirmwareUpgradeDSPDownload()
         {
-            FrmMy = FrmMy;
             InitializeComponent();
         }
 

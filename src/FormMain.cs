@@ -274,7 +274,7 @@ namespace MeldeVex
         private float mygravfieldY = -0.40f;
         protected override bool IsFixed(GoLayoutForceDirectedNode pNode)
         {
-            ARLIconicNode ARLNode = (ARLIconicNode)(object)pNode.GoObject;
+            ARLIconicNode ARLNode = pNode.GoObject as ARLIconicNode;
             if (ARLNode != null)
             {
                 return ARLNode.IsMaster;

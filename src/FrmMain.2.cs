@@ -78,8 +78,8 @@ namespace MeldeVex
             if (dr == DialogResult.Yes)
             {
 
-                command_buffer[0] = CMD_TYPE_HOST_SET_SYSTEM;
-                command_buffer[1] = SET_PARAM_CMD_ID;
+                command_buffer[0] = SET_LOCAL_NODE;
+                command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
                 command_buffer[2] = MAX_DOWNSTREAM_NODES;
 
                 SendReceiveUSBTransaction();
@@ -89,10 +89,10 @@ namespace MeldeVex
 
         public void SetLocalSystemNetworkTypeManaged()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_SYSTEM;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_NETWORK_TYPE;
-            command_buffer[3] = NETWORK_TYPE_MASTER;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_NETWORK_TYPE;
+            command_buffer[3] = SET_LOCAL_NODE_SYSTEM_NETWORK_TYPE_MANAGED;
 
             SendReceiveUSBTransaction();
 
@@ -100,8 +100,8 @@ namespace MeldeVex
 
         public void GetMSPGUIDandFirmwareVersion()
         {
-            command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-            command_buffer[1] = GET_PARAM_CMD_ID;
+            command_buffer[0] = GET_LOCAL_NODE;
+            command_buffer[1] = GET_LOCAL_NODE_SYSTEM;
             command_buffer[2] = GET_GUID_AND_FIRMWARE_VERSION;
 
             SendReceiveUSBTransaction();
@@ -110,9 +110,9 @@ namespace MeldeVex
 
         public void GetLocalSystemTemperature()
         {
-            command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-            command_buffer[1] = GET_PARAM_CMD_ID;
-            command_buffer[2] = GET_MSP_TEMPERATURE;
+            command_buffer[0] = GET_LOCAL_NODE;
+            command_buffer[1] = GET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = GET_LOCAL_NODE_SYSTEM_TEMPERATURE;
 
             SendReceiveUSBTransaction();
 
@@ -128,91 +128,91 @@ namespace MeldeVex
 
         public void GetLocalSystemPoll(byte PollNo)
         {
-            command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-            command_buffer[1] = GET_PARAM_CMD_ID;
-            command_buffer[2] = GET_POLL_DATA;
+            command_buffer[0] = GET_LOCAL_NODE;
+            command_buffer[1] = GET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = GET_LOCAL_NODE_SYSTEM_POLL;
             command_buffer[3] = PollNo;
             SendReceiveUSBTransaction();
         }
 
         public void GetLocalSystemUCC()
         {
-            command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-            command_buffer[1] = GET_PARAM_CMD_ID;
-            command_buffer[2] = GET_UCC_DATA;
+            command_buffer[0] = GET_LOCAL_NODE;
+            command_buffer[1] = GET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = GET_LOCAL_NODE_SYSTEM_UCC_BUFFER;
 
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalSystemUCCReset()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_PARAMETER;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_UCC_MODULE_RESET;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_RESET_UCC;
             SendReceiveUSBTransaction();
         }
 
 
         public void SetLocalRadioTXChannel1UP()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_NETWORK_CHANNEL;
-            command_buffer[3] = TX_CHANNEL_1;
-            command_buffer[4] = CHANNEL_UP;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_TX_CHANNEL;
+            command_buffer[3] = SET_LOCAL_NODE_RADIO_TX_CHANNEL1;
+            command_buffer[4] = SET_LOCAL_NODE_RADIO_TX_CHANNEL1_UP;
 
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalRadioTXChannel1DN()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_NETWORK_CHANNEL;
-            command_buffer[3] = TX_CHANNEL_1;
-            command_buffer[4] = CHANNEL_DOWN;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_TX_CHANNEL;
+            command_buffer[3] = SET_LOCAL_NODE_RADIO_TX_CHANNEL1;
+            command_buffer[4] = SET_LOCAL_NODE_RADIO_TX_CHANNEL1_DN;
             SendReceiveUSBTransaction();
 
         }
 
         public void SetLocalRadioTXChannel2UP()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_NETWORK_CHANNEL;
-            command_buffer[3] = TX_CHANNEL_2;
-            command_buffer[4] = CHANNEL_UP;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_TX_CHANNEL;
+            command_buffer[3] = SET_LOCAL_NODE_RADIO_TX_CHANNEL2;
+            command_buffer[4] = SET_LOCAL_NODE_RADIO_TX_CHANNEL2_UP;
             SendReceiveUSBTransaction();
 
         }
 
         public void SetLocalRadioTXChannel2DN()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_NETWORK_CHANNEL;
-            command_buffer[3] = TX_CHANNEL_2;
-            command_buffer[4] = CHANNEL_DOWN;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_TX_CHANNEL;
+            command_buffer[3] = SET_LOCAL_NODE_RADIO_TX_CHANNEL2;
+            command_buffer[4] = SET_LOCAL_NODE_RADIO_TX_CHANNEL2_DN;
             SendReceiveUSBTransaction();
 
         }
 
         public void SetLocalRadioRXChannelUP()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_UCC_CHANNEL;
-            command_buffer[3] = CHANNEL_UP;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_RX_CHANNEL;
+            command_buffer[3] = SET_LOCAL_NODE_RADIO_RX_CHANNEL_UP;
             SendReceiveUSBTransaction();
 
         }
 
         public void SetLocalRadioRXChannelDN()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_UCC_CHANNEL;
-            command_buffer[3] = CHANNEL_DOWN;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_RX_CHANNEL;
+            command_buffer[3] = SET_LOCAL_NODE_RADIO_RX_CHANNEL_DN;
             SendReceiveUSBTransaction();
 
 
@@ -220,8 +220,8 @@ namespace MeldeVex
 
         public void SetLocalRadioUCCChannelUP()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
             command_buffer[2] = SET_RADIO_UCC_CHANNEL;
             // The new channel is the displayed value plus one, so the display must be current
             // first. The byte cast wraps, so 255 + 1 is sent as 0.
@@ -233,8 +233,8 @@ namespace MeldeVex
 
         public void SetLocalRadioUCCChannelDN()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
             command_buffer[2] = SET_RADIO_UCC_CHANNEL;
             // Minus one from the display; a display of 0 wraps to 255 in the byte cast.
             command_buffer[3] = (byte)(sevenSegmentIntegerUCC_master.Value.AsInteger - 1);
@@ -244,9 +244,9 @@ namespace MeldeVex
 
         public void SetLocalRadioPAPowerUP()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_LO_POWER;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_PA_POWER;
             // Plus one from the displayed PA power; the factory test methods refresh the display
             // before calling this.
             command_buffer[3] = (byte)(sevenSegmentIntegerPApower.Value.AsInteger + 1);
@@ -255,9 +255,9 @@ namespace MeldeVex
 
         public void SetLocalRadioPAPowerDN()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_LO_POWER;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_PA_POWER;
             // Minus one from the displayed PA power; 0 wraps to 255 in the byte cast.
             command_buffer[3] = (byte)(sevenSegmentIntegerPApower.Value.AsInteger - 1);
             SendReceiveUSBTransaction();
@@ -265,9 +265,9 @@ namespace MeldeVex
 
         public void SetLocalRadioChannelSelectMode(byte mode)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_CHANNEL_SELECT_MODE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_CHANNEL_SEL_MODE;
             command_buffer[3] = mode;
             SendReceiveUSBTransaction();
 
@@ -275,24 +275,24 @@ namespace MeldeVex
 
         public void SetLocalRadioALORescan()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_ALO_RESCAN;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_ALO_RESCAN;
             SendReceiveUSBTransaction();
         }
 
         public void SendOperatingModeCommand(byte mode)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_PARAMETER;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_MSP_MODE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_OP_MODE;
 
             switch (mode)
             {
-                case FlightMode: command_buffer[3] = FlightMode; break;
-                case ScanMode: command_buffer[3] = ScanMode; break;
-                case PassThruMode: command_buffer[3] = PassThruMode; break;
-                case HighPowerMode: command_buffer[3] = HighPowerMode; break;
+                case OPMODE_MASTER: command_buffer[3] = OPMODE_MASTER; break;
+                case OPMODE_SPECTRUM_ANALYZER: command_buffer[3] = OPMODE_SPECTRUM_ANALYZER; break;
+                case OPMODE_RELAY: command_buffer[3] = OPMODE_RELAY; break;
+                case OPMODE_SET_UP: command_buffer[3] = OPMODE_SET_UP; break;
             }
 
             SendReceiveUSBTransaction();
@@ -335,27 +335,27 @@ namespace MeldeVex
 
         public void SetClearUCCbuffer()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_PARAMETER;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = CLEAR_UCC_BUFFER;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_RESET_UCC;
 
             SendReceiveUSBTransaction();
         }
 
         public void GetMSPConfigInfo()
         {
-            command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-            command_buffer[1] = GET_PARAM_CMD_ID;
-            command_buffer[2] = GET_CONFIG_INFO;
+            command_buffer[0] = GET_LOCAL_NODE;
+            command_buffer[1] = GET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = GET_LOCAL_NODE_SYSTEM_MSP_CONFIG;
 
             SendReceiveUSBTransaction();
         }
 
         public void GetDSPFWVersion()
         {
-            command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-            command_buffer[1] = GET_PARAM_CMD_ID;
-            command_buffer[2] = GET_DSP_FW_VERSION;
+            command_buffer[0] = GET_LOCAL_NODE;
+            command_buffer[1] = GET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = GET_LOCAL_NODE_SYSTEM_DSP_FW_VER;
 
             SendReceiveUSBTransaction();
         }
@@ -364,9 +364,9 @@ namespace MeldeVex
         {
             if (myDeviceDetected)
             {
-                command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-                command_buffer[1] = GET_RADIO_CMD_ID;
-                command_buffer[2] = GET_RADIO_FEM_GAIN;
+                command_buffer[0] = GET_LOCAL_NODE;
+                command_buffer[1] = GET_LOCAL_NODE_RADIO;
+                command_buffer[2] = GET_LOCAL_NODE_RADIO_FEM_GAIN;
 
                 SendReceiveUSBTransaction();
 
@@ -382,9 +382,9 @@ namespace MeldeVex
         {
             if (myDeviceDetected)
             {
-                command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-                command_buffer[1] = GET_RADIO_CMD_ID;
-                command_buffer[2] = GET_RADIO_ANT_SEL_MODE;
+                command_buffer[0] = GET_LOCAL_NODE;
+                command_buffer[1] = GET_LOCAL_NODE_RADIO;
+                command_buffer[2] = GET_LOCAL_NODE_RADIO_ANT_SEL_MODE;
 
                 SendReceiveUSBTransaction();
 
@@ -396,78 +396,78 @@ namespace MeldeVex
 
         public void GetLocalRadioCurrentAnt()
         {
-            command_buffer[0] = CMD_TYPE_HOST_GET_PARAMETER;
-            command_buffer[1] = GET_RADIO_CMD_ID;
-            command_buffer[2] = GET_RADIO_ANT_SEL;
+            command_buffer[0] = GET_LOCAL_NODE;
+            command_buffer[1] = GET_LOCAL_NODE_RADIO;
+            command_buffer[2] = GET_LOCAL_NODE_RADIO_CURRENT_ANT;
 
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalRadioTXOFF()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_TX_MODE_OFF;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_TX_OFF;
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalRadioTXON()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_TX_MODE_ON;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_TX_ON;
             SendReceiveUSBTransaction();
 
         }
 
         public void SetLocalRadioFEMGain(byte gain)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_FEM_GAIN;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_FEM_GAIN;
             command_buffer[3] = gain;
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalRadioModulationCW()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_MOD_CW;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_MOD_CW;
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalRadioModulationPackets()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_MOD_PACKETS;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_MOD_PACKETS;
             SendReceiveUSBTransaction();
         }
 
         public void SetLocaRadioModulationFHSS()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_MOD_FHSS;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_FHSS;
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalRadioAntenna(byte ant)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
             // 1 selects antenna 1; every other value selects antenna 2.
-            if (ant == 1) command_buffer[2] = SET_RADIO_ANT_1_MODE; else command_buffer[2] = SET_RADIO_ANT_2_MODE;
+            if (ant == 1) command_buffer[2] = SET_LOCAL_NODE_RADIO_ANT1; else command_buffer[2] = SET_LOCAL_NODE_RADIO_ANT2;
 
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalRadioTXEnable(byte mode)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
-            command_buffer[2] = SET_RADIO_TX_ENABLE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_TXENABLE;
             command_buffer[3] = mode;
             SendReceiveUSBTransaction();
 
@@ -475,17 +475,17 @@ namespace MeldeVex
 
         public void SetLocaRadioRXRescan()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_RADIO_CMD_ID;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_RADIO;
             command_buffer[2] = MAX_DOWNSTREAM_NODES;
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalAudioInputGain()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_AUDIO;
-            command_buffer[1] = SET_AUDIO_CMD_ID;
-            command_buffer[2] = SET_AUDIO_INPUT_GAIN;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_AUDIO;
+            command_buffer[2] = SET_LOCAL_NODE_AUDIO_INPUT_GAIN;
             // The slider value is sent as one byte, so values above 255 wrap.
             command_buffer[3] = (byte)(sliderMasterAudioGain.Value.AsInteger);
             SendReceiveUSBTransaction();
@@ -493,18 +493,18 @@ namespace MeldeVex
 
         public void SetLocalAudioOutputGain()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_AUDIO;
-            command_buffer[1] = SET_AUDIO_CMD_ID;
-            command_buffer[2] = SET_AUDIO_OUTPUT_GAIN;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_AUDIO;
+            command_buffer[2] = SET_LOCAL_NODE_AUDIO_OUTPUT_GAIN;
             command_buffer[3] = (byte)(sliderAudioVolume.Value.AsInteger);
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalAudioDelay()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_AUDIO;
-            command_buffer[1] = SET_AUDIO_CMD_ID;
-            command_buffer[2] = SET_AUDIO_CHANNEL_AUDIO_DELAY;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_AUDIO;
+            command_buffer[2] = SET_LOCAL_NODE_AUDIO_DELAY;
             // The device takes half the slider value, for example a slider at 40 sends 20.
             command_buffer[3] = (byte)(sliderAudioDelay.Value.AsInteger / 2);
             SendReceiveUSBTransaction();
@@ -512,9 +512,9 @@ namespace MeldeVex
 
         public void SetLocalAudioAGC()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_AUDIO;
-            command_buffer[1] = SET_AUDIO_CMD_ID;
-            command_buffer[2] = SET_AUDIO_CHANNEL_AGC;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_AUDIO;
+            command_buffer[2] = SET_LOCAL_NODE_AUDIO_AGC;
 
             // The switch state is read here, so it must be set before this call. The label text
             // follows it.
@@ -534,9 +534,9 @@ namespace MeldeVex
 
         public void SetLocalAudioMute()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_AUDIO;
-            command_buffer[1] = SET_AUDIO_CMD_ID;
-            command_buffer[2] = SET_AUDIO_CHANNEL_MUTE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_AUDIO;
+            command_buffer[2] = SET_LOCAL_NODE_AUDIO_MUTE;
 
             // The blinking mute LED follows the switch, and the byte sent is 1 for muted, 0 for
             // unmuted.
@@ -560,9 +560,9 @@ namespace MeldeVex
 
         public void SetLocalAudioOutMode(byte type)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_AUDIO;
-            command_buffer[1] = SET_AUDIO_CMD_ID;
-            command_buffer[2] = SET_AUDIO_CHANNEL_OUT_MODE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_AUDIO;
+            command_buffer[2] = SET_LOCAL_NODE_AUDIO_OUT_MODE;
             command_buffer[3] = type;
 
             SendReceiveUSBTransaction();
@@ -570,9 +570,9 @@ namespace MeldeVex
 
         public void SetLocalAudioMode(byte mode)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_AUDIO;
-            command_buffer[1] = SET_AUDIO_CMD_ID;
-            command_buffer[2] = SET_AUDIO_CHANNEL_AUDIO_MODE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_AUDIO;
+            command_buffer[2] = SET_LOCAL_NODE_AUDIO_MODE;
             command_buffer[3] = mode;
 
             SendReceiveUSBTransaction();
@@ -580,9 +580,9 @@ namespace MeldeVex
 
         public void SetLocalSystemSecurity(byte type)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_SYSTEM;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_SYSTEM_SECURITY;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_NETWORK_SECURITY;
             command_buffer[3] = type;
 
             SendReceiveUSBTransaction();
@@ -590,18 +590,18 @@ namespace MeldeVex
 
         public void SetLocalSystemMSPFirmwareUpdateMode()
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_SYSTEM;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = ENTER_BSL_MODE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_MSP_FIRMWARE_UPDATE_MODE;
 
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalSystemALO(byte mode)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_SYSTEM;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_SYSTEM_ALO;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_ALO;
             command_buffer[3] = mode;
 
             SendReceiveUSBTransaction();
@@ -609,19 +609,19 @@ namespace MeldeVex
 
         public void SetLocalSystemALOThreshold(byte threshold)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_SYSTEM;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_SYSTEM_ALO;
-            command_buffer[3] = SET_SYSTEM_ALO_THRESHOLD;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_ALO;
+            command_buffer[3] = SET_LOCAL_NODE_SYSTEM_ALO_THRESHOLD;
             command_buffer[4] = threshold;
             SendReceiveUSBTransaction();
         }
 
         public void SetLocalSystemTXDiversity(bool state)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_SYSTEM;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_TX_DIVERSITY_MODE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_TX_DIVERSITY;
             // The flag is sent as a single byte, 1 or 0.
             if (state) command_buffer[3] = 1; else command_buffer[3] = 0;
 
@@ -630,9 +630,9 @@ namespace MeldeVex
 
         public void SetLocalSystemRXDiversity(bool state)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_SYSTEM;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_RX_DIVERSITY_MODE;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_RX_DIVERSITY;
             if (state) command_buffer[3] = 1; else command_buffer[3] = 0;
 
 
@@ -649,8 +649,8 @@ namespace MeldeVex
 
             node_id.net_id = Convert.ToByte(temp);
 
-            command_buffer[0] = CMD_TYPE_HOST_NETWORK_ID;
-            command_buffer[1] = MANAGED_NETWORK_DEVICE_ALL_64BIT_ADDRESS;
+            command_buffer[0] = SET_NETWORK_NODE;
+            command_buffer[1] = SET_NETWORK_NODE_ASSIGN_NODE_ID;
 
             // Each chained assignment writes the value to both the local node table and the
             // outgoing command, so the two always agree.
@@ -710,17 +710,17 @@ namespace MeldeVex
                 if (temp_node_id == BROADCAST_NODE_ADDRESS || temp_node_id == 0)
                 {
                     temp_node_id = 0;
-                    command_buffer[0] = CMD_TYPE_HOST_SET_PARAMETER;
-                    command_buffer[1] = SET_PARAM_CMD_ID;
-                    command_buffer[2] = SET_DSP_POLL_LIST;
+                    command_buffer[0] = SET_LOCAL_NODE;
+                    command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+                    command_buffer[2] = SET_LOCAL_NODE_SYSTEM_POLL_LIST;
                 }
                 else
                 {
-                    command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+                    command_buffer[0] = SET_NETWORK_NODE;
                     // Any other node gets the list forwarded over the network, addressed by this
                     // value as a byte.
                     command_buffer[1] = (byte)temp_node_id;
-                    command_buffer[2] = HOST_TO_NETWORK_SET_PARAMETER;
+                    command_buffer[2] = SET_NETWORK_NODE_UPDATE_DSP_LIST;
                 }
 
                 // List entries start at command byte 3, one byte per downstream node, each
@@ -736,19 +736,19 @@ namespace MeldeVex
 
         private void PollNetworkDevice(int poll_no)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             // Addresses whichever node current_polled_node points at, so the caller must set that
             // index first.
             command_buffer[1] = net_db[current_polled_node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_GET_PARAMETER;
+            command_buffer[2] = SET_NETWORK_NODE_POLL;
 
             switch (poll_no)
             {
-                case POLL_ONE:
-                    command_buffer[3] = GET_POLL_DATA1;
+                case SET_NETWORK_NODE_POLL_1:
+                    command_buffer[3] = SET_NETWORK_NODE_POLL_1;
                     break;
-                case POLL_TWO:
-                    command_buffer[3] = GET_POLL_DATA2;
+                case SET_NETWORK_NODE_POLL_2:
+                    command_buffer[3] = SET_NETWORK_NODE_POLL_2;
                     break;
             }
 
@@ -757,7 +757,7 @@ namespace MeldeVex
 
         public void SetNetworkAudioGain(int audio_volume, int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = 4;
             command_buffer[3] = 1;
@@ -776,7 +776,7 @@ namespace MeldeVex
 
         public void SetNetworkDelayMode(int DelayMode, int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
             command_buffer[2] = 4;
             command_buffer[3] = 5;
@@ -795,7 +795,7 @@ namespace MeldeVex
             // The requested mode is recorded before the switch, even for values other than 1 to 3.
             net_db[node].target_audio_out_mode = Mode;
 
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = 4;
             command_buffer[3] = 4;
@@ -803,13 +803,13 @@ namespace MeldeVex
             switch (Mode)
             {
                 case 1:
-                    command_buffer[4] = MIC_MODE;
+                    command_buffer[4] = SET_NETWORK_NODE_AUDIO_OUT_LEFT_AND_RIGHT;
                     break;
                 case 2:
-                    command_buffer[4] = SPEAKER_MODE;
+                    command_buffer[4] = SET_NETWORK_NODE_AUDIO_OUT_LEFT;
                     break;
                 case 3:
-                    command_buffer[4] = SPEAKER_MIC_MODE;
+                    command_buffer[4] = SET_NETWORK_NODE_AUDIO_OUT_RIGHT;
                     break;
             }
             SendReceiveUSBTransaction();
@@ -824,7 +824,7 @@ namespace MeldeVex
         {
             // The target delay is recorded before the send, whatever its outcome.
             net_db[node].target_audio_delay = audio_delay;
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = 4;
             command_buffer[3] = 2;
@@ -840,9 +840,9 @@ namespace MeldeVex
 
         public void SetNetworkPAPowerUP(int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = 1;
 
             SendReceiveUSBTransaction();
@@ -850,9 +850,9 @@ namespace MeldeVex
 
         public void SetNetworkPAPowerDN(int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = 2;
 
             SendReceiveUSBTransaction();
@@ -860,9 +860,9 @@ namespace MeldeVex
 
         public void SetNetworkTXEnable(bool Enabled, int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = 6;
             if (Enabled) command_buffer[4] = 1; else command_buffer[4] = 0;
 
@@ -871,20 +871,20 @@ namespace MeldeVex
 
         public void SetNetworkTXChanUP(byte TXchan, int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
-            command_buffer[3] = SET_TX_CHANNEL_UP;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_TX_CHAN_UP;
             command_buffer[4] = TXchan;
             SendReceiveUSBTransaction();
 
         }
         public void SetNetworkTXChanDOWN(byte TXchan, int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
-            command_buffer[3] = SET_TX_CHANNEL_DOWN;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_TX_CHAN_DOWN;
             command_buffer[4] = TXchan;
             SendReceiveUSBTransaction();
 
@@ -892,9 +892,9 @@ namespace MeldeVex
 
         public void SetNetworkReScan(int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = 5;
             SendReceiveUSBTransaction();
 
@@ -902,20 +902,20 @@ namespace MeldeVex
 
         public void SetNetworkALO_OFF(int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_SYSTEM;
-            command_buffer[3] = ALO_DISABLED;
+            command_buffer[2] = SET_NETWORK_NODE_ALO;
+            command_buffer[3] = SET_NETWORK_NODE_ALO_OFF;
             SendReceiveUSBTransaction();
 
         }
 
         public void SetNetworkALO_ON(int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_SYSTEM;
-            command_buffer[3] = ALO_ENABLED;
+            command_buffer[2] = SET_NETWORK_NODE_ALO;
+            command_buffer[3] = SET_NETWORK_NODE_ALO_ON;
             SendReceiveUSBTransaction();
 
         }
@@ -925,10 +925,10 @@ namespace MeldeVex
             // The target threshold is stored per node, and the per-node pending flag is set after
             // the send.
             net_db[node].target_ALO_threshold = thresh;
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_SYSTEM;
-            command_buffer[3] = SET_SYSTEM_ALO_THRESHOLD;
+            command_buffer[2] = SET_NETWORK_NODE_ALO;
+            command_buffer[3] = SET_NETWORK_NODE_ALO_THRESHOLD;
             command_buffer[4] = thresh;
 
             SendReceiveUSBTransaction();
@@ -942,20 +942,20 @@ namespace MeldeVex
 
         public void SetNetworkALO_RescanRequest(int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_SYSTEM;
-            command_buffer[3] = ALO_RESCAN;
+            command_buffer[2] = SET_NETWORK_NODE_ALO;
+            command_buffer[3] = SET_NETWORK_NODE_ALO_RESCAN_REQUEST;
             SendReceiveUSBTransaction();
 
         }
 
         public void SetNetworkRSAScanRequest(int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
-            command_buffer[3] = RSA_SCAN_REQUEST;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_RSA_SCAN;
             SendReceiveUSBTransaction();
             // While this flag is set, PollActiveNodes skips this node. AssignNetID clears it.
             net_db[node].RSAScanRequestPending = true;
@@ -965,9 +965,9 @@ namespace MeldeVex
 
         public void SetNetworkChannelSelectMode(int node, int mode)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = 8;
             command_buffer[4] = (byte)mode;
             SendReceiveUSBTransaction();
@@ -976,19 +976,19 @@ namespace MeldeVex
 
         public void SetNetworkResetParams(int node)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_RADIO_RESET;
-            command_buffer[3] = RADIO_RESET_PARAMETERS;
+            command_buffer[2] = SET_NETWORK_NODE_SYSTEM;
+            command_buffer[3] = SET_NETWORK_NODE_SYSTEM_RESET_PARAMS;
             SendReceiveUSBTransaction();
         }
 
         public void SetNetworkRxDiversity(int node, bool enabled)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_SET_RADIO;
-            command_buffer[3] = RX_DIVERSITY_ENABLED;
+            command_buffer[2] = SET_NETWORK_NODE_RADIO;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_RX_DIVERSITY;
 
             if (enabled) command_buffer[4] = 1; else command_buffer[4] = 0;
             SendReceiveUSBTransaction();
@@ -996,19 +996,19 @@ namespace MeldeVex
 
         public void SetNetworkRPT(int node, bool enabled)
         {
-            command_buffer[0] = CMD_TYPE_HOST_TO_NETWORK;
+            command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = HOST_TO_NETWORK_RADIO_RESET;
-            command_buffer[3] = RADIO_PASSTHRU_ENABLE;
+            command_buffer[2] = SET_NETWORK_NODE_SYSTEM;
+            command_buffer[3] = SET_NETWORK_NODE_SYSTEM_RPT;
             if (enabled) command_buffer[4] = 1; else command_buffer[4] = 0;
             SendReceiveUSBTransaction();
         }
 
         private void SetMCLKOut(int state)
         {
-            command_buffer[0] = CMD_TYPE_HOST_SET_RADIO;
-            command_buffer[1] = SET_PARAM_CMD_ID;
-            command_buffer[2] = SET_RADIO_MCLK_OUT;
+            command_buffer[0] = SET_LOCAL_NODE;
+            command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
+            command_buffer[2] = SET_LOCAL_NODE_SYSTEM_MCLK;
             // Only 1 turns the clock output on; any other value turns it off.
             if (state == 1) command_buffer[3] = 1; else command_buffer[3] = 0;
             SendReceiveUSBTransaction();
@@ -1149,7 +1149,7 @@ namespace MeldeVex
 
         public Int32 FT_GetTxCh()
         {
-            GetLocalSystemPoll(POLL_ONE);
+            GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
             // UpdateDisplay copies the fresh poll into the seven-segment controls, which are read
             // back as the result.
             UpdateDisplay();
@@ -1160,28 +1160,28 @@ namespace MeldeVex
         {
             // PA power up and down are computed from the displayed value, so the display is
             // refreshed from a poll first.
-            GetLocalSystemPoll(POLL_ONE);
+            GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
             UpdateDisplay();
             SetLocalRadioPAPowerUP();
         }
 
         public void FT_SetTXPowerDN()
         {
-            GetLocalSystemPoll(POLL_ONE);
+            GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
             UpdateDisplay();
             SetLocalRadioPAPowerDN();
         }
 
         public int FT_GetTXPower()
         {
-            GetLocalSystemPoll(POLL_ONE);
+            GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
             UpdateDisplay();
             return sevenSegmentIntegerPApower.Value.AsInteger;
         }
 
         public int FT_GetAnt()
         {
-            GetLocalSystemPoll(POLL_ONE);
+            GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
             UpdateDisplay();
             return current_antenna;
         }
@@ -1260,7 +1260,7 @@ namespace MeldeVex
             // was found, and nothing is polled.
             if (FindNextActiveNode() < MAX_NETWORK_NODES)
             {
-                if (net_db[current_polled_node].missed_polls < MAX_MISSED_POLLS)
+                if (net_db[current_polled_node].missed_polls < MAX_MISSED_POLLS_ALLOWED)
                 {
                     // Nodes waiting on an RSA scan are not polled and their miss count does not
                     // grow.
@@ -1268,13 +1268,13 @@ namespace MeldeVex
                     {
 
                         // perform poll 1
-                        PollNetworkDevice(POLL_ONE);
+                        PollNetworkDevice(SET_NETWORK_NODE_POLL_1);
 
                         // perform poll 2 in following conditions:
                         // a) poll list handling is active, or
                         // b) the event every 100 polls is triggered
                         if (PollListActive || (net_db[current_polled_node].PollCounter > 100))
-                            PollNetworkDevice(POLL_TWO);
+                            PollNetworkDevice(SET_NETWORK_NODE_POLL_2);
 
                         // update polling counter
                         if (net_db[current_polled_node].PollCounter > 100)

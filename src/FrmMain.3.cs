@@ -840,12 +840,12 @@ namespace MeldeVex
     {
       if (GUIDexists(guid))
       {
-        this.current_description = decription; //Change Description
+        current_description = decription; //Change Description
         UpdateCurrentNodeDescription(NodeConfigArrayPointer); //File Update
       }
       else
       {
-        this.current_description = decription; //Change Description
+        current_description = decription; //Change Description
         this.current_guid = guid;
         RegisterNewNode(); //File Update
       }

@@ -18,7 +18,6 @@ namespace MeldeVex
     {
         //////////////////  constant declarations hereWD  ////////////////////
 
-        const int MAX_DOWNSTREAM_NODES = 12;
         //////////////////  variable declarations hereWD  ////////////////////
 
         private string[,] regs_array ={{"0x00","0x100 ","ext_ctrl ","External LNA/PA and internal PA control config"},
@@ -128,7 +127,6 @@ namespace MeldeVex
         int[,] selectedReglist = new int[6,3];
         WeldaRiaFDAL myLayout = new WeldaRiaFDAL();
         WeldaRiaFDAL ln = new WeldaRiaFDAL();
-        static int no_records;
         private bool myPerformingLayout = false;
         private bool myNeedsLayout = false;
         bool InitializingSystem = false;
@@ -137,18 +135,6 @@ namespace MeldeVex
         string ARX200Image = "ARX_200";
         System.Drawing.Point old_location = new System.Drawing.Point();
         public GoText MainLabel = new GoText();
-        /// <summary>
-        /// Each field is a single byte, so every value, including Total_Number_of_Nodes, is limited
-        /// to the range 0 to 255.
-        /// </summary>
-        public struct NodeID{
-            public byte ID;
-            public byte Total_Number_of_Nodes;
-            public byte hardware_version;
-            public byte DOT_1X_available;
-            public byte secure_flag;
-            public byte firmware_version;
-        }
         
         NodeID node_id = new NodeID();
         bool network_full = false;
@@ -157,12 +143,6 @@ namespace MeldeVex
         bool previous_tx_diversity_state = false;
         int PollCounter = 0;
 
-        /// <summary>
-        /// Public and not const, so other code can change it, but its value starts at 0. link_db,
-        /// NodeDescriptionArray and dsp_list take their size from its value at the moment FrmMain
-        /// is constructed, so it must be set before then.
-        /// </summary>
-        public static int MAX_NETWORK_NODES = 0;
 
         /// <summary>
         /// The length is fixed from MAX_NETWORK_NODES when the form is constructed. Raising
@@ -182,21 +162,6 @@ namespace MeldeVex
         TextBox[,] NodeDescriptionArray= new TextBox[MAX_NETWORK_NODES, 3];
         int array_rows = 18;
         private System.Windows.Forms.TableLayoutPanel SummaryGrid = new System.Windows.Forms.TableLayoutPanel();
-        /// <summary>
-        /// With sequential layout and Pack = 1, the fields stay in declared order with no padding
-        /// between them. Reordering the fields changes the layout.
-        /// </summary>
-        [StructLayoutAttribute(LayoutKind.Sequential, Pack = 1)]
-        public struct ColorScheme
-        {
-            public Color MiddleColumn;
-            public Color OuterColumn;
-            public Color Background;
-            public Color NoParent;
-            public Color NochildParent;
-            public Color Parent;
-            public Color SelectedNode;
-        }
         public int ColorSchemeIndex = 3;
         public ColorScheme Daylight = new ColorScheme();
         public ColorScheme Dusk = new ColorScheme();
@@ -232,7 +197,6 @@ namespace MeldeVex
         /// scale with display DPI.
         /// </summary>
         Font LabelFont = new Font("Arial", 9,FontStyle.Bold, GraphicsUnit.Pixel);
-        bool DEMO = false;
         DeviceManagement MyDeviceManagement = new DeviceManagement();
         Hid MyHid = new Hid();
         
@@ -298,6 +262,7 @@ namespace MeldeVex
             // place when any control on the form is created.
             Northwoods.Go.GoView.LicenseKey =
                 "YOUR_GODIAGRAM_LICENSE_KEY";
+            FrmMy = this;
             InitializeComponent();
             
             // This is set after InitializeComponent, so it overrides any position the designer

@@ -5,13 +5,6 @@ using System.Diagnostics;
 using System.Media;
 using System.Resources;
 
-using MeldeVex.Serial_Port;
-using CustomerSwitch;
-using CustomerLabel;
-using CustomerControl;
-using CustomerButton;
-using CustomerLed;
-using CustomerPlot;
 
 namespace MeldeVex
 {

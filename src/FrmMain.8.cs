@@ -622,7 +622,7 @@ namespace MeldeVex
             }
         }
 
-        private void FactoryTestForm()
+        private void OpenFactoryTestForm()
         {
             MainTabs.SelectedIndex = 0;
             TabChange(this, EventArgs.Empty);
@@ -639,7 +639,7 @@ namespace MeldeVex
         {
             // Ctrl+F on the tabs opens the factory test dialog; it has no other entry point here.
             if (e.Control && e.KeyCode == Keys.F)
-                FactoryTestForm();
+                OpenFactoryTestForm();
         }
 
         private void buttonLeftAndRightRelay_Click(object sender, EventArgs e)

@@ -56,6 +56,11 @@ namespace MeldeVex
         const byte GET_LOCAL_NODE_SYSTEM_POLL2 = 2;
         const byte GET_LOCAL_NODE_SYSTEM_UCC_BUFFER = 5;
         const byte GET_LOCAL_NODE_SYSTEM_TEMPERATURE = 6;
+        /// <summary>
+        /// Value 3 of the system sub-group: the GUID (reply bytes 2 to 9) and the MSP firmware
+        /// version (bytes 10 and 11).
+        /// </summary>
+        const byte GET_GUID_AND_FIRMWARE_VERSION = 3;
 
         //Sub-group GET_LOCAL_NODE_RADIO
         const byte GET_LOCAL_NODE_RADIO = 2;
@@ -182,6 +187,10 @@ namespace MeldeVex
 		const byte SET_LOCAL_NODE_RADIO_ANT_SEL_MODE = 15;
 
 		const byte SET_LOCAL_NODE_RADIO_FHSS = 16;
+		/// <summary>
+		/// Sets the UCC channel to the absolute value that follows, not up or down like RX_CHANNEL.
+		/// </summary>
+		const byte SET_RADIO_UCC_CHANNEL = 17;
 
         //Sub-group SET_LOCAL_NODE_AUDIO
 
@@ -273,6 +282,48 @@ namespace MeldeVex
         public const byte SET_NETWORK_NODE_SYSTEM = 6;
         public const byte SET_NETWORK_NODE_SYSTEM_RESET_PARAMS = 1;
         public const byte SET_NETWORK_NODE_SYSTEM_RPT = 2;
+        /// <summary>
+        /// Node address meaning "every node"; SendDSPPollList treats it like 0, the local master.
+        /// </summary>
+        const int BROADCAST_NODE_ADDRESS = 255;
+
+        /// <summary>
+        /// Bits of the local poll 1 reply. Byte 2: the operating mode in the low three bits (the
+        /// OPMODE values), then antenna 2, frame locked, network poll, managed network and stereo.
+        /// Byte 15: the audio out mode (1 to 3, as SET_LOCAL_NODE_AUDIO_OUT_MODE) in bits 4 and 5.
+        /// Byte 16: TX_CHANNEL_HIGH (second RX channel in use) next to the MasterControls bits.
+        /// </summary>
+        enum mask_bits : byte
+        {
+            OP_MODE_SELECT = 0x07,
+            OP_MODE_MASTER = OPMODE_MASTER,
+            OP_MODE_RELAY = OPMODE_RELAY,
+            OP_MODE_INSTRUMENT = OPMODE_SPECTRUM_ANALYZER,
+            OP_MODE_TX = OPMODE_SET_UP,
+            ANT = 0x08,
+            ALO = 0x10,
+            POLL = 0x20,
+            NW_SELECT = 0x40,
+            AUDIO_SELECT = 0x80,
+            LEFT_RIGHT_MASK = 0x30,
+            LEFT_AND_RIGHT_RELAY_MODE = SET_LOCAL_NODE_AUDIO_OUT_MODE_LEFT_AND_RIGHT,
+            LEFT_RELAY_MODE = SET_LOCAL_NODE_AUDIO_OUT_MODE_LEFT,
+            RIGHT_RELAY_MODE = SET_LOCAL_NODE_AUDIO_OUT_MODE_RIGHT,
+            TX_CHANNEL_HIGH = 0x01
+        };
+
+        /// <summary>
+        /// Byte 16 of the local poll 1 reply, in the same bit places as the flag byte of a remote
+        /// node's poll reply.
+        /// </summary>
+        enum MasterControls : byte
+        {
+            TX_DIV_ENABLE_MASK = 0x02,
+            RX_DIV_ENABLE_MASK = 0x04,
+            TX_ENABLE_MASK = 0x10,
+            CH_SEL_MASK = 0x20,
+            ALO_ENABLE_MASK = 0x40
+        };
 
 
         /// <summary>
@@ -357,15 +408,6 @@ namespace MeldeVex
         const byte PACKET_SIZE_TOO_BIG = 0x54;
         const byte UNKNOWN_ERROR = 0x55;
 
-        private string[,] regs_array;
-        private int rows;
-        private int columns;
-        /// <summary>
-        /// l_array is laid out with the same rows and columns as regs_array, so both must be sized
-        /// from rows and columns together.
-        /// </summary>
-        private my_labels[,] l_array;
-        private int[,] selectedReglist;
 
 
         /// <summary>
@@ -384,44 +426,28 @@ namespace MeldeVex
         const byte BSL_PACKET_LENGTH = 64;
         
 
-        private WeldaRiaFDAL myLayout;
-        private WeldaRiaFDAL ln;
         
-        /// <summary>
-        /// myPerformingLayout and myNeedsLayout let a layout request that arrives during a running
-        /// layout be deferred rather than started again.
-        /// </summary>
-        private bool myPerformingLayout = false;
-        private bool myNeedsLayout = false;
 
         private ARLIconicNode new_relay_node;
         private ARLIconicNode node_master;
         private GoIconicNode node_pc;
-        private Point old_location;
         private int selected_node;
 
-        private GoText MainLabel;
 
-        private bool InitializingSystem = false;
-        private bool NodeDescriptionWindowOpen;
         private bool NodeDescriptionChanged;
 
-        private bool FWUpgradeWarningPending;
 
         bool fwstatus = false;
 
-        string ARX200Image = "MeldeVex NMS AR_2_1.jpg";
 
-        RXDiversity RXDiversityMode = RXDiversity.FIXED_BEST;
+        RXDiversity RXDiversityMode = RXDiversity.DISABLED;
+
 
 
         /// <summary>
         /// Fields below hold the polling state shared across timer ticks.
         /// </summary>
-        NodeID node_id;
-
         int current_polled_node = 0;
-        bool network_full = false;
 
         int unread_ucc_packet_count = 0;
 
@@ -431,29 +457,18 @@ namespace MeldeVex
         /// out without integer truncation.
         /// </summary>
         float missed_polls = 0;
-        float frame_count = 0;
-        int WaitCount = 0;
 
         int NumberOfActiveNodes = 0;
 
-        bool previous_tx_diversity_state = false;
 
         int previous_rx_channels = 0;
         int previous_tx_channels = 0;
 
-        int PollCounter = 0;
 
         FirmwareUpgradeMSPDownload MSPFW;
 
-        /// <summary>
-        /// One link record per downstream node slot. Entries stay null until they are assigned.
-        /// </summary>
-        LinkRecord[] link_db = new LinkRecord[MAX_DOWNSTREAM_NODES];
 
-        bool LinkChanged = false;
 
-        LinkRecord current_link;
-        LinkRecord previous_link;
 
         /// <summary>
         /// The "pending" flags mark a command to be sent at the next chance. A flag set twice
@@ -465,30 +480,15 @@ namespace MeldeVex
 
         byte temp_alo_threshold;
 
-        DoubleBufferedTableLayoutPanel NodeDescriptions1;
-        DoubleBufferedTableLayoutPanel NodeDescriptions2;
 
-        /// <summary>
-        /// Text boxes indexed by row and column. array_rows gives the row count in use.
-        /// </summary>
-        TextBox[,] NodeDescriptionArray;
 
-        int array_rows;
 
         int NodeConfigArrayPointer;
         
         
         public static bool ClosingAllWindows;
-        TableLayoutPanel SummaryGrid;
 
         //Color schemes
-        public int ColorSchemeIndex = 0;
-        /// <summary>
-        /// Three color schemes chosen by ColorSchemeIndex, starting at 0.
-        /// </summary>
-        public ColorScheme Daylight = new ColorScheme();
-        public ColorScheme Dusk = new ColorScheme();
-        public ColorScheme Midnight = new ColorScheme(); 
 
         Color GBBackgroundColor = Color.FromArgb(205, 231, 253);
         Color GBTextColor = Color.Black;
@@ -510,27 +510,18 @@ namespace MeldeVex
         byte FilePointer4;
 
         byte[] byteArray;
-        byte[] bytesSent;
 
-        int startPointer = 0;
 
-        private RemoteAccessServer RAServer;
-        private RemoteAccessClient RAClient;
 
-        private DeviceManagement MyDeviceManagement;
 
         IntPtr deviceNotificationHandle;
 
-        private Hid MyHid;
 
-        private string[] devicePathName;
 
         private SafeFileHandle hidHandle;
 
         int NumberOfWeldaRiaDevicesFound;
-        WeldaRiaDevice[] myWeldaRiaDevice;
 
-        Guid hidGuid;
 
         /// <summary>
         /// Static, so the device-detected state is shared by every FrmMain instance.
@@ -547,73 +538,38 @@ namespace MeldeVex
         bool USBTransactionSuccessful;
         bool transaction_successful;
 
-        private byte[] PlotValues;
-        /// <summary>
-        /// Scan data indexed by scan pass and channel. Peak, average and density arrays hold one
-        /// value per channel.
-        /// </summary>
-        private byte[,] ChannelScanArray;
-        private double[] ChannelScanPeakValues;
-        private double[] ChannelScanAverageValues;
-        private double[] InterferenceDensity;
         private Iocomp.Classes.PlotFill SignalPlotFill;
         private Iocomp.Classes.PlotFill NoisePlotFill;
         private Iocomp.Classes.PlotFill InterferenceDensityFill;
         private Iocomp.Classes.AnnotationText PlotText;
-        private Font LabelFont;
         private bool first_pass_sa;
         private int i;
         private int ScanArrayPointer;
         private int ArrayOffset;
 
-        private int[,] dsp_list;
 
         public static TCPConfig myTCPConfig;
 
-        byte[] active_channel_mask;
 
-        private bool PollingDevice;
-        private bool PollingRadio;
         private bool transaction_in_progress;
         private bool mod_cw;
         private bool mod_packets;
 
-        int counter;
-        int counter1;
 
-        int counterMissedPolls;
         
 
-        bool first_pass;
 
-        enum op_mode
-        {
-            /// <summary>
-            /// Only these two operating states are defined. Values outside them are not named.
-            /// </summary>
-            combined = 1,
-            idle = 7
-
-        };
 
         op_mode my_op_mode;
         op_mode previous_op_mode;
 
         
 
-        bool AutoLayoutEnabled = false;
 
         
 
-        private int antenna_selected;
 
-        bool WaitTimerTimeout;
 
-        public enum FastSlow
-        {
-            SLOW,
-            FAST
-        }
 
         int MyNetID;
 
@@ -639,11 +595,8 @@ namespace MeldeVex
 
         string PollListString;
 
-        int LocalNodePollCounter;
 
-        int poll_no;
 
-        int count;
 
 
         int PreviousTab;
@@ -653,42 +606,17 @@ namespace MeldeVex
 
         int audio_delay_target_value;
 
-        bool audio_volume_command_pending;
-        bool audio_delay_mode_command_pending;
-        bool audio_delay_command_pending;
-        bool audio_out_connector_command_pending;
 
-        bool NodeDescriptionSaved;
 
         bool UnregisteredNodesAllowed;
 
-        bool FWUpgradeInProgress;
 
-        bool USBTransactionTimeout;
 
-        bool Master_ALO_Enabled;
 
-        bool PollListActive;
-        bool AutoChannelSelect;
-        bool TXEnabled;
-        bool ALOEnabled;
 
         float ALO_PERthreshold;
         
 
-        /// <summary>
-        /// The enum name is used as written. The order of the members sets their values, 0 to 4, so
-        /// reordering them changes any stored or sent value.
-        /// </summary>
-        public enum AuidoMode
-        {
-            ANALOG_750K,
-            HYBRID_750K,
-            DIGITAL_750k,
-            HYBRID_1500K,
-            DIGITAL_1500K
-
-        };
 
         AuidoMode AudioMode;
 
@@ -698,24 +626,16 @@ namespace MeldeVex
         /// <summary>
         /// Recording and playback state. maxRecords caps how many log records are written.
         /// </summary>
-        private long maxRecords;
         private bool Logging;
         private bool Playback;
         private int NumberOfLogRecords;
         private FileStream LogFileStream;
-        private BinaryFormatter w;
-        private byte[] LogRecord;
-        private bool LogFileOpen;
-       private bool EndOfFile;
-        bool StartOfBlock;
-        bool EndOfLine;
         /// <summary>
         /// Loader target address split into low, middle and high bytes.
         /// </summary>
         public byte BSLAddrL;
         public byte BSLAddrM;
         public byte BSLAddrH;
-        private float BytesSent;
 
         byte[] Line;
         int LinePointer;
@@ -729,7 +649,6 @@ namespace MeldeVex
         
         private byte[] AddressBlock;
         
-        private float percentComplete;
         private int BSLBlockLength;
 
         int BSLBlockAddress;
@@ -738,13 +657,7 @@ namespace MeldeVex
 
         byte[] BSLByteArray;
 
-        /// <summary>
-        /// File read progress. The load is finished once NumberOfBytesRead reaches fileSize.
-        /// </summary>
-        int NumberOfBytesRead;
-        int fileSize;
 
-        int NumberOfBytesToRead;
 
         private static string g;
         private bool h;
@@ -999,15 +912,6 @@ namespace MeldeVex
         }
 
         //*******************************************************
-        internal class my_labels
-        {
-            public string[] arrayname;
-            public string[] regvalue;
-            public Label name;
-            public Label value;
-            public bool property_changed;
-
-        }
 
         
     }

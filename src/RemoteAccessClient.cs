@@ -88,7 +88,7 @@ namespace MeldeVex
 
             if (stream.CanRead)
             {
-                byte[] readBuffer = new byte[64];
+                byte[] readBuffer = myReadBuffer;
                 StringBuilder completeMessage = new StringBuilder();
                 int numberOfBytesRead = 0;
                 // Incoming message may be larger than the buffer size.
