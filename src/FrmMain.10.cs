@@ -14,7 +14,8 @@ namespace MeldeVex
 
         #region Network map
         /// <summary>
-        /// Clears the map and draws the master node, which the layout keeps fixed.
+        /// Clears the map and draws the master node, which the layout keeps fixed at the bottom;
+        /// WeldaRiaFDAL's gravity lifts the relay nodes above it.
         /// </summary>
         private void NetworkMonitor_init()
         {
@@ -24,7 +25,7 @@ namespace MeldeVex
             node_master.TopText = "Master";
             node_master.IsMaster = true;
             node_master.node_number = MASTER_NODE_NUMBER;
-            node_master.Location = new PointF(myView.Width / 2, 60);
+            node_master.Location = new PointF(myView.Width / 2, myView.Height - 80);
             myView.Document.Add(node_master);
             myLayout.Document = myView.Document;
             selected_node = 0;
@@ -49,7 +50,7 @@ namespace MeldeVex
             new_relay_node.Initialize(null, 0, net_db[node].node_description ?? ("Unregistered Node " + node.ToString()));
             new_relay_node.TopText = "Net ID " + node.ToString();
             new_relay_node.node_number = node;
-            new_relay_node.Location = new PointF(node_master.Location.X + 40 * (node % 5) - 80, node_master.Location.Y + 120 + 10 * (node % 3));
+            new_relay_node.Location = new PointF(node_master.Location.X + 40 * (node % 5) - 80, node_master.Location.Y - 120 - 10 * (node % 3));
             myView.Document.Add(new_relay_node);
         }
 
@@ -152,7 +153,7 @@ namespace MeldeVex
                 end.node_number = netId;
                 end.Size = new SizeF(8, 8);
                 end.Selectable = false;
-                end.Location = new PointF(n.Location.X, n.Location.Y + 70);
+                end.Location = new PointF(n.Location.X, n.Location.Y - 70);
                 stub = new GoLabeledLink();
                 stub.FromPort = n.Port;
                 stub.ToPort = end.Port;
@@ -270,8 +271,8 @@ namespace MeldeVex
         }
 
         /// <summary>
-        /// Colours the summary screen with the scheme ColorSchemeIndex names (0 day, 1 dusk,
-        /// 2 night).
+        /// Colours the summary screen with the scheme ColorSchemeIndex names (1 day, 2 dusk,
+        /// 3 night, which the screen starts with).
         /// </summary>
         private void ApplyColorScheme()
         {
@@ -284,7 +285,7 @@ namespace MeldeVex
             Midnight.TextColor = Color.Red;
             Midnight.CBBackgroundColor = Color.Black;
             Midnight.CanvasBackgroundColor = Color.Black;
-            ColorScheme scheme = ColorSchemeIndex == 2 ? Midnight : ColorSchemeIndex == 1 ? Dusk : Daylight;
+            ColorScheme scheme = ColorSchemeIndex == 3 ? Midnight : ColorSchemeIndex == 2 ? Dusk : Daylight;
             SummaryGrid.BackColor = scheme.CanvasBackgroundColor;
             foreach (Control panel in SummaryNodeList)
             {
@@ -295,7 +296,7 @@ namespace MeldeVex
 
         private void radioButtonNight_CheckedChanged(object sender, EventArgs e)
         {
-            ColorSchemeIndex = radioButtonNight.Checked ? 2 : 0;
+            ColorSchemeIndex = radioButtonNight.Checked ? 3 : 1;
             ApplyColorScheme();
         }
         #endregion

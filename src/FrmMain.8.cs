@@ -521,7 +521,8 @@ namespace MeldeVex
 
         private void buttonALO_RescanReq_Click(object sender, EventArgs e)
         {
-
+            if (myDeviceDetected)
+                SetLocalRadioALORescan();
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace MeldeVex
             if (!int.TryParse(txtVendorID.Text, NumberStyles.HexNumber, null, out vendorID) ||
                 !int.TryParse(txtProductID.Text, NumberStyles.HexNumber, null, out productID))
                 return false;
-            NumberOfUSBDevicesFound = NumberOfWeldaRiaDevicesFound = FindHidDevices(vendorID, productID);
+            NumberOfUSBDevicesFound = FindHidDevices(vendorID, productID);
             return myDeviceDetected;
         }
 
@@ -143,16 +143,13 @@ namespace MeldeVex
         {
             if (NodeDescriptionWindowOpen || FWUpgradeInProgress)
                 return;
-            int shown = NumberOfWeldaRiaDevicesFound;
-            if (!myDeviceDetected && !RAClient.Connected)
-                FindTheHid();
-            if (!myDeviceDetected)
-                NumberOfWeldaRiaDevicesFound = 0;
-            if (shown == NumberOfWeldaRiaDevicesFound && (shown == 0 || startupView.Document.Count > 1))
+            bool opened = !myDeviceDetected && !RAClient.Connected && FindTheHid();
+            int radios = myDeviceDetected ? 1 : 0;
+            if (!opened && radios == NumberOfWeldaRiaDevicesFound)
                 return;
             InitStartupView();
-            NumberOfWeldaRiaDevicesFound = myDeviceDetected ? 1 : 0;
-            if (!myDeviceDetected)
+            NumberOfWeldaRiaDevicesFound = radios;
+            if (radios == 0)
                 return;
             Get_MSP_GUID();
             myWeldaRiaDevice[0].PathName = myDevicePathName;

@@ -60,7 +60,7 @@ namespace MeldeVex.Tests
             if (!ar.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(120)))
                 throw new TimeoutException("The UI thread did not finish in time.");
             if (error != null)
-                throw new Exception("On the UI thread: " + error.Message, error);
+                throw new Exception("On the UI thread: " + error, error);
             return result;
         }
 
@@ -84,21 +84,36 @@ namespace MeldeVex.Tests
         /// </summary>
         public static void WhenShown<TForm>(Action<TForm> act) where TForm : Form
         {
+            WhenShown(f => f is TForm, f => act((TForm)f));
+        }
+
+        /// <summary>
+        /// Once a form that fits is open (a message box, a file dialog), hands it to act.
+        /// </summary>
+        public static void WhenShown(Func<Form, bool> fits, Action<Form> act)
+        {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    TForm dialog = f as TForm;
-                    if (dialog != null && dialog.Visible)
+                    if (f.Visible && fits(f))
                     {
                         timer.Dispose();
-                        act(dialog);
+                        act(f);
                         return;
                     }
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the next message box with the given button.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult answer)
+        {
+            WhenShown(f => f.GetType().Name.Contains("MessageBox"), f => f.DialogResult = answer);
         }
 
         public static object Get(object target, string name)
@@ -143,7 +158,7 @@ namespace MeldeVex.Tests
                     if (m.Name == name && m.GetParameters().Length == args.Length)
                     {
                         try { return m.Invoke(instance, args); }
-                        catch (TargetInvocationException e) { throw e.InnerException; }
+                        catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
                     }
             }
             throw new MissingMethodException(name);

@@ -37,7 +37,6 @@ namespace MeldeVex
         const byte OPMODE_MASTER = 1, OPMODE_RELAY = 3, OPMODE_SPECTRUM_ANALYZER = 4, OPMODE_SET_UP = 5;
 
         static readonly Random rnd = new Random();
-        static readonly bool corruptLoopback = Environment.GetEnvironmentVariable("MELDEVEX_RADIO_CORRUPT_LOOPBACK") == "1";
 
         public static readonly EmulatedRadio Instance = new EmulatedRadio();
 
@@ -183,6 +182,7 @@ namespace MeldeVex
             bool known;
             if (c[0] == DSP_LOOPBACK) { Loopback(c, r); return r; }
             else if (c[0] == GET_LOCAL_NODE) { Get(c, r); return r; }
+            else if (c[0] == SET_LOCAL_NODE && c[1] == SYSTEM && c[2] == DSP_UPDATE) { DspUpdate(c, r); return r; }
             else if (c[0] == SET_LOCAL_NODE) known = c[1] == SYSTEM ? SetSystem(c) : c[1] == RADIO ? SetRadio(c) : c[1] == AUDIO && SetAudio(c);
             else if (c[0] == SET_NETWORK_NODE) { NetworkCommand(c); known = true; }
             else known = false;
@@ -251,6 +251,7 @@ namespace MeldeVex
                     if (a != OPMODE_MASTER && a != OPMODE_RELAY && a != OPMODE_SPECTRUM_ANALYZER && a != OPMODE_SET_UP) return false;
                     OpMode = a;
                     Modulation = a == OPMODE_MASTER || a == OPMODE_RELAY ? RadioModulation.Packets : RadioModulation.Off;
+                    OpModeSet();
                     break;
                 case 6: Managed = a == 1; break;
                 case 7: Secure = a == 1; break;
@@ -403,13 +404,16 @@ namespace MeldeVex
         }
 
         /// <summary>
-        /// DSP loopback: the frame comes back as sent. MELDEVEX_RADIO_CORRUPT_LOOPBACK=1 spoils the
-        /// third echoed frame of the process.
+        /// DSP loopback: the frame comes back as sent. While MELDEVEX_RADIO_CORRUPT_LOOPBACK=1 is
+        /// set, the third frame echoed since it was set is spoiled.
         /// </summary>
         void Loopback(byte[] c, byte[] r)
         {
             Array.Copy(c, 0, r, 2, c.Length);
-            if (corruptLoopback && ++loopbacks == 3) r[5] ^= 0xFF;
+            if (Environment.GetEnvironmentVariable("MELDEVEX_RADIO_CORRUPT_LOOPBACK") != "1")
+                loopbacks = 0;
+            else if (++loopbacks == 3)
+                r[5] ^= 0xFF;
         }
         #endregion
 
@@ -418,5 +422,6 @@ namespace MeldeVex
         partial void BootloaderReport(byte[] report, ref byte[] reply);    // reply null: no answer
         partial void NetworkCommand(byte[] command);
         partial void BeforeUccRead();
+        partial void OpModeSet();
     }
 }

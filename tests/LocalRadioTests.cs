@@ -1,0 +1,99 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Iocomp.Instrumentation.Plotting;
+using Iocomp.Instrumentation.Standard;
+using Xunit;
+
+namespace MeldeVex.Tests
+{
+    /// <summary>
+    /// Local radio and audio controls, relay mode, the spectrum monitor and system setup.
+    /// </summary>
+    public class LocalRadioTests
+    {
+        static int Display(Program p, string name)
+        {
+            return Ui.Run(() =>
+            {
+                object control = Ui.Get(p.Main, name);
+                SevenSegmentInteger seg = control as SevenSegmentInteger;
+                return seg != null ? seg.Value.AsInteger : ((LedBar)control).Value.AsInteger;
+            });
+        }
+
+        [Fact]
+        public void RelayVolumeAndMuteShowInTheNextPoll()
+        {
+            using (var p = new Program())
+            {
+                p.Scan();
+                p.SelectTab(3);
+                Ui.Run(() => ((Slider)p["sliderAudioVolume"]).Value.AsInteger = 15);
+                p.Call("sliderAudioVolLocal_MouseUp", null, null);
+                p.Call("PollLocalDevice");
+                Assert.Equal(15, Display(p, "sevenSegmentIntegerAudioVolume"));
+                Assert.NotEqual(0, Display(p, "ledBarAudioLevel"));
+
+                Ui.Run(() => ((SwitchLed)p["switchLedMasterAudioMute"]).Value.AsBoolean = true);
+                p.Call("PollLocalDevice");
+                Assert.Equal(0, Display(p, "ledBarAudioLevel"));
+            }
+        }
+
+        [Fact]
+        public void TheSpectrumSweepShowsLevelsAndLabelsTheRadiosChannels()
+        {
+            using (var p = new Program())
+            {
+                p.Scan();
+                p.SelectTab(4);
+                Ui.Pump(9000);
+                var plot = (Plot)p["plot1SpectrumAnalyzer"];
+                var averages = (double[])p["ChannelScanAverageValues"];
+                Assert.All(averages, level => Assert.True(level < 99));
+                int masters = Ui.Run(() => Enumerable.Range(0, 10).Count(i => plot.Annotations.TextBox[i].Visible && plot.Annotations.TextBox[i].Text.StartsWith("Master")));
+                Assert.InRange(masters, 1, 2);
+                p.Call("buttonResetPeaks_Click", null, EventArgs.Empty);
+                Assert.Equal(averages, (double[])p["ChannelScanPeakValues"]);
+            }
+        }
+
+        [Fact]
+        public void ADescriptionTypedInTheNodeGridIsSaved()
+        {
+            using (var p = new Program())
+            {
+                p.Scan();
+                p.SelectTab(5);
+                var grid = (TextBox[,])p["NodeDescriptionArray"];
+                Ui.Run(() =>
+                {
+                    grid[7, 1].Text = "AAAA-BBBB-CCCC-DDDD";
+                    grid[7, 2].Text = "Balcony relay";
+                    Ui.Call(p.Main, "TextBox_changed", grid[7, 2], new KeyEventArgs(Keys.Return));
+                });
+                Assert.Contains("Balcony relay", File.ReadAllText(Ui.ConfigFile));
+                Assert.Contains("AAAA-BBBB-CCCC-DDDD", File.ReadAllText(Ui.ConfigFile));
+            }
+        }
+
+        [Fact]
+        public void AMaxRecordsValueOutOfRangeIsRefused()
+        {
+            using (var p = new Program())
+            {
+                var box = (TextBox)p["textBoxMaxRecords"];
+                foreach (var typed in new[] { new[] { "3", "10" }, new[] { "50000", "10000" }, new[] { "many", "10000" } })
+                {
+                    Ui.Run(() => box.Text = typed[0]);
+                    p.Call("textBoxMaxRecords_Validating", box, new CancelEventArgs());
+                    Assert.Equal(long.Parse(typed[1]), (long)p["maxRecords"]);
+                    Assert.Equal(typed[1], Ui.Run(() => box.Text));
+                }
+            }
+        }
+    }
+}
