@@ -9,7 +9,7 @@ namespace MeldeVex
     /// </summary>
     public class FirmwareUpgradeMSP : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.Label labelWarning;
+        protected System.Windows.Forms.Label labelWarning;
         private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonCancel;
 

@@ -50,7 +50,7 @@ namespace MeldeVex
             new_relay_node.Initialize(null, 0, net_db[node].node_description ?? ("Unregistered Node " + node.ToString()));
             new_relay_node.TopText = "Net ID " + node.ToString();
             new_relay_node.node_number = node;
-            new_relay_node.Location = new PointF(node_master.Location.X + 40 * (node % 5) - 80, node_master.Location.Y - 120 - 10 * (node % 3));
+            new_relay_node.Location = new PointF(myView.Width / 2 + 40 * (node % 5) - 80, myView.Height - 200 - 10 * (node % 3));
             myView.Document.Add(new_relay_node);
         }
 

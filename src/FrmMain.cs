@@ -332,8 +332,7 @@ namespace MeldeVex
         const byte UCC_BUFFER_SIZE = 50;
 
         /// <summary>
-        /// Counts for missed polls, channels, matching and downstream nodes. link_db below is sized
-        /// by MAX_DOWNSTREAM_NODES, so raising that value grows the link table with it.
+        /// Counts for missed polls, channels, matching and downstream nodes.
         /// </summary>
         const int MAX_MISSED_POLLS_ALLOWED = 10;
         const int MAX_CHANNELS = 10;

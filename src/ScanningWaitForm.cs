@@ -9,7 +9,7 @@ namespace MeldeVex
     /// </summary>
     public class ScanningWaitForm : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.Label labelMessage;
+        protected System.Windows.Forms.Label labelMessage;
 
         /// <summary>
         /// Required designer variable.

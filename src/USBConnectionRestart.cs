@@ -1,70 +1,16 @@
-using System;
-using System.Windows.Forms;
-
 namespace MeldeVex
 {
     /// <summary>
     /// Notice shown (modeless, with no close box) while the unit drops off USB and comes back as its
     /// bootloader; the owner closes it once the bootloader is found.
     /// </summary>
-    public class USBConnectionRestart : System.Windows.Forms.Form
+    public class USBConnectionRestart : ScanningWaitForm
     {
-        private System.Windows.Forms.Label labelMessage;
-
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
         public USBConnectionRestart()
         {
-            InitializeComponent();
-        }
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        #region Windows Form Designer generated code
-        private void InitializeComponent()
-        {
-            this.labelMessage = new System.Windows.Forms.Label();
-            this.SuspendLayout();
-            // 
-            // labelMessage
-            // 
-            this.labelMessage.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelMessage.ForeColor = System.Drawing.Color.White;
-            this.labelMessage.Location = new System.Drawing.Point(12, 12);
-            this.labelMessage.Name = "labelMessage";
-            this.labelMessage.Size = new System.Drawing.Size(296, 66);
-            this.labelMessage.TabIndex = 0;
             this.labelMessage.Text = "The unit is restarting in firmware upgrade mode.\r\nPlease wait for the USB connection to come back...";
-            this.labelMessage.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // USBConnectionRestart
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.ClientSize = new System.Drawing.Size(320, 90);
-            this.ControlBox = false;
-            this.Controls.Add(this.labelMessage);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "USBConnectionRestart";
-            this.ShowInTaskbar = false;
             this.Text = "USB Connection Restart";
-            this.TopMost = true;
-            this.ResumeLayout(false);
         }
-        #endregion
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Iocomp.Instrumentation.Standard;
@@ -108,6 +109,59 @@ namespace MeldeVex.Tests
                 p.SelectTab(1);
                 Ui.Pump(5000);
                 Assert.Empty(Joined());
+            }
+        }
+
+        /// <summary>
+        /// When the program's file dialog opens, types the file name and presses its button.
+        /// </summary>
+        static void ChooseFile(Program p, string dialog, string path)
+        {
+            var d = (FileDialog)p[dialog];
+            Ui.WhenShown(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f =>
+            {
+                ((ComboBox)Ui.Get(d, "fileNameComboBox")).Text = path;
+                ((Button)Ui.Get(d, "openSaveButton")).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void ARecordedSessionPlayedBackWithoutTheRadioPutsItsNodesOnTheMap()
+        {
+            string log = Path.Combine(Ui.ConfigHome, "session.arxlog");
+            using (var p = new Program())
+            {
+                p.Scan();
+                ChooseFile(p, "saveFileDialog1", log);
+                p.Call("buttonRecordSession_Click", null, EventArgs.Empty);
+                Assert.True((bool)p["Logging"]);
+                p.SelectTab(1);
+                Assert.True(PumpUntil(() => Joined().Length == 3, 30));
+                Ui.Pump(2000);
+                p.Call("buttonRecordSession_Click", null, EventArgs.Empty);
+                Assert.False((bool)p["Logging"]);
+            }
+            using (var p = new Program())
+            {
+                Ui.Run(() => ((TextBox)p["txtProductID"]).Text = "0901");
+                p.Scan();
+                Assert.False((bool)p["myDeviceDetected"]);
+                ChooseFile(p, "openFileDialog1", log);
+                p.Call("buttonPlaybackSession_Click", null, EventArgs.Empty);
+                Assert.True((bool)p["Playback"]);
+                p.SelectTab(1);
+                Assert.True(PumpUntil(() => Ui.Run(() => ((GoView)p["myView"]).Document.OfType<ARLIconicNode>().Count(n => !n.IsMaster)) == 3, 60));
+            }
+        }
+
+        [Fact]
+        public void TheDemoButtonAddsADemoRelayNode()
+        {
+            using (var p = new Program())
+            {
+                Ui.WhenShown<DemoNodeForm>(f => ((Button)Ui.Get(f, "buttonOK")).PerformClick());
+                p.Call("button2_Click", null, EventArgs.Empty);
+                Assert.Single(Ui.Run(() => ((GoView)p["myView"]).Document.OfType<ARLIconicNode>().ToArray()));
             }
         }
 
