@@ -44,11 +44,6 @@ namespace MeldeVex
             return radio != null;
         }
 
-        public int GetInputReportByteLength(SafeFileHandle hidHandle)
-        {
-            return Device(hidHandle) == null ? 0 : EmulatedRadio.ReportLength;
-        }
-
         /// <summary>
         /// Sizes the input report ring buffer; like the driver, accepts 2 to 512 only.
         /// </summary>

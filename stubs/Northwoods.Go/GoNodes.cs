@@ -146,7 +146,6 @@ namespace Northwoods.Go
             LayoutChildren(null);
         }
 
-        public GoShape Shape { get { return myShape; } }
         public GoText Label { get { return myLabel; } }
         public GoPort Port { get { return myPort; } }
 

@@ -133,7 +133,6 @@ namespace Northwoods.Go
     public class GoObject
     {
         // Spots: points on an object's bounds.
-        public const int NoSpot = 0;
         public const int Middle = 1;
         public const int TopLeft = 2;
         public const int MiddleTop = 3;
