@@ -453,7 +453,6 @@ namespace MeldeVex
             this.groupBox6.TabIndex = 179;
             this.groupBox6.TabStop = false;
             this.groupBox6.Text = "Remote Access Client";
-            this.groupBox6.Visible = false;
             // 
             // label47
             // 
@@ -554,7 +553,6 @@ namespace MeldeVex
             this.groupBoxRemoteAccess.TabIndex = 178;
             this.groupBoxRemoteAccess.TabStop = false;
             this.groupBoxRemoteAccess.Text = "Remote Access Server";
-            this.groupBoxRemoteAccess.Visible = false;
             // 
             // buttonEnableServer
             // 
