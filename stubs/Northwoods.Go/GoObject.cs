@@ -19,9 +19,8 @@ namespace Northwoods.Go
 
     public class GoObjectEventArgs : EventArgs
     {
-        public GoObjectEventArgs(GoObject obj, PointF docPoint) { GoObject = obj; DocPoint = docPoint; }
+        public GoObjectEventArgs(GoObject obj) { GoObject = obj; }
         public GoObject GoObject { get; private set; }
-        public PointF DocPoint { get; private set; }
     }
 
     /// <summary>

@@ -251,7 +251,7 @@ namespace Northwoods.Go
         {
             base.OnMouseDoubleClick(e);
             GoObject hit = PickObject(e.Location, true);
-            if (hit != null) OnObjectDoubleClicked(new GoObjectEventArgs(hit, e.Location));
+            if (hit != null) OnObjectDoubleClicked(new GoObjectEventArgs(hit));
         }
     }
 }
