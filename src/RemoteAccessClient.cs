@@ -57,6 +57,8 @@ namespace MeldeVex
                 if (IPAddress.TryParse(IPAddressString, out localAddr))
                 {
                     // initialize client with command port input
+                    if (RAClient != null)
+                        RAClient.Close();
                     RAClient = new TcpClient();
                     RAClient.Connect(localAddr, port);
                     Connected = true;
@@ -67,7 +69,8 @@ namespace MeldeVex
             }
             catch(Exception e)
             {
-                return "Error..... " + e.StackTrace;
+                Connected = false;
+                return "Error..... " + e.Message;
             }
         }
 

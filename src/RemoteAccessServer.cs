@@ -81,7 +81,7 @@ namespace MeldeVex
             }
             catch(Exception e)
             {
-                textBoxRemoteConnectionStatus.Text = "Error..... " + e.StackTrace;
+                textBoxRemoteConnectionStatus.Text = "Error..... " + e.Message;
             }
         }
 
@@ -122,12 +122,21 @@ namespace MeldeVex
             if (Stream.CanRead)
             {
                 int numberOfBytesRead = 0;
+                myCompleteMessage.Clear();
                 do
                 {
 
                     try
                     {
                         numberOfBytesRead = Stream.Read(myReadBuffer, 0, myReadBuffer.Length);
+                        if (numberOfBytesRead == 0)
+                        {
+                            // The client has closed the session; the server waits for the next one.
+                            textBoxRemoteConnectionStatus.Text = "Session ended";
+                            SessionActive = false;
+                            Stream.Close();
+                            return false;
+                        }
                         myCompleteMessage.AppendFormat("{0}", Encoding.ASCII.GetString(myReadBuffer, 0, numberOfBytesRead));
                         textBoxRemoteConnectionStatus.Text = myCompleteMessage.ToString();
                     }
@@ -182,8 +191,11 @@ namespace MeldeVex
         private void buttonDisableServer_Click(object sender, EventArgs e)
         {
             ServerEnabled = false;
+            if (Client != null)
+                Client.Close();
             SessionActive = false;
-            Server.Stop();
+            if (Server != null)
+                Server.Stop();
 
             this.Close();
         }

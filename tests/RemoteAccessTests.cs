@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -29,6 +30,21 @@ namespace MeldeVex.Tests
             p.Call("buttonEnableServer_Click", null, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Sends one 64-byte command and gives the reply, while the program runs.
+        /// </summary>
+        static byte[] Exchange(TcpClient client, byte[] request)
+        {
+            client.GetStream().Write(request, 0, 64);
+            var reply = new byte[64];
+            Task<int> read = client.GetStream().ReadAsync(reply, 0, 64);
+            for (int i = 0; i < 100 && !read.IsCompleted; i++)
+                Ui.Pump(50);
+            Assert.True(read.IsCompleted);
+            Assert.Equal(64, read.Result);
+            return reply;
+        }
+
         [Fact]
         public void AClientsPollThroughTheServerGetsTheRadiosReply()
         {
@@ -38,23 +54,47 @@ namespace MeldeVex.Tests
                 EnableServer(p, port);
                 // A second click while it listens starts nothing new.
                 p.Call("buttonEnableServer_Click", null, EventArgs.Empty);
+                var server = (Form)p["RAServer"];
+                var shown = new List<string>();
+                Ui.Run(() =>
+                {
+                    var status = (TextBox)Ui.Get(server, "textBoxRemoteConnectionStatus");
+                    status.TextChanged += (s, e) => shown.Add(status.Text);
+                });
+                var request = new byte[64];
+                request[0] = 0x3F; request[1] = 0x3E;
+                request[2] = 1; request[3] = 1; request[4] = 3; // GUID and firmware version
                 using (var client = new TcpClient())
                 {
                     client.Connect(IPAddress.Loopback, port);
-                    var request = new byte[64];
-                    request[0] = 0x3F; request[1] = 0x3E;
-                    request[2] = 1; request[3] = 1; request[4] = 3; // GUID and firmware version
-                    client.GetStream().Write(request, 0, 64);
-                    var reply = new byte[64];
-                    Task<int> read = client.GetStream().ReadAsync(reply, 0, 64);
-                    for (int i = 0; i < 100 && !read.IsCompleted; i++)
-                        Ui.Pump(50);
-                    Assert.Equal(64, read.Result);
+                    byte[] reply = Exchange(client, request);
                     string guid = reply[2].ToString("X2") + reply[3].ToString("X2") + "-" + reply[4].ToString("X2") + reply[5].ToString("X2") + "-" +
                                   reply[6].ToString("X2") + reply[7].ToString("X2") + "-" + reply[8].ToString("X2") + reply[9].ToString("X2");
                     Assert.Equal((string)p["current_guid"], guid);
+                    // The window shows each command alone.
+                    Exchange(client, request);
+                    Assert.All(shown, text => Assert.InRange(text.Length, 1, 64));
                 }
-                Ui.Run(() => ((Form)p["RAServer"]).Close());
+                // Once that client has gone, the next one is served.
+                using (var client = new TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, port);
+                    Exchange(client, request);
+                }
+                Ui.Run(() => server.Close());
+            }
+        }
+
+        [Fact]
+        public void AServerThatDidNotStartIsDisabledWithoutError()
+        {
+            using (var p = new Program())
+            {
+                EnableServer(p, 70000);
+                var server = (Form)p["RAServer"];
+                Assert.StartsWith("Error", Ui.Run(() => ((TextBox)Ui.Get(server, "textBoxRemoteConnectionStatus")).Text));
+                Ui.Run(() => Ui.Call(server, "buttonDisableServer_Click", null, EventArgs.Empty));
+                Assert.True(Ui.Run(() => server.IsDisposed));
             }
         }
 
