@@ -38,8 +38,9 @@ namespace MeldeVex
 
             if (bytesReturned > 2)
             {
-                // Drops the trailing line break that system messages end with.
-                msgBuffer = msgBuffer.Remove(bytesReturned - 2, 2);
+                // Keeps the message without the trailing line break that system messages end with
+                // and without the null padding after it.
+                msgBuffer = msgBuffer.Substring(0, bytesReturned - 2);
             }
 
             msgBuffer = "\r\n" + functionName + "\r\n" + "Result = " +

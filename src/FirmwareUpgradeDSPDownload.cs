@@ -58,8 +58,9 @@ namespace MeldeVex
         }
 
         /// <summary>
-        /// Sets abort every time, but the window closes only before an upgrade starts, after which
-        /// the owner is told to abort, or once an upgrade has completed.
+        /// Sets abort every time, so a click while the upgrade runs stops it. The window closes
+        /// only before an upgrade starts, telling the owner to drop it, or once the upgrade has
+        /// ended.
         /// </summary>
         private void btnClose_Click(object sender, System.EventArgs e)
         {
@@ -98,6 +99,7 @@ namespace MeldeVex
             {
                 // Runs synchronously. UpgradeCompleted is set only after the call returns,
                 // whatever its outcome.
+                UpgradeStarted = true;
                 FrmMy.FirmwareUpgradeDSP(filenameTextBox.Text);
                 UpgradeCompleted = true;  // If application shut down before complete, indicates failure
             }

@@ -188,14 +188,17 @@ namespace MeldeVex
             public int ul_node_id;
             public int audio_delay;
             public int target_audio_delay;
+            public bool audio_delay_command_pending;
             public int audio_delay_mode;  // added for USB&Link Audio
             public int audio_output_gain;
             public int target_audio_output_gain;            
+            public bool audio_volume_command_pending;
             public int audio_clip;
             public int audio_peak;
             public int audio_out_mode;     // stereo/mono mode
             public int audio_mode;
             public int target_audio_out_mode;
+            public bool audio_out_connector_command_pending;
             public int ALO_active;
             public int ALO_threshold;
             public int target_ALO_threshold;
@@ -603,14 +606,16 @@ namespace MeldeVex
                             MSPFW.UpdateTextBoxNL("Waiting for BSL to start...");
                             MSPFW.UpdateTextBoxNL("");
                             WaitTimer(2000);                          // 1 second ok here, use 2 for a little more time
-                            // Polls every 2 s with no limit. If the RAM BSL never enumerates, this
-                            // loop does not end.
-                            while (!(FrmMy.FindMSPBSLDevices()))
+                            // Polls every 2 s. A RAM BSL that has not enumerated after 30 s fails
+                            // this attempt, and the sequence starts again.
+                            int bslPolls = 0;
+                            while (status && !(FrmMy.FindMSPBSLDevices()))
                             {
                                 MSPFW.UpdateTextBoxAppend(". ");
                                 WaitTimer(2000);                      //  Keep waiting (2s)
+                                status = ++bslPolls < 15;
                             }
-                            MSPFW.UpdateTextBoxNL("BSL Device Found.");
+                            MSPFW.UpdateTextBoxNL(status ? "BSL Device Found." : "BSL Device not found.");
                             if (status)
                             {
                                 WaitTimer(FrmMain.MAX_AUDIO_DELAY);   // Wait a little so BSL talks when we first send password (allows RAM BSL to come up to speed)

@@ -768,9 +768,9 @@ namespace MeldeVex
             SendReceiveUSBTransaction();
 
             // The pending flag is set after the send and is never cleared here.
-            if (audio_volume_command_pending == false)
+            if (net_db[node].audio_volume_command_pending == false)
             {
-                audio_volume_command_pending = true;
+                net_db[node].audio_volume_command_pending = true;
             }
         }
 
@@ -814,9 +814,9 @@ namespace MeldeVex
             }
             SendReceiveUSBTransaction();
 
-            if (audio_out_connector_command_pending == false)
+            if (net_db[node].audio_out_connector_command_pending == false)
             {
-                audio_out_connector_command_pending = true;
+                net_db[node].audio_out_connector_command_pending = true;
             }
         }
 
@@ -832,9 +832,9 @@ namespace MeldeVex
 
             SendReceiveUSBTransaction();
 
-            if (audio_delay_command_pending == false)
+            if (net_db[node].audio_delay_command_pending == false)
             {
-                audio_delay_command_pending = true;
+                net_db[node].audio_delay_command_pending = true;
             }
         }
 

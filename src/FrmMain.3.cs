@@ -398,7 +398,7 @@ namespace MeldeVex
           // is re-sent on every poll. Once it matches, or when no command is pending, the target
           // follows the node so that a later edit starts from the live value. Delay and
           // out-connector below work the same way.
-          if (((byte)net_db[node_id].audio_output_gain != (byte)net_db[node_id].target_audio_output_gain) && (audio_volume_command_pending == true))
+          if (((byte)net_db[node_id].audio_output_gain != (byte)net_db[node_id].target_audio_output_gain) && (net_db[node_id].audio_volume_command_pending == true))
           {
             SetNetworkAudioGain(net_db[node_id].target_audio_output_gain, node_id);
           }
@@ -406,25 +406,25 @@ namespace MeldeVex
           else
           {
             net_db[node_id].target_audio_output_gain = inputReportBuffer[15];
-            audio_volume_command_pending = false;
+            net_db[node_id].audio_volume_command_pending = false;
           }
-          if ((net_db[node_id].audio_delay != (byte)net_db[node_id].target_audio_delay) && (audio_delay_command_pending == true))
+          if ((net_db[node_id].audio_delay != (byte)net_db[node_id].target_audio_delay) && (net_db[node_id].audio_delay_command_pending == true))
           {
             SetNetworkAudioDelay(net_db[node_id].target_audio_delay, node_id);
           }
           else
           {
             net_db[node_id].target_audio_delay = inputReportBuffer[13];
-            audio_delay_command_pending = false;
+            net_db[node_id].audio_delay_command_pending = false;
           }
-          if ((net_db[node_id].audio_out_mode != (byte)net_db[node_id].target_audio_out_mode) && (audio_out_connector_command_pending == true))
+          if ((net_db[node_id].audio_out_mode != (byte)net_db[node_id].target_audio_out_mode) && (net_db[node_id].audio_out_connector_command_pending == true))
           {
             SetNetworkAudioOutConnector(net_db[node_id].target_audio_out_mode, node_id);
           }
           else
           {
-            net_db[node_id].audio_out_mode = inputReportBuffer[17] >> 4;
-            audio_out_connector_command_pending = false;
+            net_db[node_id].target_audio_out_mode = inputReportBuffer[17] >> 4;
+            net_db[node_id].audio_out_connector_command_pending = false;
           }
           if (((net_db[node_id].target_ALO_threshold != net_db[node_id].ALO_threshold) && (net_db[node_id].ALO_threshold_command_pending == true)))
           {
@@ -472,9 +472,7 @@ namespace MeldeVex
           {
             // The node has moved to a new uplink. The order matters: free the old link (which
             // fills previous_link), redraw the node, update the old parent's poll list, then add
-            // and register the new link. The new links are drawn at the old link_index, and the
-            // slot returned by AssignLinkID is ignored; the two agree only when the freed slot is
-            // the first free one.
+            // and register the new link, which is drawn at the slot AssignLinkID returns.
             if (current_link.UplinkNode != link_db[link_index].UplinkNode)
             {
               DeAssignLinkID(node_id);
@@ -483,7 +481,7 @@ namespace MeldeVex
               UpdatePollList(previous_link.UplinkNode, previous_link.DownlinkNode, AddRemove.REMOVE);
               SendDSPPollList(previous_link.UplinkNode);
               AddNewRelayNode(node_id, net_db[node_id].tx_dl_channel1);
-              AssignLinkID();
+              link_index = AssignLinkID();
               CreateLink(link_index, link_db[link_index].UplinkNode, link_db[link_index].DownlinkNode, updown.DOWN, net_db[node_id].rx_channel1, net_db[node_id].ULTXDiversityEnabled, net_db[node_id].rx_channel2);
               CreateLink(link_index, link_db[link_index].DownlinkNode, link_db[link_index].UplinkNode, updown.UP, net_db[node_id].tx_ul_channel, net_db[node_id].ULTXDiversityEnabled, net_db[node_id].tx_ul_channel);
               net_db[node_id].ul_node_id = current_link.UplinkNode;
@@ -531,14 +529,16 @@ namespace MeldeVex
     #region POLL LIST METHODS
     /// <summary>
     /// Removes dl_node_id from this node's downstream list by shifting the later entries left and
-    /// clearing the last entry. When the id is absent, the search stops at the last index and still
-    /// shifts from there. The hard-coded 11 assumes MAX_DOWNSTREAM_NODES is 12.
+    /// clearing the last entry. When the id is absent, the list is left as it is. The hard-coded
+    /// 11 assumes MAX_DOWNSTREAM_NODES is 12.
     /// </summary>
     private void RemoveNodeFromPollList(int this_node_id, int dl_node_id)
     {
       int counter = 0;
       while ((counter < (MAX_DOWNSTREAM_NODES - 1)) && ((dsp_list[this_node_id, counter] != dl_node_id)))
         counter++;
+      if (dsp_list[this_node_id, counter] != dl_node_id)
+        return;
       if (counter < MAX_DOWNSTREAM_NODES)
       {
         while (counter < (MAX_DOWNSTREAM_NODES - 1))
@@ -622,10 +622,9 @@ namespace MeldeVex
           + node_id.guid_byte5.ToString("X2")
           + "-" + node_id.guid_byte6.ToString("X2")
           + node_id.guid_byte7.ToString("X2");
-        // A node joins when its GUID is registered and a net id is free, or at any time when
-        // unregistered nodes are allowed. In that second case net_id can be MAX_NETWORK_NODES when
-        // the table is full.
-        if ((GUIDexists(guid) && (net_id < MAX_NETWORK_NODES)) || (UnregisteredNodesAllowed == true))
+        // A node joins when a net id is free and its GUID is registered, or unregistered nodes
+        // are allowed.
+        if ((net_id < MAX_NETWORK_NODES) && (GUIDexists(guid) || (UnregisteredNodesAllowed == true)))
         {
           if (new_node)
           {
@@ -651,8 +650,7 @@ namespace MeldeVex
     #region PARSE NET DB
     /// <summary>
     /// Returns the slot whose GUID matches and clears new_node, or else the first empty slot with
-    /// new_node set. The scan stops at the first empty slot, so a matching GUID stored after a gap
-    /// is not found. Returns MAX_NETWORK_NODES when there is neither a match nor a free slot.
+    /// new_node set. Returns MAX_NETWORK_NODES when there is neither a match nor a free slot.
     /// </summary>
     private int ParseNetDB()
     {
@@ -680,7 +678,6 @@ namespace MeldeVex
         {
           if (counter < new_net_id)
             new_net_id = counter;
-          break;
         }
       }
       return (new_net_id);

@@ -416,11 +416,11 @@ namespace MeldeVex
                                     if (str_len == 0xFF)     // Master detected
                                     {
                                         byte burst_bit;
-                                        if (index < 9)
+                                        if (index < 8)
                                         {
                                             // A set burst bit labels the master "Master-2" and a
-                                            // clear bit labels it "Master-1". Channel 9 takes its
-                                            // bit from burst_array[1].
+                                            // clear bit labels it "Master-1". Channels 8 and 9 take
+                                            // their bits from burst_array[1].
                                             burst_bit = (byte)(1 << index);
 
                                             if ((burst_bit & burst_array[0]) == 0)
@@ -430,7 +430,7 @@ namespace MeldeVex
                                         }
                                         else
                                         {
-                                            burst_bit = (byte)(1 << (index - 9));
+                                            burst_bit = (byte)(1 << (index - 8));
 
                                             if ((burst_bit & burst_array[1]) == 0)
                                                 plot1SpectrumAnalyzer.Annotations.TextBox[index].Text = "Master-1";

@@ -218,14 +218,11 @@ namespace MeldeVex
         bool first_pass = true;
         bool AutoLayoutEnabled = true;
         int antenna_selected = 1;
-        bool WaitTimerTimeout = false;
+        volatile bool WaitTimerTimeout = false;
         int LocalNodePollCounter = 0;
         int poll_no = 1;
         int count = 0;
-        bool audio_volume_command_pending = false;
         bool audio_delay_mode_command_pending = false;
-        bool audio_delay_command_pending = false;
-        bool audio_out_connector_command_pending = false;
         bool NodeDescriptionSaved = false;
         bool FWUpgradeInProgress = false;
         bool USBTransactionTimeout = false;  

@@ -362,13 +362,22 @@ namespace MeldeVex
                     // Gives the device time to drop off the bus before searching for the
                     // bootloader.
                     WaitTimer(2000);
-                    // Blocks until the board re-enumerates as a bootloader device, with no
-                    // timeout; if the device never appears, the UI stays frozen here.
+                    // Waits up to 30 s for the board to re-enumerate as a bootloader device;
+                    // if it never appears, the upgrade is given up and the start page shown.
+                    int bslWaits = 0;
                     do // wait for Device to restart in BSL mode
                     {
-                    } while (!FindMSPBSLDevices());
+                        System.Threading.Thread.Sleep(100);
+                    } while (!FindMSPBSLDevices() && ++bslWaits < 300);
                     MSPRestart.Close();
                     MSPRestart.Dispose();
+                    if (NumberOfMSPBSLDevicesFound == 0)
+                    {
+                        MessageBox.Show("The device did not restart in its bootloader.", "MSP Firmware Upgrade");
+                        MainTabs.SelectedIndex = 0;
+                        TabChange(this, EventArgs.Empty);
+                        return;
+                    }
                     var MSPFWDLWindow = new FirmwareUpgradeMSPDownload(this);
                     MSPFWDLW.Add(MSPFWDLWindow);
                     MSPFWDLWindow.StartPosition = FormStartPosition.CenterParent;
@@ -401,7 +410,8 @@ namespace MeldeVex
                     DSPFWDLW.Add(DSPFWDLWindow);
                     DSPFWDLWindow.StartPosition = FormStartPosition.CenterParent;
                     DSPFWDLWindow.ShowDialog();
-                    DSPFWDLWindow.Close();
+                    DSPFWDLW.Remove(DSPFWDLWindow);
+                    DSPFWDLWindow.Dispose();
                 }
             }
         }
@@ -448,10 +458,7 @@ namespace MeldeVex
                 StopLogging();
             }
             else
-            {
-                Logging = true;
                 StartLogging();
-            }
         }
 
         private void switchLedALO_ValueChanged(object sender, ValueBooleanEventArgs e)
@@ -554,7 +561,11 @@ namespace MeldeVex
                 textBoxALOthresholdSet.Text = Convert.ToString(ALO_PERthreshold);
                 SetLocalSystemALOThreshold(Float2BCD(ALO_PERthreshold));
             }
-            catch { }
+            catch
+            {
+                // Text that is no number gives way to the threshold last sent.
+                textBoxALOthresholdSet.Text = ALO_PERthreshold > 0 ? Convert.ToString(ALO_PERthreshold) : "";
+            }
         }
 
         private void textBoxALOthresholdSet_KeyDown(object sender, KeyEventArgs e)
@@ -567,9 +578,9 @@ namespace MeldeVex
         }
 
         /// <summary>
-        /// Busy-waits until timerWaitTimer_Tick sets WaitTimerTimeout. The Tick only runs if the UI
-        /// message loop is pumped, so this loop relies on something else processing messages;
-        /// otherwise it never ends.
+        /// Busy-waits until timerWaitTimer_Tick sets WaitTimerTimeout. The System.Timers timer raises
+        /// it on a pool thread, so it runs while this loop holds the UI thread; the flag is volatile
+        /// so that the loop reads each change.
         /// </summary>
         private void WaitTimer(int time)
         {

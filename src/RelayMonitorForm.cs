@@ -475,7 +475,7 @@ namespace MeldeVex
             {
                 ledStereo.Value = true;
                 ledMono.Value = false;
-                ledAudioOutLeftAndRight.Enabled = false;
+                ledAudioOutLeftAndRight.Enabled = true;
                 ledAudioOutLeft.Enabled = true;
                 ledAudioOutRight.Enabled = true;
                 buttonAudioOutLeftAndRight.Enabled = true;
@@ -626,8 +626,8 @@ namespace MeldeVex
             try
             {
                 // Input is clamped to 0.1..2.0 before packing, so the BCD byte stays within
-                // 0x01..0x20. A text that does not parse throws, and the catch leaves the box and
-                // the node unchanged.
+                // 0x01..0x20. A text that does not parse throws, and the catch leaves the node
+                // unchanged and puts the threshold last sent back in the box.
                 ALO_PERthreshold = (float)System.Convert.ToSingle(textBoxALOthresholdSet.Text);
                 if (ALO_PERthreshold < 0.1f)
                     ALO_PERthreshold = 0.1f;
@@ -640,6 +640,7 @@ namespace MeldeVex
             }
             catch (Exception)
             {
+                textBoxALOthresholdSet.Text = ALO_PERthreshold > 0 ? System.Convert.ToString(ALO_PERthreshold) : "";
             }
         }
 

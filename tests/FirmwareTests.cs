@@ -121,7 +121,7 @@ namespace MeldeVex.Tests
 
         /// <summary>
         /// The DSP switch: confirm, pick the file, Upgrade (optionally Close half way), and give
-        /// what the dialog reported.
+        /// what the dialog reported before it is closed.
         /// </summary>
         static string DspUpgrade(Program p, string file, bool abort)
         {
@@ -145,8 +145,7 @@ namespace MeldeVex.Tests
                 }
                 Ui.Call(f, "btnUpgrade_Click", null, EventArgs.Empty);
                 status = ((TextBox)Ui.Get(f, "statusBox")).Text;
-                if (!abort)
-                    Ui.Call(f, "btnClose_Click", null, EventArgs.Empty);
+                Ui.Call(f, "btnClose_Click", null, EventArgs.Empty);
             });
             p.Call("switchLedDSPFirmwareUpgrade_ValueChanged", null, null);
             return status;

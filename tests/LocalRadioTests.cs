@@ -108,13 +108,18 @@ namespace MeldeVex.Tests
             using (var p = new Program())
             {
                 p.Scan();
+                // The radio's second TX stream on channel 8.
+                p.Call("SetLocalSystemTXDiversity", true);
+                p.Call("SetLocalRadioTXChannel2UP");
+                p.Call("SetLocalRadioTXChannel2UP");
                 p.SelectTab(4);
                 Ui.Pump(9000);
                 var plot = (Plot)p["plot1SpectrumAnalyzer"];
                 var averages = (double[])p["ChannelScanAverageValues"];
                 Assert.All(averages, level => Assert.True(level < 99));
                 int masters = Ui.Run(() => Enumerable.Range(0, 10).Count(i => plot.Annotations.TextBox[i].Visible && plot.Annotations.TextBox[i].Text.StartsWith("Master")));
-                Assert.InRange(masters, 1, 2);
+                Assert.Equal(2, masters);
+                Assert.Equal("Master-2", Ui.Run(() => plot.Annotations.TextBox[8].Text));
                 p.Call("buttonResetPeaks_Click", null, EventArgs.Empty);
                 Assert.Equal(averages, (double[])p["ChannelScanPeakValues"]);
             }

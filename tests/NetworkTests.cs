@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -85,6 +86,70 @@ namespace MeldeVex.Tests
             }
         }
 
+        /// <summary>
+        /// A command a node misses while others answer is sent again once it answers, and each
+        /// node's out-mode target follows the mode it reports.
+        /// </summary>
+        [Fact]
+        public void AGainANodeMissedIsSentAgainOnceItAnswers()
+        {
+            using (var p = MasterWithNodes())
+            {
+                Assert.True(PumpUntil(() => Joined().All(n => (int)Node(n, "target_audio_out_mode") == (int)Node(n, "audio_out_mode")), 10));
+                int node = Joined()[0];
+                Environment.SetEnvironmentVariable("MELDEVEX_RADIO_SILENT_NODE", node.ToString());
+                try
+                {
+                    p.Call("SetNetworkAudioGain", 10, node);
+                    Ui.Pump(1000);
+                }
+                finally { Environment.SetEnvironmentVariable("MELDEVEX_RADIO_SILENT_NODE", null); }
+                Assert.True(PumpUntil(() => (int)Node(node, "audio_output_gain") == 10, 10));
+            }
+        }
+
+        /// <summary>
+        /// Connection requests as the radio hands them on: a node stored after a freed slot is
+        /// found again rather than added twice, and no node joins a full table.
+        /// </summary>
+        [Fact]
+        public void AConnectionRequestFindsItsNodeAfterAGapAndNoneJoinsAFullTable()
+        {
+            using (var p = new Program())
+            {
+                Func<byte, int> request = last => Ui.Run(() =>
+                {
+                    byte[] r = (byte[])Ui.Get(Program.FrmMainType, "inputReportBuffer");
+                    Array.Clear(r, 0, r.Length);
+                    r[4] = 0x29; r[11] = last; r[12] = 255; // GUID, then the master as uplink
+                    Ui.Set(p.Main, "WaitTimerTimeout", true);
+                    Ui.Call(p.Main, "ProcessConnectionRequest");
+                    return NetDb().Cast<object>().Count(n => (byte)Ui.Get(n, "guid_byte0") == 0x29 && (byte)Ui.Get(n, "guid_byte7") == last);
+                });
+                try
+                {
+                    p.Call("InitNetDB");
+                    request(1);
+                    request(2);
+                    p.Call("DeAssignNetID", 1);
+                    Assert.Equal(1, request(2));
+
+                    Ui.Run(() =>
+                    {
+                        Array db = NetDb();
+                        for (int i = 1; i < db.Length; i++)
+                        {
+                            object n = db.GetValue(i);
+                            Ui.Set(n, "net_id", (byte)i);
+                            db.SetValue(n, i);
+                        }
+                    });
+                    Assert.Equal(0, request(3));
+                }
+                finally { p.Call("InitNetDB"); }
+            }
+        }
+
         [Fact]
         public void ASecureNetworkAdmitsNoUnregisteredNode()
         {
@@ -105,13 +170,19 @@ namespace MeldeVex.Tests
         }
 
         /// <summary>
-        /// When the program's file dialog opens, types the file name and presses its button.
+        /// When the program's file dialog opens, types the file name and presses its button, or
+        /// cancels the dialog when there is no file name.
         /// </summary>
         static void ChooseFile(Program p, string dialog, string path)
         {
             var d = (FileDialog)p[dialog];
             Ui.WhenShown(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f =>
             {
+                if (path == null)
+                {
+                    ((Button)Ui.Get(d, "cancelButton")).PerformClick();
+                    return;
+                }
                 ((ComboBox)Ui.Get(d, "fileNameComboBox")).Text = path;
                 ((Button)Ui.Get(d, "openSaveButton")).PerformClick();
             });
@@ -124,6 +195,10 @@ namespace MeldeVex.Tests
             using (var p = new Program())
             {
                 p.Scan();
+                // A cancelled save dialog starts no log.
+                ChooseFile(p, "saveFileDialog1", null);
+                p.Call("buttonLogging_Click", null, EventArgs.Empty);
+                Assert.False((bool)p["Logging"]);
                 ChooseFile(p, "saveFileDialog1", log);
                 p.Call("buttonRecordSession_Click", null, EventArgs.Empty);
                 Assert.True((bool)p["Logging"]);
@@ -205,6 +280,13 @@ namespace MeldeVex.Tests
                 int power = (int)Node(node, "tx_dl_power");
                 Ui.Call(window, "buttonPApowerUP_Click", null, EventArgs.Empty);
                 Assert.True(PumpUntil(() => Ui.Run(() => ((SevenSegmentInteger)Ui.Get(window, "sevenSegmentIntegerPApower")).Value.AsInteger) == power + 1, 10));
+                Ui.Run(() =>
+                {
+                    var box = (TextBox)Ui.Get(window, "textBoxALOthresholdSet");
+                    box.Text = "1.3";
+                    Ui.Call(window, "textBoxALOthresholdSet_Validating", box, new CancelEventArgs());
+                });
+                Assert.True(PumpUntil(() => (int)Node(node, "ALO_threshold") == 0x13, 10));
 
                 Ui.Run(() => window.Close());
                 Assert.Empty(windows);

@@ -375,8 +375,8 @@ namespace MeldeVex
         /// Spectrum scan, only in spectrum analyzer mode. Polls 1 and 2 give channels 0-4 and 5-9 as
         /// (level, status) pairs, level in -dBm (lower is stronger), status 0xFF where a master
         /// sends: the radio's own TX channels. Poll 3 gives the network type and the burst bits
-        /// (the channel of the second TX stream: channels 0-7 in byte 3, channel 9 in bit 0 of
-        /// byte 4).
+        /// (the channel of the second TX stream: channels 0-7 in byte 3, channels 8 and 9 in bits 0
+        /// and 1 of byte 4).
         /// </summary>
         void ChannelScan(int poll, byte[] r)
         {
@@ -390,7 +390,7 @@ namespace MeldeVex
                 int burst = TxEnabled && TxDiversity ? 1 << TxChannel2 : 0;
                 r[2] = (byte)(Managed ? 1 : 0);
                 r[3] = (byte)burst;
-                r[4] = (byte)(burst >> 9);
+                r[4] = (byte)(burst >> 8);
                 return;
             }
             for (int i = 0; i < 5; i++)
