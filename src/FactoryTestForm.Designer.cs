@@ -43,7 +43,7 @@ namespace MeldeVex
         }
         private void buttonDSPLoopback_Click(object sender, EventArgs e)
         {
-            FrmMy.FT_SetDSPLoopbackEnabled();
+            FrmMy.FT_ToggleDSPLoopback();
         }
 
         private void buttonMCLKOut_Click(object sender, EventArgs e)

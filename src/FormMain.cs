@@ -125,7 +125,7 @@ namespace MeldeVex
             DISABLED  
         };
 
-        public enum AuidoMode
+        public enum AudioMode
         {
             MONO,
             STEREO
@@ -590,10 +590,10 @@ namespace MeldeVex
                         // Sent twice with waits between them. The password is the vector table: the first
                         // send, wrong while firmware is in flash, mass-erases main flash; the second matches.
                         BSL_RXPassword();                                 // Password, erase  (MSP stuff)
-                        WaitTimer(FrmMain.MAX_AUDIO_DELAY);                              // This works with the timer below (both needed)
+                        WaitTimer(500);                              // This works with the timer below (both needed)
                         BSL_RXPassword();                                 // Just in case first password times out
                         MSPFW.UpdateTextBoxNL("Device erased...");
-                        WaitTimer(FrmMain.MAX_AUDIO_DELAY);                              // Keep waiting...
+                        WaitTimer(500);                              // Keep waiting...
                         // The RAM BSL image must be in the application-data WeldaRia folder. The
                         // FAST speed is used for it, while the user file below uses SLOW.
                         status = BSL_LoadFile(RAM_BSL_name, FrmMain.FastSlow.FAST, false); // Reading RAM BSL file
@@ -609,7 +609,7 @@ namespace MeldeVex
                             // Polls every 2 s. A RAM BSL that has not enumerated after 30 s fails
                             // this attempt, and the sequence starts again.
                             int bslPolls = 0;
-                            while (status && !(FrmMy.FindMSPBSLDevices()))
+                            while (status && !(FindMSPBSLDevices()))
                             {
                                 MSPFW.UpdateTextBoxAppend(". ");
                                 WaitTimer(2000);                      //  Keep waiting (2s)
@@ -618,11 +618,11 @@ namespace MeldeVex
                             MSPFW.UpdateTextBoxNL(status ? "BSL Device Found." : "BSL Device not found.");
                             if (status)
                             {
-                                WaitTimer(FrmMain.MAX_AUDIO_DELAY);   // Wait a little so BSL talks when we first send password (allows RAM BSL to come up to speed)
+                                WaitTimer(500);   // Wait a little so BSL talks when we first send password (allows RAM BSL to come up to speed)
                                 // The erase must happen after the RAM BSL is running and before
                                 // the new image is loaded to 0x1800.
                                 status = BSL_EraseSegment(0x1800);    // Erase segment with old firmware
-                                WaitTimer(FrmMain.MAX_AUDIO_DELAY);   // Wait for flash to erase and RAM BSL to get back to main
+                                WaitTimer(500);   // Wait for flash to erase and RAM BSL to get back to main
                                 MSPFW.UpdateTextBoxNL("Segment Erased.");
                                 if (status)
                                 {

@@ -80,7 +80,7 @@ namespace MeldeVex
 
                 command_buffer[0] = SET_LOCAL_NODE;
                 command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
-                command_buffer[2] = MAX_DOWNSTREAM_NODES;
+                command_buffer[2] = SET_LOCAL_NODE_SYSTEM_RESET_PARAMS;
 
                 SendReceiveUSBTransaction();
             }
@@ -316,7 +316,7 @@ namespace MeldeVex
                 if (USBTransactionSuccessful)
                 {
                     // Gives the unit time to switch modes before its state is read back.
-                    WaitTimer(MAX_AUDIO_DELAY);
+                    WaitTimer(500);
 
                     GetLocalSystemPoll(1);
                     if (USBTransactionSuccessful)
@@ -445,7 +445,7 @@ namespace MeldeVex
             SendReceiveUSBTransaction();
         }
 
-        public void SetLocaRadioModulationFHSS()
+        public void SetLocalRadioModulationFHSS()
         {
             command_buffer[0] = SET_LOCAL_NODE;
             command_buffer[1] = SET_LOCAL_NODE_RADIO;
@@ -473,11 +473,11 @@ namespace MeldeVex
 
         }
 
-        public void SetLocaRadioRXRescan()
+        public void SetLocalRadioRXRescan()
         {
             command_buffer[0] = SET_LOCAL_NODE;
             command_buffer[1] = SET_LOCAL_NODE_RADIO;
-            command_buffer[2] = MAX_DOWNSTREAM_NODES;
+            command_buffer[2] = SET_LOCAL_NODE_RADIO_RX_RESCAN;
             SendReceiveUSBTransaction();
         }
 
@@ -647,29 +647,29 @@ namespace MeldeVex
             // byte to become its net id.
             ushort temp = (ushort)node_number;
 
-            node_id.net_id = Convert.ToByte(temp);
+            joining_node.net_id = Convert.ToByte(temp);
 
             command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = SET_NETWORK_NODE_ASSIGN_NODE_ID;
 
             // Each chained assignment writes the value to both the local node table and the
             // outgoing command, so the two always agree.
-            command_buffer[2] = net_db[node_number].net_id = node_id.net_id;
+            command_buffer[2] = net_db[node_number].net_id = joining_node.net_id;
 
-            command_buffer[3] = net_db[node_number].guid_byte0 = node_id.guid_byte0;
-            command_buffer[4] = net_db[node_number].guid_byte1 = node_id.guid_byte1;
-            command_buffer[5] = net_db[node_number].guid_byte2 = node_id.guid_byte2;
-            command_buffer[6] = net_db[node_number].guid_byte3 = node_id.guid_byte3;
-            command_buffer[7] = net_db[node_number].guid_byte4 = node_id.guid_byte4;
-            command_buffer[8] = net_db[node_number].guid_byte5 = node_id.guid_byte5;
-            command_buffer[9] = net_db[node_number].guid_byte6 = node_id.guid_byte6;
-            command_buffer[10] = net_db[node_number].guid_byte7 = node_id.guid_byte7;
+            command_buffer[3] = net_db[node_number].guid_byte0 = joining_node.guid_byte0;
+            command_buffer[4] = net_db[node_number].guid_byte1 = joining_node.guid_byte1;
+            command_buffer[5] = net_db[node_number].guid_byte2 = joining_node.guid_byte2;
+            command_buffer[6] = net_db[node_number].guid_byte3 = joining_node.guid_byte3;
+            command_buffer[7] = net_db[node_number].guid_byte4 = joining_node.guid_byte4;
+            command_buffer[8] = net_db[node_number].guid_byte5 = joining_node.guid_byte5;
+            command_buffer[9] = net_db[node_number].guid_byte6 = joining_node.guid_byte6;
+            command_buffer[10] = net_db[node_number].guid_byte7 = joining_node.guid_byte7;
 
-            // Threshold and uplink are copied from node_id into the table entry without being
+            // Threshold and uplink are copied from joining_node into the table entry without being
             // sent.
-            net_db[node_number].ALO_threshold = node_id.alo_threshold;
+            net_db[node_number].ALO_threshold = joining_node.alo_threshold;
 
-            net_db[node_number].ul_node_id = node_id.uplink_node_number;
+            net_db[node_number].ul_node_id = joining_node.uplink_node_number;
 
 
             // Eight GUID bytes as hex in pairs, for example bytes 00 11 22 33 44 55 66 77 give
@@ -699,17 +699,17 @@ namespace MeldeVex
             SendReceiveUSBTransaction();
         }
 
-        private void SendDSPPollList(int temp_node_id)
+        private void SendDSPPollList(int node_number)
         {
             // Any exception here is discarded. If it is thrown while the list is being copied,
             // nothing is sent.
             try
             {
-                // 0 and the broadcast address both mean the local master: the list goes out as a
+                // 0 and the master node number both mean the local master: the list goes out as a
                 // local parameter set, taken from row 0 of dsp_list.
-                if (temp_node_id == BROADCAST_NODE_ADDRESS || temp_node_id == 0)
+                if (node_number == MASTER_NODE_NUMBER || node_number == 0)
                 {
-                    temp_node_id = 0;
+                    node_number = 0;
                     command_buffer[0] = SET_LOCAL_NODE;
                     command_buffer[1] = SET_LOCAL_NODE_SYSTEM;
                     command_buffer[2] = SET_LOCAL_NODE_SYSTEM_POLL_LIST;
@@ -719,13 +719,13 @@ namespace MeldeVex
                     command_buffer[0] = SET_NETWORK_NODE;
                     // Any other node gets the list forwarded over the network, addressed by this
                     // value as a byte.
-                    command_buffer[1] = (byte)temp_node_id;
+                    command_buffer[1] = (byte)node_number;
                     command_buffer[2] = SET_NETWORK_NODE_UPDATE_DSP_LIST;
                 }
 
                 // List entries start at command byte 3, one byte per downstream node, each
                 // truncated to a byte.
-                for (int i = 0; i < MAX_DOWNSTREAM_NODES; i++) command_buffer[3 + i] = (byte)dsp_list[temp_node_id, i];
+                for (int i = 0; i < MAX_DOWNSTREAM_NODES; i++) command_buffer[3 + i] = (byte)dsp_list[node_number, i];
 
                 SendReceiveUSBTransaction();
             }
@@ -759,8 +759,8 @@ namespace MeldeVex
         {
             command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
-            command_buffer[2] = 4;
-            command_buffer[3] = 1;
+            command_buffer[2] = SET_NETWORK_NODE_AUDIO;
+            command_buffer[3] = SET_NETWORK_NODE_AUDIO_GAIN;
             command_buffer[4] = (byte)audio_volume;
 
             // The target gain is recorded before sending, whatever the outcome of the transaction.
@@ -777,9 +777,9 @@ namespace MeldeVex
         public void SetNetworkDelayMode(int DelayMode, int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
-            command_buffer[2] = 4;
-            command_buffer[3] = 5;
+            command_buffer[1] = net_db[node].net_id;
+            command_buffer[2] = SET_NETWORK_NODE_AUDIO;
+            command_buffer[3] = SET_NETWORK_NODE_AUDIO_DELAY_MODE;
 
             if (DelayMode == 1) command_buffer[4] = 1; else command_buffer[4] = 0;
             SendReceiveUSBTransaction();
@@ -797,8 +797,8 @@ namespace MeldeVex
 
             command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
-            command_buffer[2] = 4;
-            command_buffer[3] = 4;
+            command_buffer[2] = SET_NETWORK_NODE_AUDIO;
+            command_buffer[3] = SET_NETWORK_NODE_AUDIO_OUT_MODE;
 
             switch (Mode)
             {
@@ -826,8 +826,8 @@ namespace MeldeVex
             net_db[node].target_audio_delay = audio_delay;
             command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
-            command_buffer[2] = 4;
-            command_buffer[3] = 2;
+            command_buffer[2] = SET_NETWORK_NODE_AUDIO;
+            command_buffer[3] = SET_NETWORK_NODE_AUDIO_DELAY;
             command_buffer[4] = (byte)audio_delay;
 
             SendReceiveUSBTransaction();
@@ -843,7 +843,7 @@ namespace MeldeVex
             command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
-            command_buffer[3] = 1;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_PA_POWER_UP;
 
             SendReceiveUSBTransaction();
         }
@@ -851,9 +851,9 @@ namespace MeldeVex
         public void SetNetworkPAPowerDN(int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
-            command_buffer[3] = 2;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_PA_POWER_DOWN;
 
             SendReceiveUSBTransaction();
         }
@@ -863,7 +863,7 @@ namespace MeldeVex
             command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
-            command_buffer[3] = 6;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_TX_ENABLE;
             if (Enabled) command_buffer[4] = 1; else command_buffer[4] = 0;
 
             SendReceiveUSBTransaction();
@@ -872,7 +872,7 @@ namespace MeldeVex
         public void SetNetworkTXChanUP(byte TXchan, int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = SET_NETWORK_NODE_RADIO_TX_CHAN_UP;
             command_buffer[4] = TXchan;
@@ -882,7 +882,7 @@ namespace MeldeVex
         public void SetNetworkTXChanDOWN(byte TXchan, int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = SET_NETWORK_NODE_RADIO_TX_CHAN_DOWN;
             command_buffer[4] = TXchan;
@@ -893,9 +893,9 @@ namespace MeldeVex
         public void SetNetworkReScan(int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
-            command_buffer[3] = 5;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_RX_RESCAN;
             SendReceiveUSBTransaction();
 
         }
@@ -903,7 +903,7 @@ namespace MeldeVex
         public void SetNetworkALO_OFF(int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_ALO;
             command_buffer[3] = SET_NETWORK_NODE_ALO_OFF;
             SendReceiveUSBTransaction();
@@ -913,7 +913,7 @@ namespace MeldeVex
         public void SetNetworkALO_ON(int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_ALO;
             command_buffer[3] = SET_NETWORK_NODE_ALO_ON;
             SendReceiveUSBTransaction();
@@ -926,7 +926,7 @@ namespace MeldeVex
             // the send.
             net_db[node].target_ALO_threshold = thresh;
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_ALO;
             command_buffer[3] = SET_NETWORK_NODE_ALO_THRESHOLD;
             command_buffer[4] = thresh;
@@ -943,7 +943,7 @@ namespace MeldeVex
         public void SetNetworkALO_RescanRequest(int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_ALO;
             command_buffer[3] = SET_NETWORK_NODE_ALO_RESCAN_REQUEST;
             SendReceiveUSBTransaction();
@@ -953,7 +953,7 @@ namespace MeldeVex
         public void SetNetworkRSAScanRequest(int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = SET_NETWORK_NODE_RADIO_RSA_SCAN;
             SendReceiveUSBTransaction();
@@ -966,9 +966,9 @@ namespace MeldeVex
         public void SetNetworkChannelSelectMode(int node, int mode)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
-            command_buffer[3] = 8;
+            command_buffer[3] = SET_NETWORK_NODE_RADIO_CHAN_SELECT_MODE;
             command_buffer[4] = (byte)mode;
             SendReceiveUSBTransaction();
 
@@ -977,7 +977,7 @@ namespace MeldeVex
         public void SetNetworkResetParams(int node)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_SYSTEM;
             command_buffer[3] = SET_NETWORK_NODE_SYSTEM_RESET_PARAMS;
             SendReceiveUSBTransaction();
@@ -986,7 +986,7 @@ namespace MeldeVex
         public void SetNetworkRxDiversity(int node, bool enabled)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_RADIO;
             command_buffer[3] = SET_NETWORK_NODE_RADIO_RX_DIVERSITY;
 
@@ -997,7 +997,7 @@ namespace MeldeVex
         public void SetNetworkRPT(int node, bool enabled)
         {
             command_buffer[0] = SET_NETWORK_NODE;
-            command_buffer[1] = (byte)net_db[node].net_id;
+            command_buffer[1] = net_db[node].net_id;
             command_buffer[2] = SET_NETWORK_NODE_SYSTEM;
             command_buffer[3] = SET_NETWORK_NODE_SYSTEM_RPT;
             if (enabled) command_buffer[4] = 1; else command_buffer[4] = 0;
@@ -1022,10 +1022,10 @@ namespace MeldeVex
 
         public void FT_StartUp()
         {
-            MainTabs.SelectedIndex = 5;
+            MainTabs.SelectedIndex = SYSTEM_SETUP_TAB;
         }
 
-        public void FT_SetDSPLoopbackEnabled()
+        public void FT_ToggleDSPLoopback()
         {
             // Toggle: a running test stops on its next loop check. A stopped test starts and
             // blocks here until it ends.
@@ -1198,7 +1198,7 @@ namespace MeldeVex
 
         public void FT_SetModFHSS()
         {
-            SetLocaRadioModulationFHSS();
+            SetLocalRadioModulationFHSS();
         }
 
         public void FT_SetModOff()

@@ -346,11 +346,6 @@ namespace MeldeVex
           if ((inputReportBuffer[5] & 16) != 0) { net_db[node_id].TxEnabled = true; } else { net_db[node_id].TxEnabled = false; }
           if ((inputReportBuffer[5] & 8) != 0) { net_db[node_id].audio_mode = 1; } else { net_db[node_id].audio_mode = 0; }
           if ((inputReportBuffer[5] & 4) != 0) { net_db[node_id].RxDiversityEnabled = true; } else { net_db[node_id].RxDiversityEnabled = false; }
-          byte temp;
-          if (net_db[node_id].TXDiversityEnabled)
-            temp = 1;
-          else
-            temp = 0;
           if ((inputReportBuffer[5] & 2) != 0) { net_db[node_id].TXDiversityEnabled = true; } else { net_db[node_id].TXDiversityEnabled = false; }
           bool ULTXcheck = false;
           if ((inputReportBuffer[5] & 1) == 1) { ULTXcheck = true; } else { ULTXcheck = false; }
@@ -392,8 +387,6 @@ namespace MeldeVex
           net_db[node_id].audio_out_mode = inputReportBuffer[17] >> 4;
           if (!PollListActive)
             net_db[node_id].DSPListString = "";
-          byte inputreportvalue15 = (byte)net_db[node_id].audio_output_gain;
-          byte targetaudioout = (byte)net_db[node_id].target_audio_output_gain;
           // While a gain command is pending and the node has not reached the target, the command
           // is re-sent on every poll. Once it matches, or when no command is pending, the target
           // follows the node so that a later edit starts from the live value. Delay and
@@ -602,26 +595,26 @@ namespace MeldeVex
 
       if (WaitTimerTimeout == true) //WaitTimer based exit criteria.
       {
-        node_id.guid_byte0 = inputReportBuffer[4];
-        node_id.guid_byte1 = inputReportBuffer[5];
-        node_id.guid_byte2 = inputReportBuffer[6];
-        node_id.guid_byte3 = inputReportBuffer[7];
-        node_id.guid_byte4 = inputReportBuffer[8];
-        node_id.guid_byte5 = inputReportBuffer[9];
-        node_id.guid_byte6 = inputReportBuffer[10];
-        node_id.guid_byte7 = inputReportBuffer[11];
-        node_id.uplink_node_number = inputReportBuffer[12];
-        node_id.alo_threshold = inputReportBuffer[13];
+        joining_node.guid_byte0 = inputReportBuffer[4];
+        joining_node.guid_byte1 = inputReportBuffer[5];
+        joining_node.guid_byte2 = inputReportBuffer[6];
+        joining_node.guid_byte3 = inputReportBuffer[7];
+        joining_node.guid_byte4 = inputReportBuffer[8];
+        joining_node.guid_byte5 = inputReportBuffer[9];
+        joining_node.guid_byte6 = inputReportBuffer[10];
+        joining_node.guid_byte7 = inputReportBuffer[11];
+        joining_node.uplink_node_number = inputReportBuffer[12];
+        joining_node.alo_threshold = inputReportBuffer[13];
 
         net_id = ParseNetDB();
-        string guid = node_id.guid_byte0.ToString("X2")
-          + node_id.guid_byte1.ToString("X2")
-          + "-" + node_id.guid_byte2.ToString("X2")
-          + node_id.guid_byte3.ToString("X2")
-          + "-" + node_id.guid_byte4.ToString("X2")
-          + node_id.guid_byte5.ToString("X2")
-          + "-" + node_id.guid_byte6.ToString("X2")
-          + node_id.guid_byte7.ToString("X2");
+        string guid = joining_node.guid_byte0.ToString("X2")
+          + joining_node.guid_byte1.ToString("X2")
+          + "-" + joining_node.guid_byte2.ToString("X2")
+          + joining_node.guid_byte3.ToString("X2")
+          + "-" + joining_node.guid_byte4.ToString("X2")
+          + joining_node.guid_byte5.ToString("X2")
+          + "-" + joining_node.guid_byte6.ToString("X2")
+          + joining_node.guid_byte7.ToString("X2");
         // A node joins when a net id is free and its GUID is registered, or unregistered nodes
         // are allowed.
         if ((net_id < MAX_NETWORK_NODES) && (GUIDexists(guid) || (UnregisteredNodesAllowed == true)))
@@ -634,8 +627,8 @@ namespace MeldeVex
             // The pause lets the new node take its own poll list before its uplink's list is
             // changed.
             WaitTimer(100);
-            UpdatePollList(node_id.uplink_node_number, net_id, AddRemove.ADD);
-            SendDSPPollList(node_id.uplink_node_number);
+            UpdatePollList(joining_node.uplink_node_number, net_id, AddRemove.ADD);
+            SendDSPPollList(joining_node.uplink_node_number);
 
             AddNewRelayNode(net_id, 0);
             AddSummaryNode(net_id);
@@ -643,7 +636,7 @@ namespace MeldeVex
 
           }
         }
-        WaitTimerStart(MAX_AUDIO_DELAY);
+        WaitTimerStart(500);
       }
     }
     #endregion
@@ -655,20 +648,19 @@ namespace MeldeVex
     private int ParseNetDB()
     {
       int counter;
-      int target_index = MAX_NETWORK_NODES;
       int new_net_id = MAX_NETWORK_NODES;
       new_node = true;
 
       for (counter = 1; counter < MAX_NETWORK_NODES; counter++)
       {
-        if ((net_db[counter].guid_byte0 == node_id.guid_byte0) &&
-            (net_db[counter].guid_byte1 == node_id.guid_byte1) &&
-            (net_db[counter].guid_byte2 == node_id.guid_byte2) &&
-            (net_db[counter].guid_byte3 == node_id.guid_byte3) &&
-            (net_db[counter].guid_byte4 == node_id.guid_byte4) &&
-            (net_db[counter].guid_byte5 == node_id.guid_byte5) &&
-            (net_db[counter].guid_byte6 == node_id.guid_byte6) &&
-            (net_db[counter].guid_byte7 == node_id.guid_byte7))
+        if ((net_db[counter].guid_byte0 == joining_node.guid_byte0) &&
+            (net_db[counter].guid_byte1 == joining_node.guid_byte1) &&
+            (net_db[counter].guid_byte2 == joining_node.guid_byte2) &&
+            (net_db[counter].guid_byte3 == joining_node.guid_byte3) &&
+            (net_db[counter].guid_byte4 == joining_node.guid_byte4) &&
+            (net_db[counter].guid_byte5 == joining_node.guid_byte5) &&
+            (net_db[counter].guid_byte6 == joining_node.guid_byte6) &&
+            (net_db[counter].guid_byte7 == joining_node.guid_byte7))
         {
           new_node = false;
           new_net_id = counter;
@@ -762,13 +754,13 @@ namespace MeldeVex
         NodeDescriptionArray[i, 1].Font = new Font("Arial", 9, FontStyle.Bold);
         NodeDescriptionArray[i, 1].ReadOnly = true;
         NodeDescriptionArray[i, 1].ContextMenu = null; // Mono's own text box menu would hide the strip
-        NodeDescriptionArray[i, 1].ContextMenuStrip = contextMenuStrip1;
+        NodeDescriptionArray[i, 1].ContextMenuStrip = deleteNodeContextMenu;
 
         NodeDescriptionArray[i, 2].TextAlign = HorizontalAlignment.Center;
         NodeDescriptionArray[i, 2].Dock = DockStyle.Fill;
         NodeDescriptionArray[i, 2].Font = new Font("Arial", 9, FontStyle.Bold);
-        NodeDescriptionArray[i, 2].PreviewKeyDown += new PreviewKeyDownEventHandler(Preview_TextBox_changed);
-        NodeDescriptionArray[i, 2].KeyDown += new KeyEventHandler(TextBox_changed);
+        NodeDescriptionArray[i, 2].PreviewKeyDown += new PreviewKeyDownEventHandler(NodeDescription_PreviewKeyDown);
+        NodeDescriptionArray[i, 2].KeyDown += new KeyEventHandler(NodeDescription_KeyDown);
 
         NodeDescriptions1.RowStyles.Add(new RowStyle(SizeType.Absolute, 24));
         NodeDescriptions1.Controls.Add(NodeDescriptionArray[i, 1], 0, i);
@@ -796,15 +788,15 @@ namespace MeldeVex
         NodeDescriptionArray[i + rows, 1].Font = new Font("Arial", 9, FontStyle.Bold);
         NodeDescriptionArray[i + rows, 1].ReadOnly = true;
         NodeDescriptionArray[i + rows, 1].ContextMenu = null; // Mono's own text box menu would hide the strip
-        NodeDescriptionArray[i + rows, 1].ContextMenuStrip = contextMenuStrip1;
+        NodeDescriptionArray[i + rows, 1].ContextMenuStrip = deleteNodeContextMenu;
 
         NodeDescriptionArray[i + rows, 2].TextAlign = HorizontalAlignment.Center;
         NodeDescriptionArray[i + rows, 2].Dock = DockStyle.Fill;
         NodeDescriptionArray[i + rows, 2].Font = new Font("Arial", 9, FontStyle.Bold);
         // These two lines index with array_rows rather than rows, so the key handlers land on the
         // rows given by array_rows.
-        NodeDescriptionArray[i + array_rows, 2].PreviewKeyDown += new PreviewKeyDownEventHandler(Preview_TextBox_changed);
-        NodeDescriptionArray[i + array_rows, 2].KeyDown += new KeyEventHandler(TextBox_changed);
+        NodeDescriptionArray[i + array_rows, 2].PreviewKeyDown += new PreviewKeyDownEventHandler(NodeDescription_PreviewKeyDown);
+        NodeDescriptionArray[i + array_rows, 2].KeyDown += new KeyEventHandler(NodeDescription_KeyDown);
 
         NodeDescriptions2.RowStyles.Add(new RowStyle(SizeType.Absolute, 24));
         NodeDescriptions2.Controls.Add(NodeDescriptionArray[i + rows, 1], 0, i);
@@ -835,16 +827,16 @@ namespace MeldeVex
     /// A known GUID only has its description rewritten at the slot GUIDexists found. A new GUID
     /// takes the first empty slot. Both paths save the config file.
     /// </summary>
-    public  void SetNetworkRegisterNode(string guid, string decription)
+    public  void SetNetworkRegisterNode(string guid, string description)
     {
       if (GUIDexists(guid))
       {
-        current_description = decription; //Change Description
+        current_description = description; //Change Description
         UpdateCurrentNodeDescription(NodeConfigArrayPointer); //File Update
       }
       else
       {
-        current_description = decription; //Change Description
+        current_description = description; //Change Description
         this.current_guid = guid;
         RegisterNewNode(); //File Update
       }
@@ -926,7 +918,7 @@ namespace MeldeVex
     }
     #endregion
     #region CONTROL EVENT HANDLERS
-    private void Preview_TextBox_changed(object sender, PreviewKeyDownEventArgs e)
+    private void NodeDescription_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
     {
       if (e.KeyData == Keys.Return)
       {
@@ -934,9 +926,8 @@ namespace MeldeVex
         e.IsInputKey = (true);
       }
     }
-    private void TextBox_changed(object sender, KeyEventArgs e)
+    private void NodeDescription_KeyDown(object sender, KeyEventArgs e)
     {
-      string CODE = ((System.Windows.Forms.Keys)e.KeyCode).ToString();
       if (e.KeyCode == Keys.Return)
       {
         SaveNodeDescriptionArray(); //Automatic Save
@@ -967,9 +958,9 @@ namespace MeldeVex
       ABconfig.SaveConfigFile(); //Update Config File
     }
     
-    private void toolStripMenuItem1_Click(object sender, EventArgs e) //Delete Node
+    private void deleteNodeMenuItem_Click(object sender, EventArgs e) //Delete Node
     {
-      string tempguid = contextMenuStrip1.SourceControl.Text;
+      string tempguid = deleteNodeContextMenu.SourceControl.Text;
 
       if (GUIDexists(tempguid))
       {
@@ -990,18 +981,17 @@ namespace MeldeVex
       string gweguid;
       bool window_exists = false;
 
-      // 255 is the master marker and gets no monitor window.
-      if (node != 255)
+      // The master gets no monitor window.
+      if (node != MASTER_NODE_NUMBER)
       {
         //Goes through the list of open windows see if that window already exists
         foreach (RelayMonitorForm Window in window_list)
         {
-          RelayMonitorForm current = (RelayMonitorForm)Window;
           //Determines if that window exists
-          if (current.window_number == node)
+          if (Window.window_number == node)
           {
             window_exists = true;
-            current.Focus();
+            Window.Focus();
             break;
           }
         }

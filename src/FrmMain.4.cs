@@ -232,7 +232,7 @@ namespace MeldeVex
 
                         // TabChange is called directly so the tab handling runs even when tab 0
                         // was already selected.
-                        MainTabs.SelectedIndex = 0;
+                        MainTabs.SelectedIndex = STARTUP_MODE_TAB;
                         TabChange(this, System.EventArgs.Empty);
 
 

@@ -136,7 +136,7 @@ namespace MeldeVex
         System.Drawing.Point old_location = new System.Drawing.Point();
         public GoText MainLabel = new GoText();
         
-        NodeID node_id = new NodeID();
+        NodeID joining_node = new NodeID();
         bool network_full = false;
         float frame_count = 320;
         int WaitCount = 5;
@@ -259,7 +259,6 @@ namespace MeldeVex
             // place when any control on the form is created.
             Northwoods.Go.GoView.LicenseKey =
                 "YOUR_GODIAGRAM_LICENSE_KEY";
-            FrmMy = this;
             InitializeComponent();
             
             // This is set after InitializeComponent, so it overrides any position the designer

@@ -618,7 +618,7 @@ namespace MeldeVex
             this.groupBoxDemo.Controls.Add(this.textBoxMaxRecords);
             this.groupBoxDemo.Controls.Add(this.label40);
             this.groupBoxDemo.Controls.Add(this.ledPlaybackSession);
-            this.groupBoxDemo.Controls.Add(this.ledRecodingSession);
+            this.groupBoxDemo.Controls.Add(this.ledRecordingSession);
             this.groupBoxDemo.Controls.Add(this.buttonPlaybackSession);
             this.groupBoxDemo.Controls.Add(this.buttonRecordSession);
             this.groupBoxDemo.Location = new System.Drawing.Point(746, 297);
@@ -663,14 +663,14 @@ namespace MeldeVex
             this.ledPlaybackSession.Size = new System.Drawing.Size(25, 25);
             this.ledPlaybackSession.LoadingEnd();
             // 
-            // ledRecodingSession
+            // ledRecordingSession
             // 
-            this.ledRecodingSession.LoadingBegin();
-            this.ledRecodingSession.Indicator.ColorActive = System.Drawing.Color.Red;
-            this.ledRecodingSession.Location = new System.Drawing.Point(110, 83);
-            this.ledRecodingSession.Name = "ledRecodingSession";
-            this.ledRecodingSession.Size = new System.Drawing.Size(25, 25);
-            this.ledRecodingSession.LoadingEnd();
+            this.ledRecordingSession.LoadingBegin();
+            this.ledRecordingSession.Indicator.ColorActive = System.Drawing.Color.Red;
+            this.ledRecordingSession.Location = new System.Drawing.Point(110, 83);
+            this.ledRecordingSession.Name = "ledRecordingSession";
+            this.ledRecordingSession.Size = new System.Drawing.Size(25, 25);
+            this.ledRecordingSession.LoadingEnd();
             // 
             // buttonPlaybackSession
             // 

@@ -41,9 +41,6 @@ namespace MeldeVex
         {
             try
             {
-                // FrmMy must be set before Startup, because later code reaches the form through it
-                // to resize.
-                FrmMy = this; // required for screen re-sizing
                 Startup();
             }
 
@@ -171,7 +168,7 @@ namespace MeldeVex
                 if( DEMO)
                 {
                     buttonRecordSession.Enabled = false;
-                    ledRecodingSession.Enabled = false;
+                    ledRecordingSession.Enabled = false;
                 }
                 textBoxMaxRecords.Text = maxRecords.ToString();
                 // This wait-timer handler is attached once, in Startup. Calling Startup again
@@ -283,14 +280,14 @@ namespace MeldeVex
                     }
                     if ((inputReportBuffer[2] & (byte)mask_bits.AUDIO_SELECT) == 0)
                     {
-                        AudioMode = AuidoMode.MONO;
+                        LocalAudioMode = AudioMode.MONO;
                         ledMono.Value = true;
                         ledStereo.Value = false;
                         radioButtonMono.Checked = true;
                     }
                     else
                     {
-                        AudioMode = AuidoMode.STEREO;
+                        LocalAudioMode = AudioMode.STEREO;
                         ledMono.Value = false;
                         ledStereo.Value = true;
                         radioButtonStereo.Checked = true;
@@ -578,7 +575,7 @@ namespace MeldeVex
                 flp2 = Ualo & 0x0F;
                 flp2 *= 0.1f;
                 flp1 += flp2;
-                sevenSegmentAnalogALOTheshold.Value = (double)flp1;
+                sevenSegmentAnalogALOThreshold.Value = (double)flp1;
             }
         }
         #endregion
@@ -836,7 +833,7 @@ namespace MeldeVex
             {
                 // Tabs 1 and 2 are the master views, so moving between them, or doing anything
                 // with no device, needs no confirmation.
-                if ((myDeviceDetected && (MainTabs.SelectedIndex != 1)) && (MainTabs.SelectedIndex != 2))
+                if ((myDeviceDetected && (MainTabs.SelectedIndex != MASTER_MODE_TAB)) && (MainTabs.SelectedIndex != MASTER_SUMMARY_TAB))
                 {
                     DialogResult results;
                     // if usb is present and user is trying to change any tab but startup or the same tab (which do nothing) alert user
@@ -862,54 +859,54 @@ namespace MeldeVex
         {
             // The default size is set before the mode switch, and the summary view overrides it
             // with SummaryScreenSize.
-            FrmMy.Size = new System.Drawing.Size(1200,750);
+            Size = new System.Drawing.Size(1200,750);
             // Any DSP firmware upgrade is aborted on every tab change.
             FirmwareUpgradeAbortDSP();
             switch (MainTabs.SelectedIndex)
             {
-                case 0:
+                case STARTUP_MODE_TAB:
                     {
                         Startup_mode();
                         // PreviousTab is set after the mode method returns, so a mode method still
                         // sees the tab being left.
-                        PreviousTab = 0; 
+                        PreviousTab = STARTUP_MODE_TAB; 
                         break;
                     }
-                case 1:
+                case MASTER_MODE_TAB:
                     {
                         Master_mode();
-                        PreviousTab = 1;
+                        PreviousTab = MASTER_MODE_TAB;
                         break;
                     }
-                case 2:
+                case MASTER_SUMMARY_TAB:
                     {
                         Master_summary_mode();
-                        PreviousTab = 2;
+                        PreviousTab = MASTER_SUMMARY_TAB;
                         break;
                     }
-                case 3:
+                case RELAY_MODE_TAB:
                     {
                         Relay_mode();
-                        PreviousTab = 3;
+                        PreviousTab = RELAY_MODE_TAB;
                         break;
                     }
-                case 4:
+                case SPECTRUM_ANALYZER_TAB:
                     {
                         
                         SpectrumAnalyzer_mode();
-                        PreviousTab = 4;
+                        PreviousTab = SPECTRUM_ANALYZER_TAB;
                         break;
                     }
-                case 5:
+                case SYSTEM_SETUP_TAB:
                     {
                         SystemSetupMode();
-                        PreviousTab = 5;
+                        PreviousTab = SYSTEM_SETUP_TAB;
                         break;
                     }
-                case 6:
+                case FACTORY_TEST_TAB:
                     {
-                        FactoryTeststMode();
-                        PreviousTab = 6;
+                        FactoryTestMode();
+                        PreviousTab = FACTORY_TEST_TAB;
                         break;
                     }
 
@@ -953,7 +950,7 @@ namespace MeldeVex
         #endregion
         private void Master_summary_mode()
         {
-            FrmMy.Size = SummaryScreenSize;
+            Size = SummaryScreenSize;
             
             // Coming from the master tab, the master polling is already running, so it is set up
             // again only when arriving from somewhere else.

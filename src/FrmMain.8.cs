@@ -13,7 +13,7 @@ namespace MeldeVex
             // During playback the radio is not touched: the databases and buffer are reset and the
             // timers then read from the log instead of the device. Tab 2 is excluded so returning
             // to it does not wipe a running replay.
-            if (Playback && PreviousTab != 2)
+            if (Playback && PreviousTab != MASTER_SUMMARY_TAB)
             {
                 TimersOff();
                 my_op_mode = op_mode.MASTER;
@@ -65,7 +65,7 @@ namespace MeldeVex
                 GetLocalSystemPoll(1);
                 // Reads the gain reported by the preceding GetLocalSystemPoll; this must stay
                 // after that call, since it reads its reply from inputReportBuffer.
-                sliderMasterAudioGain.Value = inputReportBuffer[MAX_DOWNSTREAM_NODES];
+                sliderMasterAudioGain.Value = inputReportBuffer[12];
                 PollingDevice = true;
                 PollingActiveNodes = true;
                 timerPollNetworkTimer.Enabled = true;
@@ -87,7 +87,7 @@ namespace MeldeVex
                 SetOperatingMode(3);
                 // These reads rely on SetOperatingMode(3) leaving the device reply in
                 // inputReportBuffer.
-                sliderAudioVolume.Value = inputReportBuffer[MAX_DOWNSTREAM_NODES];
+                sliderAudioVolume.Value = inputReportBuffer[12];
                 // The device reports delay in half steps of the slider; a raw 20 becomes slider
                 // value 40.
                 sliderAudioDelay.Value = inputReportBuffer[10] << 1;
@@ -142,7 +142,7 @@ namespace MeldeVex
                 timerPollDeviceTimer.Enabled = true;
             }
         }
-        private void FactoryTeststMode()
+        private void FactoryTestMode()
         {
             previous_op_mode = op_mode.TX_TEST;
             mod_cw = false;
@@ -301,7 +301,7 @@ namespace MeldeVex
         }
         private void textBoxNodeDescription_TextChanged(object sender, EventArgs e)
         {
-            if (!InitializingSystem && (MainTabs.SelectedIndex == 0))
+            if (!InitializingSystem && (MainTabs.SelectedIndex == STARTUP_MODE_TAB))
             {
                 NodeDescriptionSaved = false;
             }
@@ -374,7 +374,7 @@ namespace MeldeVex
                     if (NumberOfMSPBSLDevicesFound == 0)
                     {
                         MessageBox.Show("The device did not restart in its bootloader.", "MSP Firmware Upgrade");
-                        MainTabs.SelectedIndex = 0;
+                        MainTabs.SelectedIndex = STARTUP_MODE_TAB;
                         TabChange(this, EventArgs.Empty);
                         return;
                     }
@@ -389,7 +389,7 @@ namespace MeldeVex
                     MSPFWDLW.Remove(MSPFWDLWindow);
                     FWUpgradeInProgress = false;
                     NetworkMonitor_init();
-                    MainTabs.SelectedIndex = 0;
+                    MainTabs.SelectedIndex = STARTUP_MODE_TAB;
                     TabChange(this, EventArgs.Empty);
                 }
             }
@@ -473,7 +473,7 @@ namespace MeldeVex
                 PollListActive = false;
         }
 
-        private void buttonUUCChanUP_Click(object sender, EventArgs e)
+        private void buttonUCCChanUP_Click(object sender, EventArgs e)
         {
             if (!AutoChannelSelect)
                 SetLocalRadioUCCChannelUP();
@@ -523,7 +523,7 @@ namespace MeldeVex
 
         private void buttonRescan_Click(object sender, EventArgs e)
         {
-            SetLocaRadioRXRescan();
+            SetLocalRadioRXRescan();
         }
 
         private void buttonALO_RescanReq_Click(object sender, EventArgs e)
@@ -635,9 +635,9 @@ namespace MeldeVex
 
         private void OpenFactoryTestForm()
         {
-            MainTabs.SelectedIndex = 0;
+            MainTabs.SelectedIndex = STARTUP_MODE_TAB;
             TabChange(this, EventArgs.Empty);
-            var FactoryTest = new FactoryTestForm(FrmMy);
+            var FactoryTest = new FactoryTestForm(this);
             var result = DialogResult.None;
             TimersOff();
             FactoryTest.StartPosition = FormStartPosition.CenterParent;
@@ -670,9 +670,9 @@ namespace MeldeVex
 
         private void switchLedStereoMono_ValueChanged(object sender, ValueBooleanEventArgs e)
         {
-            if (AudioMode == AuidoMode.MONO)
+            if (LocalAudioMode == AudioMode.MONO)
                 SetLocalAudioMode(1);
-            else if (AudioMode == AuidoMode.STEREO)
+            else if (LocalAudioMode == AudioMode.STEREO)
                 SetLocalAudioMode(0);
         }
 
@@ -762,9 +762,9 @@ namespace MeldeVex
 
         private void FrmMain_ResizeEnd(object sender, EventArgs e)
         {
-            if (FrmMy.Size != SummaryScreenSize) // If form size changed
+            if (Size != SummaryScreenSize) // If form size changed
             {
-                if (MainTabs.SelectedIndex == 2)
+                if (MainTabs.SelectedIndex == MASTER_SUMMARY_TAB)
                 {
                     SummaryScreenSize = Size;
                 }
@@ -826,8 +826,8 @@ namespace MeldeVex
             else
             {
                 Logging = false;
-                ledRecodingSession.Value = false;
-                ledRecodingSession.BlinkerEnabled = false;
+                ledRecordingSession.Value = false;
+                ledRecordingSession.BlinkerEnabled = false;
                 StopLogging();
             }
         }
@@ -839,9 +839,9 @@ namespace MeldeVex
             if(CreateLogFile())
             {
                 Logging = true;
-                ledRecodingSession.Indicator.ColorActive = Color.Red;
-                ledRecodingSession.Value = true;
-                ledRecodingSession.BlinkerEnabled = true;
+                ledRecordingSession.Indicator.ColorActive = Color.Red;
+                ledRecordingSession.Value = true;
+                ledRecordingSession.BlinkerEnabled = true;
                 ledLogFileRecord.Value = true;
                 ledLogFileRecord.BlinkerEnabled = true;
                 // The file was already created empty by CreateLogFile, so Open with write access
@@ -856,8 +856,8 @@ namespace MeldeVex
         private void StopLogging()
         {
             Logging = false;
-            ledRecodingSession.Value = false;
-            ledRecodingSession.BlinkerEnabled = false;
+            ledRecordingSession.Value = false;
+            ledRecordingSession.BlinkerEnabled = false;
             ledLogFileRecord.Value = false;
             ledLogFileRecord.BlinkerEnabled = false;
             // LogFileOpen guards the close so StopLogging can run when no file was opened, such as

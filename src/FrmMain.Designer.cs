@@ -64,7 +64,7 @@ namespace MeldeVex
 			this.buttonTxCh2UpMaster = new System.Windows.Forms.Button();
 			this.buttonTxCh2DnMaster = new System.Windows.Forms.Button();
 			this.sevenSegmentIntegerTxCh2Master = new Iocomp.Instrumentation.Standard.SevenSegmentInteger();
-			this.buttonUUCChanUP = new System.Windows.Forms.Button();
+			this.buttonUCCChanUP = new System.Windows.Forms.Button();
 			this.buttonUCCChanDN = new System.Windows.Forms.Button();
 			this.label35 = new System.Windows.Forms.Label();
 			this.label34 = new System.Windows.Forms.Label();
@@ -105,7 +105,7 @@ namespace MeldeVex
 			this.ledRxDiversity = new Iocomp.Instrumentation.Standard.Led();
 			this.buttonALO_RescanReq = new System.Windows.Forms.Button();
 			this.textBoxALOthresholdSet = new System.Windows.Forms.TextBox();
-			this.sevenSegmentAnalogALOTheshold = new Iocomp.Instrumentation.Standard.SevenSegmentAnalog();
+			this.sevenSegmentAnalogALOThreshold = new Iocomp.Instrumentation.Standard.SevenSegmentAnalog();
 			this.label48 = new Iocomp.Instrumentation.Standard.Label();
 			this.buttonRescan = new System.Windows.Forms.Button();
 			this.label37 = new Iocomp.Instrumentation.Standard.Label();
@@ -205,7 +205,7 @@ namespace MeldeVex
 			this.textBoxMaxRecords = new System.Windows.Forms.TextBox();
 			this.label40 = new System.Windows.Forms.Label();
 			this.ledPlaybackSession = new Iocomp.Instrumentation.Standard.Led();
-			this.ledRecodingSession = new Iocomp.Instrumentation.Standard.Led();
+			this.ledRecordingSession = new Iocomp.Instrumentation.Standard.Led();
 			this.buttonPlaybackSession = new System.Windows.Forms.Button();
 			this.buttonRecordSession = new System.Windows.Forms.Button();
 			this.groupBoxResetParameters = new System.Windows.Forms.GroupBox();
@@ -243,8 +243,8 @@ namespace MeldeVex
 			this.timerUSBScan = new System.Windows.Forms.Timer(this.components);
 			this.timerLayout = new System.Windows.Forms.Timer(this.components);
 			this.timerUSBTransactionTimeout = new System.Windows.Forms.Timer(this.components);
-			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.deleteNodeContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.deleteNodeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.timerConnectRequestDelay = new System.Windows.Forms.Timer(this.components);
 			this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
@@ -279,7 +279,7 @@ namespace MeldeVex
 			this.groupBox9.SuspendLayout();
 			this.groupBox7.SuspendLayout();
 			this.groupBox3.SuspendLayout();
-			this.contextMenuStrip1.SuspendLayout();
+			this.deleteNodeContextMenu.SuspendLayout();
 			this.SuspendLayout();
 			//
 			//labelVersion
@@ -432,7 +432,7 @@ namespace MeldeVex
 			this.myView.ArrowMoveSmall = 1f;
 			this.myView.BackColor = System.Drawing.Color.DimGray;
 			this.myView.DragsRealtime = true;
-			this.myView.Location = new System.Drawing.Point(MAX_AUDIO_DELAY_COUNT, 3);
+			this.myView.Location = new System.Drawing.Point(160, 3);
 			this.myView.Name = "myView";
 			this.myView.PrimarySelectionColor = System.Drawing.Color.Magenta;
 			this.myView.SecondarySelectionColor = System.Drawing.Color.Magenta;
@@ -464,7 +464,7 @@ namespace MeldeVex
 			//labelRecordCount
 			//
 			this.labelRecordCount.AutoSize = true;
-			this.labelRecordCount.Location = new System.Drawing.Point(MAX_DOWNSTREAM_NODES, 15);
+			this.labelRecordCount.Location = new System.Drawing.Point(12, 15);
 			this.labelRecordCount.Name = "labelRecordCount";
 			this.labelRecordCount.Size = new System.Drawing.Size(60, 14);
 			this.labelRecordCount.TabIndex = 8;
@@ -514,7 +514,7 @@ namespace MeldeVex
 			this.labelGUIDMaster.Font = new System.Drawing.Font("Arial", 6.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
 			this.labelGUIDMaster.Location = new System.Drawing.Point(11, 210);
 			this.labelGUIDMaster.Name = "labelGUIDMaster";
-			this.labelGUIDMaster.Size = new System.Drawing.Size(101, MAX_DOWNSTREAM_NODES);
+			this.labelGUIDMaster.Size = new System.Drawing.Size(101, 12);
 			this.labelGUIDMaster.TabIndex = 178;
 			this.labelGUIDMaster.Text = "GUID: 1234-5678-9012";
 			//
@@ -707,7 +707,7 @@ namespace MeldeVex
 			//
 			((Iocomp.Classes.ControlBase)this.label20).LoadingBegin();
 			this.label20.AutoSize = false;
-			this.label20.Location = new System.Drawing.Point(67, MAX_DOWNSTREAM_NODES);
+			this.label20.Location = new System.Drawing.Point(67, 12);
 			this.label20.Name = "label20";
 			((Iocomp.Classes.ControlBase)this.label20).Size = new System.Drawing.Size(53, 41);
 			this.label20.Text = "Master Audio Gain";
@@ -808,7 +808,7 @@ namespace MeldeVex
 			this.groupBox4.Controls.Add(this.buttonTxCh2UpMaster);
 			this.groupBox4.Controls.Add(this.buttonTxCh2DnMaster);
 			this.groupBox4.Controls.Add(this.sevenSegmentIntegerTxCh2Master);
-			this.groupBox4.Controls.Add(this.buttonUUCChanUP);
+			this.groupBox4.Controls.Add(this.buttonUCCChanUP);
 			this.groupBox4.Controls.Add(this.buttonUCCChanDN);
 			this.groupBox4.Controls.Add(this.label35);
 			this.groupBox4.Controls.Add(this.label34);
@@ -895,17 +895,17 @@ namespace MeldeVex
 			((Iocomp.Classes.ControlBase)this.sevenSegmentIntegerTxCh2Master).Size = new System.Drawing.Size(40, 31);
 			((Iocomp.Classes.ControlBase)this.sevenSegmentIntegerTxCh2Master).LoadingEnd();
 			//
-			//buttonUUCChanUP
+			//buttonUCCChanUP
 			//
-			this.buttonUUCChanUP.Font = new System.Drawing.Font("Arial", 6f);
-			this.buttonUUCChanUP.Location = new System.Drawing.Point(53, 159);
-			this.buttonUUCChanUP.Name = "buttonUUCChanUP";
-			this.buttonUUCChanUP.Size = new System.Drawing.Size(20, 20);
-			this.buttonUUCChanUP.TabIndex = 147;
-			this.buttonUUCChanUP.Text = "/\\";
-			this.buttonUUCChanUP.UseVisualStyleBackColor = true;
-			this.buttonUUCChanUP.Visible = false;
-			this.buttonUUCChanUP.Click += new System.EventHandler(buttonUUCChanUP_Click);
+			this.buttonUCCChanUP.Font = new System.Drawing.Font("Arial", 6f);
+			this.buttonUCCChanUP.Location = new System.Drawing.Point(53, 159);
+			this.buttonUCCChanUP.Name = "buttonUCCChanUP";
+			this.buttonUCCChanUP.Size = new System.Drawing.Size(20, 20);
+			this.buttonUCCChanUP.TabIndex = 147;
+			this.buttonUCCChanUP.Text = "/\\";
+			this.buttonUCCChanUP.UseVisualStyleBackColor = true;
+			this.buttonUCCChanUP.Visible = false;
+			this.buttonUCCChanUP.Click += new System.EventHandler(buttonUCCChanUP_Click);
 			//
 			//buttonUCCChanDN
 			//

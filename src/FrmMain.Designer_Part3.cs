@@ -769,14 +769,14 @@ namespace MeldeVex
             this.timerLayout.Tick += new EventHandler(this.timerLayout_Tick);
             this.timerUSBTransactionTimeout.Interval = 1000;
             this.timerUSBTransactionTimeout.Tick += new EventHandler(this.timerUSBTransactionTimeout_Tick);
-            // contextMenuStrip1: delete-node menu of the node description GUID boxes
-            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripMenuItem1 });
-            this.contextMenuStrip1.Name = "contextMenuStrip1";
-            this.contextMenuStrip1.Size = new Size(138, 26);
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new Size(137, 22);
-            this.toolStripMenuItem1.Text = "Delete Node";
-            this.toolStripMenuItem1.Click += new EventHandler(this.toolStripMenuItem1_Click);
+            // deleteNodeContextMenu: delete-node menu of the node description GUID boxes
+            this.deleteNodeContextMenu.Items.AddRange(new ToolStripItem[] { this.deleteNodeMenuItem });
+            this.deleteNodeContextMenu.Name = "deleteNodeContextMenu";
+            this.deleteNodeContextMenu.Size = new Size(138, 26);
+            this.deleteNodeMenuItem.Name = "deleteNodeMenuItem";
+            this.deleteNodeMenuItem.Size = new Size(137, 22);
+            this.deleteNodeMenuItem.Text = "Delete Node";
+            this.deleteNodeMenuItem.Click += new EventHandler(this.deleteNodeMenuItem_Click);
             // FrmMain: TabChange sets the window to 1200 x 750
             this.ClientSize = new Size(1184, 712);
             this.Controls.Add(this.MainTabs);
@@ -837,7 +837,7 @@ namespace MeldeVex
             this.groupBox7.PerformLayout();
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
-            this.contextMenuStrip1.ResumeLayout(false);
+            this.deleteNodeContextMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

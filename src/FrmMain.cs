@@ -280,10 +280,6 @@ namespace MeldeVex
         public const byte SET_NETWORK_NODE_SYSTEM = 6;
         public const byte SET_NETWORK_NODE_SYSTEM_RESET_PARAMS = 1;
         public const byte SET_NETWORK_NODE_SYSTEM_RPT = 2;
-        /// <summary>
-        /// Node address meaning "every node"; SendDSPPollList treats it like 0, the local master.
-        /// </summary>
-        const int BROADCAST_NODE_ADDRESS = 255;
 
         /// <summary>
         /// Bits of the local poll 1 reply. Byte 2: the operating mode in the low three bits (the
@@ -512,8 +508,6 @@ namespace MeldeVex
         int NumberOfMSPBSLDevicesFound;
         int NumberOfUSBDevicesFound;
 
-        FrmMain FrmMy;
-
         bool USBTransactionSuccessful;
         bool transaction_successful;
 
@@ -572,7 +566,7 @@ namespace MeldeVex
 
         float ALO_PERthreshold;
 
-        AuidoMode AudioMode;
+        AudioMode LocalAudioMode;
 
         /// <summary>
         /// Recording and playback state. maxRecords caps how many log records are written.
@@ -608,10 +602,6 @@ namespace MeldeVex
 
         byte[] BSLByteArray;
 
-        private static string g;
-        private bool h;
-        private bool j;
-
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Timer timerUSBTransactionTimeout;
         private Iocomp.Instrumentation.Standard.LedBar ledBarAudioPeakRelay;
@@ -624,8 +614,8 @@ namespace MeldeVex
         private Iocomp.Instrumentation.Standard.Label label13;
         private Label labelPollList;
         private TextBox textBoxPollList1;
-        private ContextMenuStrip contextMenuStrip1;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ContextMenuStrip deleteNodeContextMenu;
+        private ToolStripMenuItem deleteNodeMenuItem;
         private Label labelTemp;
         private Label label19;
         private Label label28;
@@ -638,7 +628,7 @@ namespace MeldeVex
         private Label label31;
         private RadioButton radioButtonAutoChanSel;
         private RadioButton radioButtonManualChanSel;
-        private Button buttonUUCChanUP;
+        private Button buttonUCCChanUP;
         private Button buttonUCCChanDN;
         private Label label18;
         private Label label41;
@@ -656,7 +646,7 @@ namespace MeldeVex
         private Button buttonRescan;
         private Button buttonALO_RescanReq;
         private TextBox textBoxALOthresholdSet;
-        private Iocomp.Instrumentation.Standard.SevenSegmentAnalog sevenSegmentAnalogALOTheshold;
+        private Iocomp.Instrumentation.Standard.SevenSegmentAnalog sevenSegmentAnalogALOThreshold;
         private Iocomp.Instrumentation.Standard.Label label48;
         private Iocomp.Instrumentation.Standard.Led ledRelayAudioClip;
         private GroupBox groupBox11;
@@ -696,7 +686,7 @@ namespace MeldeVex
         private System.Windows.Forms.Timer timerConnectRequestDelay;
         private GroupBox groupBoxDemo;
         private Iocomp.Instrumentation.Standard.Led ledPlaybackSession;
-        private Iocomp.Instrumentation.Standard.Led ledRecodingSession;
+        private Iocomp.Instrumentation.Standard.Led ledRecordingSession;
         private Button buttonPlaybackSession;
         private Button buttonRecordSession;
         private OpenFileDialog openFileDialog1;

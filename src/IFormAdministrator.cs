@@ -24,7 +24,7 @@ namespace MeldeVex
         void SetNetworkRPT(int node, bool enabled);
         void SetNetworkRSAScanRequest(int node);
         void SetNetworkReScan(int node);
-        void SetNetworkRegisterNode(string guid, string decription);
+        void SetNetworkRegisterNode(string guid, string description);
         void SetNetworkResetParams(int node);
         void SetNetworkRxDiversity(int node, bool enabled);
         void SetNetworkTXChanDOWN(byte TXchan, int node);
@@ -41,7 +41,7 @@ namespace MeldeVex
         void FT_SetAnt1();
         void FT_SetAnt2();
         void FT_SetChannelSelectMode(byte mode);
-        void FT_SetDSPLoopbackEnabled();
+        void FT_ToggleDSPLoopback();
         void FT_SetFEMGain(byte gain);
         void FT_SetModCW();
         void FT_SetModFHSS();

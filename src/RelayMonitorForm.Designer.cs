@@ -6,12 +6,12 @@ namespace MeldeVex
         #region Windows Form Designer generated code
 
         // variable to store PER data
-        private byte[] PlotValues = new byte[(int)MeldeVex.RelayMonitorForm.MAX_CHANNELS];
+        private byte[] PlotValues = new byte[MAX_CHANNELS];
 
         // variables needed to support drawing the RSA data
-        private double[] ChannelScanPeakValues = new double[(int)MeldeVex.RelayMonitorForm.MAX_CHANNELS]; 
-        private double[] ChannelScanAverageValues = new double[(int)MeldeVex.RelayMonitorForm.MAX_CHANNELS];
-        private double[] InterferenceDensity = new double[(int)MeldeVex.RelayMonitorForm.MAX_CHANNELS];
+        private double[] ChannelScanPeakValues = new double[MAX_CHANNELS]; 
+        private double[] ChannelScanAverageValues = new double[MAX_CHANNELS];
+        private double[] InterferenceDensity = new double[MAX_CHANNELS];
         private System.Drawing.Font LabelFont = new System.Drawing.Font("Arial", 4, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
 
         // counter for PER and RRSI plots
@@ -146,7 +146,7 @@ namespace MeldeVex
             this.textBoxALOthresholdSet = new System.Windows.Forms.TextBox();
             this.label7 = new Iocomp.Instrumentation.Standard.Label();
             this.sevenSegmentAnalogPER = new Iocomp.Instrumentation.Standard.SevenSegmentAnalog();
-            this.sevenSegmentAnalogALOTheshold = new Iocomp.Instrumentation.Standard.SevenSegmentAnalog();
+            this.sevenSegmentAnalogALOThreshold = new Iocomp.Instrumentation.Standard.SevenSegmentAnalog();
             this.buttonRescan = new System.Windows.Forms.Button();
             this.label37 = new Iocomp.Instrumentation.Standard.Label();
             this.sevenSegmentIntegerUplinkNode = new Iocomp.Instrumentation.Standard.SevenSegmentInteger();
@@ -522,7 +522,7 @@ namespace MeldeVex
             this.groupBoxReceive.Controls.Add(this.textBoxALOthresholdSet);
             this.groupBoxReceive.Controls.Add(this.label7);
             this.groupBoxReceive.Controls.Add(this.sevenSegmentAnalogPER);
-            this.groupBoxReceive.Controls.Add(this.sevenSegmentAnalogALOTheshold);
+            this.groupBoxReceive.Controls.Add(this.sevenSegmentAnalogALOThreshold);
             this.groupBoxReceive.Controls.Add(this.buttonRescan);
             this.groupBoxReceive.Controls.Add(this.label37);
             this.groupBoxReceive.Controls.Add(this.sevenSegmentIntegerUplinkNode);
@@ -652,16 +652,16 @@ namespace MeldeVex
             this.sevenSegmentAnalogPER.Size = new System.Drawing.Size(40, 31);
             this.sevenSegmentAnalogPER.LoadingEnd();
             // 
-            // sevenSegmentAnalogALOTheshold
+            // sevenSegmentAnalogALOThreshold
             // 
-            this.sevenSegmentAnalogALOTheshold.LoadingBegin();
-            this.sevenSegmentAnalogALOTheshold.DigitCount = 2;
-            this.sevenSegmentAnalogALOTheshold.Location = new System.Drawing.Point(48, 376);
-            this.sevenSegmentAnalogALOTheshold.Name = "sevenSegmentAnalogALOTheshold";
-            this.sevenSegmentAnalogALOTheshold.Segment.ShowOffSegments = false;
-            this.sevenSegmentAnalogALOTheshold.ShowSign = false;
-            this.sevenSegmentAnalogALOTheshold.Size = new System.Drawing.Size(40, 31);
-            this.sevenSegmentAnalogALOTheshold.LoadingEnd();
+            this.sevenSegmentAnalogALOThreshold.LoadingBegin();
+            this.sevenSegmentAnalogALOThreshold.DigitCount = 2;
+            this.sevenSegmentAnalogALOThreshold.Location = new System.Drawing.Point(48, 376);
+            this.sevenSegmentAnalogALOThreshold.Name = "sevenSegmentAnalogALOThreshold";
+            this.sevenSegmentAnalogALOThreshold.Segment.ShowOffSegments = false;
+            this.sevenSegmentAnalogALOThreshold.ShowSign = false;
+            this.sevenSegmentAnalogALOThreshold.Size = new System.Drawing.Size(40, 31);
+            this.sevenSegmentAnalogALOThreshold.LoadingEnd();
             // 
             // buttonRescan
             // 
@@ -1958,7 +1958,7 @@ namespace MeldeVex
         private System.Windows.Forms.Button buttonAudioOutLeft;
         private Iocomp.Instrumentation.Standard.Led ledAudioOutLeftAndRight;
         private System.Windows.Forms.Button buttonAudioOutLeftAndRight;
-        private Iocomp.Instrumentation.Standard.SevenSegmentAnalog sevenSegmentAnalogALOTheshold;
+        private Iocomp.Instrumentation.Standard.SevenSegmentAnalog sevenSegmentAnalogALOThreshold;
         private Iocomp.Instrumentation.Standard.Label label4;
         private Iocomp.Instrumentation.Standard.Label label7;
         private Iocomp.Instrumentation.Standard.SevenSegmentAnalog sevenSegmentAnalogPER;

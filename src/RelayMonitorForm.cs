@@ -218,7 +218,7 @@ namespace MeldeVex
             // points line up with RSSI points only if RSSI is updated once per PER update.
             plotPER.Channels.Trace[0].AddXY(counter, f);
             plotPER.Channels.Trace[1].AddXY(counter, g);
-            sevenSegmentAnalogALOTheshold.Value = g;
+            sevenSegmentAnalogALOThreshold.Value = g;
             sevenSegmentAnalogPER.Value = f;
         }
 

@@ -73,7 +73,7 @@ namespace MeldeVex.Tests
                     // Every fifth poll (the first after six) also reads the threshold.
                     for (int i = 0; i < 6; i++)
                         Ui.Call(p.Main, "PollLocalDevice");
-                    Assert.Equal(1.3, ((SevenSegmentAnalog)p["sevenSegmentAnalogALOTheshold"]).Value.AsDouble, 3);
+                    Assert.Equal(1.3, ((SevenSegmentAnalog)p["sevenSegmentAnalogALOThreshold"]).Value.AsDouble, 3);
                     // Polls run here with no timer tick between them.
                     Ui.Call(p.Main, "buttonALO_RescanReq_Click", null, EventArgs.Empty);
                     Ui.Call(p.Main, "PollLocalDevice");
@@ -137,7 +137,7 @@ namespace MeldeVex.Tests
                 {
                     grid[7, 1].Text = "AAAA-BBBB-CCCC-DDDD";
                     grid[7, 2].Text = "Balcony relay";
-                    Ui.Call(p.Main, "TextBox_changed", grid[7, 2], new KeyEventArgs(Keys.Return));
+                    Ui.Call(p.Main, "NodeDescription_KeyDown", grid[7, 2], new KeyEventArgs(Keys.Return));
                 });
                 Assert.Contains("Balcony relay", File.ReadAllText(Ui.ConfigFile));
                 Assert.Contains("AAAA-BBBB-CCCC-DDDD", File.ReadAllText(Ui.ConfigFile));
@@ -152,12 +152,12 @@ namespace MeldeVex.Tests
                 p.Scan();
                 p.SelectTab(5);
                 var grid = (TextBox[,])p["NodeDescriptionArray"];
-                var menu = (ContextMenuStrip)p["contextMenuStrip1"];
+                var menu = (ContextMenuStrip)p["deleteNodeContextMenu"];
                 Ui.Run(() =>
                 {
                     grid[6, 1].Text = "1111-2222-3333-4444";
                     grid[6, 2].Text = "Attic relay";
-                    Ui.Call(p.Main, "TextBox_changed", grid[6, 2], new KeyEventArgs(Keys.Return));
+                    Ui.Call(p.Main, "NodeDescription_KeyDown", grid[6, 2], new KeyEventArgs(Keys.Return));
                     // A right click: the box is sent WM_CONTEXTMENU.
                     Ui.Call(grid[6, 1], "WndProc", Message.Create(grid[6, 1].Handle, 0x7B, grid[6, 1].Handle, new IntPtr(-1)));
                     Assert.True(menu.Visible);

@@ -163,7 +163,7 @@ namespace MeldeVex.Tests
                 Assert.True(PumpUntil(() => Joined().Length == 1, 30));
                 Assert.Equal("29F5-4D56-524C-0002", Node(Joined()[0], "GUIDstring"));
                 // The other two go on asking and are kept out.
-                Assert.True(PumpUntil(() => (byte)Ui.Run(() => Ui.Get(p["node_id"], "guid_byte7")) != 2, 10));
+                Assert.True(PumpUntil(() => (byte)Ui.Run(() => Ui.Get(p["joining_node"], "guid_byte7")) != 2, 10));
                 Ui.Pump(3000);
                 Assert.Single(Joined());
             }
