@@ -14,7 +14,7 @@ namespace MeldeVex
         CharSet = CharSet.Auto, EntryPoint = "FormatMessage")]
 
         internal static extern int FormatMessage(int dwFlags, ref long lpSource,
-        int dwMessageId, int dwLanguageZId, String lpBuffer,
+        int dwMessageId, int dwLanguageId, String lpBuffer,
         int nSize, int Arguments);
 
         /// <summary>

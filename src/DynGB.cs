@@ -31,7 +31,7 @@ namespace MeldeVex
         private GroupBox groupBoxNode;
         private Label labelNodeName;
         private GaugeLinear gaugeLinearSummaryNodeRSSI1;
-        private int p;
+        private int nodeNumber;
         private IContainer components = null;
 
         public DynGB()
@@ -48,8 +48,8 @@ namespace MeldeVex
 
         public int NodeNumber
         {
-            get { return p; }
-            set { p = value; }
+            get { return nodeNumber; }
+            set { nodeNumber = value; }
         }
 
  

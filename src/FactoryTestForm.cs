@@ -51,12 +51,12 @@ namespace MeldeVex
             FrmMy.FT_ToggleMCLKOut();
         }
 
-        private void radioButtonSetupradioButtonAutoChanSel_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonAutoChanSel_CheckedChanged(object sender, EventArgs e)
         {
             FrmMy.FT_SetChannelSelectMode(1);
         }
 
-        private void radioButtonSetupradioButtonManualChanSel_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonManualChanSel_CheckedChanged(object sender, EventArgs e)
         {
             FrmMy.FT_SetChannelSelectMode(0);
         }
@@ -173,13 +173,13 @@ namespace MeldeVex
         /// </summary>
         private void InitializeComponent()
         {
-            this.groupBoxPA_test = new System.Windows.Forms.GroupBox();
+            this.groupBoxRadioTest = new System.Windows.Forms.GroupBox();
             this.labelPercentDiff = new System.Windows.Forms.Label();
             this.labelDifference = new System.Windows.Forms.Label();
             this.labelReceived = new System.Windows.Forms.Label();
             this.labelSent = new System.Windows.Forms.Label();
             this.ledDSPLoopback = new Iocomp.Instrumentation.Standard.Led();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonDSPLoopback = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -211,8 +211,8 @@ namespace MeldeVex
             this.buttonTXchUP = new System.Windows.Forms.Button();
             this.label15 = new System.Windows.Forms.Label();
             this.buttonTXchDN = new System.Windows.Forms.Button();
-            this.radioButtonSetupradioButtonAutoChanSel = new System.Windows.Forms.RadioButton();
-            this.radioButtonSetupradioButtonManualChanSel = new System.Windows.Forms.RadioButton();
+            this.radioButtonAutoChanSel = new System.Windows.Forms.RadioButton();
+            this.radioButtonManualChanSel = new System.Windows.Forms.RadioButton();
             this.label1 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -220,7 +220,7 @@ namespace MeldeVex
             this.radioButtonMono = new System.Windows.Forms.RadioButton();
             this.buttonMCLKOut = new System.Windows.Forms.Button();
             this.ledMCLKOut = new Iocomp.Instrumentation.Standard.Led();
-            this.groupBoxPA_test.SuspendLayout();
+            this.groupBoxRadioTest.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.panel2.SuspendLayout();
             this.panel1.SuspendLayout();
@@ -231,29 +231,29 @@ namespace MeldeVex
             this.groupBox2.SuspendLayout();
             this.SuspendLayout();
             // 
-            // groupBoxPA_test
+            // groupBoxRadioTest
             // 
-            this.groupBoxPA_test.Controls.Add(this.ledMCLKOut);
-            this.groupBoxPA_test.Controls.Add(this.buttonMCLKOut);
-            this.groupBoxPA_test.Controls.Add(this.labelPercentDiff);
-            this.groupBoxPA_test.Controls.Add(this.labelDifference);
-            this.groupBoxPA_test.Controls.Add(this.labelReceived);
-            this.groupBoxPA_test.Controls.Add(this.labelSent);
-            this.groupBoxPA_test.Controls.Add(this.ledDSPLoopback);
-            this.groupBoxPA_test.Controls.Add(this.button1);
-            this.groupBoxPA_test.Controls.Add(this.label2);
-            this.groupBoxPA_test.Controls.Add(this.pictureBox1);
-            this.groupBoxPA_test.Controls.Add(this.panel2);
-            this.groupBoxPA_test.Controls.Add(this.panel1);
-            this.groupBoxPA_test.Controls.Add(this.panel9);
-            this.groupBoxPA_test.Controls.Add(this.panel7);
-            this.groupBoxPA_test.Controls.Add(this.panel6);
-            this.groupBoxPA_test.Location = new System.Drawing.Point(12, 69);
-            this.groupBoxPA_test.Name = "groupBoxPA_test";
-            this.groupBoxPA_test.Size = new System.Drawing.Size(505, 440);
-            this.groupBoxPA_test.TabIndex = 108;
-            this.groupBoxPA_test.TabStop = false;
-            this.groupBoxPA_test.Text = "Radio Test";
+            this.groupBoxRadioTest.Controls.Add(this.ledMCLKOut);
+            this.groupBoxRadioTest.Controls.Add(this.buttonMCLKOut);
+            this.groupBoxRadioTest.Controls.Add(this.labelPercentDiff);
+            this.groupBoxRadioTest.Controls.Add(this.labelDifference);
+            this.groupBoxRadioTest.Controls.Add(this.labelReceived);
+            this.groupBoxRadioTest.Controls.Add(this.labelSent);
+            this.groupBoxRadioTest.Controls.Add(this.ledDSPLoopback);
+            this.groupBoxRadioTest.Controls.Add(this.buttonDSPLoopback);
+            this.groupBoxRadioTest.Controls.Add(this.label2);
+            this.groupBoxRadioTest.Controls.Add(this.pictureBox1);
+            this.groupBoxRadioTest.Controls.Add(this.panel2);
+            this.groupBoxRadioTest.Controls.Add(this.panel1);
+            this.groupBoxRadioTest.Controls.Add(this.panel9);
+            this.groupBoxRadioTest.Controls.Add(this.panel7);
+            this.groupBoxRadioTest.Controls.Add(this.panel6);
+            this.groupBoxRadioTest.Location = new System.Drawing.Point(12, 69);
+            this.groupBoxRadioTest.Name = "groupBoxRadioTest";
+            this.groupBoxRadioTest.Size = new System.Drawing.Size(505, 440);
+            this.groupBoxRadioTest.TabIndex = 108;
+            this.groupBoxRadioTest.TabStop = false;
+            this.groupBoxRadioTest.Text = "Radio Test";
             // 
             // labelPercentDiff
             // 
@@ -300,15 +300,15 @@ namespace MeldeVex
             this.ledDSPLoopback.Size = new System.Drawing.Size(17, 17);
             this.ledDSPLoopback.LoadingEnd();
             // 
-            // button1
+            // buttonDSPLoopback
             // 
-            this.button1.Location = new System.Drawing.Point(360, 343);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(100, 23);
-            this.button1.TabIndex = 175;
-            this.button1.Text = "DSP Loopback";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.buttonDSPLoopback_Click);
+            this.buttonDSPLoopback.Location = new System.Drawing.Point(360, 343);
+            this.buttonDSPLoopback.Name = "buttonDSPLoopback";
+            this.buttonDSPLoopback.Size = new System.Drawing.Size(100, 23);
+            this.buttonDSPLoopback.TabIndex = 175;
+            this.buttonDSPLoopback.Text = "DSP Loopback";
+            this.buttonDSPLoopback.UseVisualStyleBackColor = true;
+            this.buttonDSPLoopback.Click += new System.EventHandler(this.buttonDSPLoopback_Click);
             // 
             // label2
             // 
@@ -627,29 +627,29 @@ namespace MeldeVex
             this.buttonTXchDN.UseVisualStyleBackColor = true;
             this.buttonTXchDN.Click += new System.EventHandler(this.buttonTXchDN_Click);
             // 
-            // radioButtonSetupradioButtonAutoChanSel
+            // radioButtonAutoChanSel
             // 
-            this.radioButtonSetupradioButtonAutoChanSel.AutoSize = true;
-            this.radioButtonSetupradioButtonAutoChanSel.Checked = true;
-            this.radioButtonSetupradioButtonAutoChanSel.Location = new System.Drawing.Point(17, 21);
-            this.radioButtonSetupradioButtonAutoChanSel.Name = "radioButtonSetupradioButtonAutoChanSel";
-            this.radioButtonSetupradioButtonAutoChanSel.Size = new System.Drawing.Size(47, 17);
-            this.radioButtonSetupradioButtonAutoChanSel.TabIndex = 148;
-            this.radioButtonSetupradioButtonAutoChanSel.TabStop = true;
-            this.radioButtonSetupradioButtonAutoChanSel.Text = "Auto";
-            this.radioButtonSetupradioButtonAutoChanSel.UseVisualStyleBackColor = true;
-            this.radioButtonSetupradioButtonAutoChanSel.CheckedChanged += new System.EventHandler(this.radioButtonSetupradioButtonAutoChanSel_CheckedChanged);
+            this.radioButtonAutoChanSel.AutoSize = true;
+            this.radioButtonAutoChanSel.Checked = true;
+            this.radioButtonAutoChanSel.Location = new System.Drawing.Point(17, 21);
+            this.radioButtonAutoChanSel.Name = "radioButtonAutoChanSel";
+            this.radioButtonAutoChanSel.Size = new System.Drawing.Size(47, 17);
+            this.radioButtonAutoChanSel.TabIndex = 148;
+            this.radioButtonAutoChanSel.TabStop = true;
+            this.radioButtonAutoChanSel.Text = "Auto";
+            this.radioButtonAutoChanSel.UseVisualStyleBackColor = true;
+            this.radioButtonAutoChanSel.CheckedChanged += new System.EventHandler(this.radioButtonAutoChanSel_CheckedChanged);
             // 
-            // radioButtonSetupradioButtonManualChanSel
+            // radioButtonManualChanSel
             // 
-            this.radioButtonSetupradioButtonManualChanSel.AutoSize = true;
-            this.radioButtonSetupradioButtonManualChanSel.Location = new System.Drawing.Point(82, 21);
-            this.radioButtonSetupradioButtonManualChanSel.Name = "radioButtonSetupradioButtonManualChanSel";
-            this.radioButtonSetupradioButtonManualChanSel.Size = new System.Drawing.Size(60, 17);
-            this.radioButtonSetupradioButtonManualChanSel.TabIndex = 147;
-            this.radioButtonSetupradioButtonManualChanSel.Text = "Manual";
-            this.radioButtonSetupradioButtonManualChanSel.UseVisualStyleBackColor = true;
-            this.radioButtonSetupradioButtonManualChanSel.CheckedChanged += new System.EventHandler(this.radioButtonSetupradioButtonManualChanSel_CheckedChanged);
+            this.radioButtonManualChanSel.AutoSize = true;
+            this.radioButtonManualChanSel.Location = new System.Drawing.Point(82, 21);
+            this.radioButtonManualChanSel.Name = "radioButtonManualChanSel";
+            this.radioButtonManualChanSel.Size = new System.Drawing.Size(60, 17);
+            this.radioButtonManualChanSel.TabIndex = 147;
+            this.radioButtonManualChanSel.Text = "Manual";
+            this.radioButtonManualChanSel.UseVisualStyleBackColor = true;
+            this.radioButtonManualChanSel.CheckedChanged += new System.EventHandler(this.radioButtonManualChanSel_CheckedChanged);
             // 
             // label1
             // 
@@ -661,8 +661,8 @@ namespace MeldeVex
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.radioButtonSetupradioButtonManualChanSel);
-            this.groupBox1.Controls.Add(this.radioButtonSetupradioButtonAutoChanSel);
+            this.groupBox1.Controls.Add(this.radioButtonManualChanSel);
+            this.groupBox1.Controls.Add(this.radioButtonAutoChanSel);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(168, 51);
@@ -730,11 +730,11 @@ namespace MeldeVex
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.groupBoxPA_test);
+            this.Controls.Add(this.groupBoxRadioTest);
             this.Name = "FactoryTestForm";
             this.Text = "Factory Test";
-            this.groupBoxPA_test.ResumeLayout(false);
-            this.groupBoxPA_test.PerformLayout();
+            this.groupBoxRadioTest.ResumeLayout(false);
+            this.groupBoxRadioTest.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
@@ -758,7 +758,7 @@ namespace MeldeVex
         private byte[] bytesSent = new byte[16];
         private System.ComponentModel.IContainer components = null;
         private readonly IFormAdministrator FrmMy;
-        private System.Windows.Forms.GroupBox groupBoxPA_test;
+        private System.Windows.Forms.GroupBox groupBoxRadioTest;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label label43;
         internal System.Windows.Forms.TextBox textBoxFEMGain;
@@ -769,8 +769,8 @@ namespace MeldeVex
         private Iocomp.Instrumentation.Standard.Led ledAnt1;
         private System.Windows.Forms.Button buttonAnt2;
         private System.Windows.Forms.Button buttonAnt1;
-        private System.Windows.Forms.RadioButton radioButtonSetupradioButtonAutoChanSel;
-        private System.Windows.Forms.RadioButton radioButtonSetupradioButtonManualChanSel;
+        private System.Windows.Forms.RadioButton radioButtonAutoChanSel;
+        private System.Windows.Forms.RadioButton radioButtonManualChanSel;
         private System.Windows.Forms.Panel panel9;
         private Iocomp.Instrumentation.Standard.Led ledModPackets;
         private System.Windows.Forms.Label label11;
@@ -797,7 +797,7 @@ namespace MeldeVex
         private System.Windows.Forms.RadioButton radioButtonMono;
         private Iocomp.Instrumentation.Standard.Led ledFHSS;
         private System.Windows.Forms.Button buttonFHSS;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonDSPLoopback;
         public Iocomp.Instrumentation.Standard.Led ledDSPLoopback;
         public System.Windows.Forms.Label labelSent;
         public System.Windows.Forms.Label labelReceived;

@@ -20,7 +20,7 @@ namespace MeldeVex
         private System.Windows.Forms.Button btnBrowse;
         private System.Windows.Forms.TextBox filenameTextBox;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label labelNumOfDevices;
+        private System.Windows.Forms.Label labelDeviceStatus;
         private System.Windows.Forms.TextBox statusBox;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Button btnUpgrade;
@@ -47,7 +47,7 @@ namespace MeldeVex
             // Only the detection result at construction time is shown. The label is not refreshed
             // later.
             if (FrmMy.DSPDeviceDetected())
-                labelNumOfDevices.Text = "Device attached";
+                labelDeviceStatus.Text = "Device attached";
             abort = false;
 
         }
@@ -151,7 +151,7 @@ namespace MeldeVex
             this.btnBrowse = new System.Windows.Forms.Button();
             this.filenameTextBox = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.labelNumOfDevices = new System.Windows.Forms.Label();
+            this.labelDeviceStatus = new System.Windows.Forms.Label();
             this.statusBox = new System.Windows.Forms.TextBox();
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.btnUpgrade = new System.Windows.Forms.Button();
@@ -219,15 +219,15 @@ namespace MeldeVex
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 
             // 
-            // labelNumOfDevices
+            // labelDeviceStatus
             // 
-            this.labelNumOfDevices.AutoSize = true;
-            this.labelNumOfDevices.ForeColor = System.Drawing.Color.White;
-            this.labelNumOfDevices.Location = new System.Drawing.Point(314, 231);
-            this.labelNumOfDevices.Name = "labelNumOfDevices";
-            this.labelNumOfDevices.Size = new System.Drawing.Size(138, 13);
-            this.labelNumOfDevices.TabIndex = 18;
-            this.labelNumOfDevices.Text = "Waiting for MeldeVex Device";
+            this.labelDeviceStatus.AutoSize = true;
+            this.labelDeviceStatus.ForeColor = System.Drawing.Color.White;
+            this.labelDeviceStatus.Location = new System.Drawing.Point(314, 231);
+            this.labelDeviceStatus.Name = "labelDeviceStatus";
+            this.labelDeviceStatus.Size = new System.Drawing.Size(138, 13);
+            this.labelDeviceStatus.TabIndex = 18;
+            this.labelDeviceStatus.Text = "Waiting for MeldeVex Device";
             // 
             // statusBox
             // 
@@ -286,7 +286,7 @@ namespace MeldeVex
             this.BackColor = System.Drawing.Color.Black;
             this.ClientSize = new System.Drawing.Size(494, 447);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.labelNumOfDevices);
+            this.Controls.Add(this.labelDeviceStatus);
             this.Controls.Add(this.statusBox);
             this.Controls.Add(this.progressBar);
             this.Controls.Add(this.btnUpgrade);

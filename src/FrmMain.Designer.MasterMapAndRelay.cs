@@ -17,7 +17,7 @@ namespace MeldeVex
 		/// Debugger steps over this setup; every control field must already be constructed.
 		/// </summary>
 		[DebuggerStepThrough]
-		private void InitializeComponentPart2()
+		private void InitializeMasterTabsAndRelayReceive()
 		{
             PlotChannelTrace var_PlotChannelTrace = new PlotChannelTrace();
             PlotChannelTrace var_PlotChannelTrace2 = new PlotChannelTrace();
@@ -92,7 +92,7 @@ namespace MeldeVex
             this.switchLedCreateMonitorWindow.Size = new Size(83, 66);
             this.switchLedCreateMonitorWindow.TabIndex = 164;
             this.switchLedCreateMonitorWindow.Text = "Open Monitor Window";
-            this.switchLedCreateMonitorWindow.ValueChanged += new ValueBooleanEventHandler(this.switchLed1_ValueChanged);
+            this.switchLedCreateMonitorWindow.ValueChanged += new ValueBooleanEventHandler(this.switchLedCreateMonitorWindow_ValueChanged);
             this.switchLedCreateMonitorWindow.LoadingEnd();
             this.switchLedAutoLayout.LoadingBegin();
             this.switchLedAutoLayout.Location = new Point(452, 607);
@@ -588,7 +588,7 @@ namespace MeldeVex
             this.buttonRxDiversityRelay.TabIndex = 169;
             this.buttonRxDiversityRelay.Text = "Rx Diversity ON";
             this.buttonRxDiversityRelay.UseVisualStyleBackColor = true;
-            this.buttonRxDiversityRelay.Click += new EventHandler(this.buttonRxDiversity_Click);
+            this.buttonRxDiversityRelay.Click += new EventHandler(this.buttonRxDiversityRelay_Click);
             this.ledRxDiversity.LoadingBegin();
             this.ledRxDiversity.Location = new Point(156, 453);
             this.ledRxDiversity.Name = "ledRxDiversity";

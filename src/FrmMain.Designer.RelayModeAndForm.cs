@@ -11,15 +11,16 @@ namespace MeldeVex
 {
     internal partial class FrmMain : Form, IFormAdministrator
     {
-        // Adds a demo relay node (button2_Click); sits on the Master Map's map.
-        private System.Windows.Forms.Button button2;
+        // Adds a demo relay node (buttonAddDemoNode_Click); sits on the Master Map's map.
+        private System.Windows.Forms.Button buttonAddDemoNode;
 
         /// <summary>
         /// Relay Mode tab from ledFrameLocked on (rest of Receive, Audio, Transmit, node status,
-        /// PER and RSSI plots) and the Spectrum Monitor tab. Part4 goes on with the spectrum plot.
+        /// PER and RSSI plots) and the Spectrum Monitor tab. InitializeSpectrumPlotAndSystemSetup goes
+        /// on with the spectrum plot.
         /// </summary>
         [DebuggerStepThrough]
-        private void InitializeComponentPart3()
+        private void InitializeRelayModeAndSpectrumTab()
         {
             ColorSection var_ColorSection4 = new ColorSection();
             ColorSection var_ColorSection5 = new ColorSection();
@@ -42,7 +43,7 @@ namespace MeldeVex
             PlotLimitBandY var_PlotLimitBandY4 = new PlotLimitBandY();
             PlotXAxis var_PlotXAxis5 = new PlotXAxis();
             PlotYAxis var_PlotYAxis5 = new PlotYAxis();
-            // groupBox1 (Receive), continued from Part2
+            // groupBox1 (Receive), continued from InitializeMasterTabsAndRelayReceive
             this.ledFrameLocked.Name = "ledFrameLocked";
             this.ledFrameLocked.Size = new Size(25, 25);
             this.ledFrameLocked.LoadingEnd();
@@ -182,8 +183,8 @@ namespace MeldeVex
             this.sliderAudioVolume.ScaleRange.Span = 30.0;
             this.sliderAudioVolume.Size = new Size(71, 190);
             this.sliderAudioVolume.TabIndex = 1;
-            this.sliderAudioVolume.KeyUp += new KeyEventHandler(this.sliderAudioVolLocal_KeyUp);
-            this.sliderAudioVolume.MouseUp += new MouseEventHandler(this.sliderAudioVolLocal_MouseUp);
+            this.sliderAudioVolume.KeyUp += new KeyEventHandler(this.sliderAudioVolume_KeyUp);
+            this.sliderAudioVolume.MouseUp += new MouseEventHandler(this.sliderAudioVolume_MouseUp);
             this.sliderAudioVolume.LoadingEnd();
             this.ledLeftAndRightRelay.LoadingBegin();
             this.ledLeftAndRightRelay.Location = new Point(177, 166);
@@ -616,7 +617,8 @@ namespace MeldeVex
             this.buttonResetPeaks.Text = "Reset Peaks";
             this.buttonResetPeaks.UseVisualStyleBackColor = true;
             this.buttonResetPeaks.Click += new EventHandler(this.buttonResetPeaks_Click);
-            // Part4 adds the annotations (TextBox[0..9], Line[16..41]), bars and axes.
+            // InitializeSpectrumPlotAndSystemSetup adds the annotations (TextBox[0..9], Line[16..41]),
+            // bars and axes.
             this.plot1SpectrumAnalyzer.LoadingBegin();
         }
 
@@ -625,10 +627,10 @@ namespace MeldeVex
         /// node), timers, the delete-node menu, the form itself and the end of the layout.
         /// </summary>
         [DebuggerStepThrough]
-        private void InitializeComponentPart5()
+        private void InitializeSystemSetupTimersAndForm()
         {
-            this.button2 = new System.Windows.Forms.Button();
-            // groupBox9 (Firmware Upgrades), continued from Part4
+            this.buttonAddDemoNode = new System.Windows.Forms.Button();
+            // groupBox9 (Firmware Upgrades), continued from InitializeSpectrumPlotAndSystemSetup
             this.switchLedDSPFirmwareUpgrade.Location = new Point(75, 57);
             this.switchLedDSPFirmwareUpgrade.Name = "switchLedDSPFirmwareUpgrade";
             this.switchLedDSPFirmwareUpgrade.Size = new Size(75, 50);
@@ -748,15 +750,15 @@ namespace MeldeVex
             this.txtProductID.TabIndex = 1;
             this.txtProductID.Text = "0900";
             this.txtProductID.TextChanged += new EventHandler(this.txtProductID_TextChanged);
-            // button2 (demo node) in the bottom left corner of the Master Map's map, which it adds to
-            this.myView.Controls.Add(this.button2);
-            this.button2.Location = new Point(5, 550);
-            this.button2.Name = "button2";
-            this.button2.Size = new Size(75, 34);
-            this.button2.TabIndex = 182;
-            this.button2.Text = "Add Demo Node";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new EventHandler(this.button2_Click);
+            // buttonAddDemoNode (demo node) in the bottom left corner of the Master Map's map, which it adds to
+            this.myView.Controls.Add(this.buttonAddDemoNode);
+            this.buttonAddDemoNode.Location = new Point(5, 550);
+            this.buttonAddDemoNode.Name = "buttonAddDemoNode";
+            this.buttonAddDemoNode.Size = new Size(75, 34);
+            this.buttonAddDemoNode.TabIndex = 182;
+            this.buttonAddDemoNode.Text = "Add Demo Node";
+            this.buttonAddDemoNode.UseVisualStyleBackColor = true;
+            this.buttonAddDemoNode.Click += new EventHandler(this.buttonAddDemoNode_Click);
             // Timers (timerPollNetworkTimer: 3 polls per second, as radioButtonPPS3 is checked)
             this.timerSweepTimer.Interval = 250;
             this.timerSweepTimer.Tick += new EventHandler(this.timerSweepTimer_Tick);
@@ -826,8 +828,8 @@ namespace MeldeVex
             this.groupBoxRemoteAccess.ResumeLayout(false);
             this.groupBoxNetPollingRate.ResumeLayout(false);
             this.groupBoxNetPollingRate.PerformLayout();
-            this.groupBoxDemo.ResumeLayout(false);
-            this.groupBoxDemo.PerformLayout();
+            this.groupBoxLogging.ResumeLayout(false);
+            this.groupBoxLogging.PerformLayout();
             this.groupBoxResetParameters.ResumeLayout(false);
             this.groupBoxResetParameters.PerformLayout();
             this.groupBox11.ResumeLayout(false);

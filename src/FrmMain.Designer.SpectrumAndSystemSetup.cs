@@ -12,7 +12,7 @@ namespace MeldeVex
     {
         //***********************************************************************
         [System.Diagnostics.DebuggerStepThrough()]
-        private void InitializeComponentPart4() {
+        private void InitializeSpectrumPlotAndSystemSetup() {
             Iocomp.Classes.PlotAnnotationTextBox plotannotationtextbox1 = new Iocomp.Classes.PlotAnnotationTextBox();
             Iocomp.Classes.PlotAnnotationTextBox plotannotationtextbox2 = new Iocomp.Classes.PlotAnnotationTextBox();
             Iocomp.Classes.PlotAnnotationTextBox plotannotationtextbox3 = new Iocomp.Classes.PlotAnnotationTextBox();
@@ -411,7 +411,7 @@ namespace MeldeVex
             this.SystemSetup.Controls.Add(this.groupBox6);
             this.SystemSetup.Controls.Add(this.groupBoxRemoteAccess);
             this.SystemSetup.Controls.Add(this.groupBoxNetPollingRate);
-            this.SystemSetup.Controls.Add(this.groupBoxDemo);
+            this.SystemSetup.Controls.Add(this.groupBoxLogging);
             this.SystemSetup.Controls.Add(this.groupBoxResetParameters);
             this.SystemSetup.Controls.Add(this.groupBox11);
             this.SystemSetup.Controls.Add(this.groupBox9);
@@ -612,21 +612,21 @@ namespace MeldeVex
             this.radioButtonPPS10.UseVisualStyleBackColor = true;
             this.radioButtonPPS10.CheckedChanged += new System.EventHandler(this.radioButtonPPS10_CheckedChanged);
             // 
-            // groupBoxDemo
+            // groupBoxLogging
             // 
-            this.groupBoxDemo.Controls.Add(this.label43);
-            this.groupBoxDemo.Controls.Add(this.textBoxMaxRecords);
-            this.groupBoxDemo.Controls.Add(this.label40);
-            this.groupBoxDemo.Controls.Add(this.ledPlaybackSession);
-            this.groupBoxDemo.Controls.Add(this.ledRecordingSession);
-            this.groupBoxDemo.Controls.Add(this.buttonPlaybackSession);
-            this.groupBoxDemo.Controls.Add(this.buttonRecordSession);
-            this.groupBoxDemo.Location = new System.Drawing.Point(746, 297);
-            this.groupBoxDemo.Name = "groupBoxDemo";
-            this.groupBoxDemo.Size = new System.Drawing.Size(158, 191);
-            this.groupBoxDemo.TabIndex = 176;
-            this.groupBoxDemo.TabStop = false;
-            this.groupBoxDemo.Text = "Logging";
+            this.groupBoxLogging.Controls.Add(this.label43);
+            this.groupBoxLogging.Controls.Add(this.textBoxMaxRecords);
+            this.groupBoxLogging.Controls.Add(this.label40);
+            this.groupBoxLogging.Controls.Add(this.ledPlaybackSession);
+            this.groupBoxLogging.Controls.Add(this.ledRecordingSession);
+            this.groupBoxLogging.Controls.Add(this.buttonPlaybackSession);
+            this.groupBoxLogging.Controls.Add(this.buttonRecordSession);
+            this.groupBoxLogging.Location = new System.Drawing.Point(746, 297);
+            this.groupBoxLogging.Name = "groupBoxLogging";
+            this.groupBoxLogging.Size = new System.Drawing.Size(158, 191);
+            this.groupBoxLogging.TabIndex = 176;
+            this.groupBoxLogging.TabStop = false;
+            this.groupBoxLogging.Text = "Logging";
             // 
             // label43
             // 
@@ -777,7 +777,7 @@ namespace MeldeVex
             this.buttonDiversitySetup.TabIndex = 96;
             this.buttonDiversitySetup.Text = "ON/OFF";
             this.buttonDiversitySetup.UseVisualStyleBackColor = true;
-            this.buttonDiversitySetup.Click += new System.EventHandler(this.buttonDiversity_Click);
+            this.buttonDiversitySetup.Click += new System.EventHandler(this.buttonDiversitySetup_Click);
             // 
             // groupBox9
             // 

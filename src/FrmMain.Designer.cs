@@ -200,7 +200,7 @@ namespace MeldeVex
 			this.radioButtonPPS3 = new System.Windows.Forms.RadioButton();
 			this.radioButtonPPS5 = new System.Windows.Forms.RadioButton();
 			this.radioButtonPPS10 = new System.Windows.Forms.RadioButton();
-			this.groupBoxDemo = new System.Windows.Forms.GroupBox();
+			this.groupBoxLogging = new System.Windows.Forms.GroupBox();
 			this.label43 = new System.Windows.Forms.Label();
 			this.textBoxMaxRecords = new System.Windows.Forms.TextBox();
 			this.label40 = new System.Windows.Forms.Label();
@@ -273,7 +273,7 @@ namespace MeldeVex
 			this.groupBox6.SuspendLayout();
 			this.groupBoxRemoteAccess.SuspendLayout();
 			this.groupBoxNetPollingRate.SuspendLayout();
-			this.groupBoxDemo.SuspendLayout();
+			this.groupBoxLogging.SuspendLayout();
 			this.groupBoxResetParameters.SuspendLayout();
 			this.groupBox11.SuspendLayout();
 			this.groupBox9.SuspendLayout();
@@ -555,7 +555,7 @@ namespace MeldeVex
 			this.radioButtonPollingOn.Size = new System.Drawing.Size(14, 13);
 			this.radioButtonPollingOn.TabIndex = 174;
 			this.radioButtonPollingOn.UseVisualStyleBackColor = true;
-			this.radioButtonPollingOn.CheckedChanged += new System.EventHandler(radioButton1_CheckedChanged);
+			this.radioButtonPollingOn.CheckedChanged += new System.EventHandler(radioButtonPollingOn_CheckedChanged);
 			//
 			//label28
 			//
@@ -1046,10 +1046,10 @@ namespace MeldeVex
 			//buttonPAPowUpMaster
 			//
 			this.buttonPAPowUpMaster.Font = new System.Drawing.Font("Arial", 6f);
-			this.InitializeComponentPart2();
-			this.InitializeComponentPart3();
-			this.InitializeComponentPart4();
-			this.InitializeComponentPart5();
+			this.InitializeMasterTabsAndRelayReceive();
+			this.InitializeRelayModeAndSpectrumTab();
+			this.InitializeSpectrumPlotAndSystemSetup();
+			this.InitializeSystemSetupTimersAndForm();
 		}
 	}
 }

@@ -42,7 +42,7 @@ namespace MeldeVex
         /// </summary>
         public void FirmwareUpgradeDSP(string filename)
         {
-            FirmwareUpgradeDSPDownload dialog = DSPFWDLW[DSPFWDLW.Count - 1];
+            FirmwareUpgradeDSPDownload dialog = dspDownloadWindows[dspDownloadWindows.Count - 1];
             const int BLOCK = 57;
             try
             {

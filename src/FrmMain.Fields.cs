@@ -16,9 +16,7 @@ namespace MeldeVex
 {
     partial class FrmMain : Form, IFormAdministrator
     {
-        //////////////////  constant declarations hereWD  ////////////////////
-
-        //////////////////  variable declarations hereWD  ////////////////////
+        //////////////////  variable declarations  ////////////////////
 
         private string[,] regs_array ={{"0x00","0x100 ","ext_ctrl ","External LNA/PA and internal PA control config"},
                                        {"0x09","0x102 ","fsk_preamble ","GFSK/FSK preamble length configuration "},
@@ -126,7 +124,6 @@ namespace MeldeVex
         my_labels[,] l_array = new my_labels[no_records, 4];
         int[,] selectedReglist = new int[6,3];
         WeldaRiaFDAL myLayout = new WeldaRiaFDAL();
-        WeldaRiaFDAL ln = new WeldaRiaFDAL();
         private bool myPerformingLayout = false;
         private bool myNeedsLayout = false;
         bool InitializingSystem = false;
@@ -184,14 +181,13 @@ namespace MeldeVex
         Guid hidGuid = Guid.Empty;
         /// <summary>
         /// PlotValues, the first dimension of ChannelScanArray and the three result arrays all have
-        /// length 10. A loop bounded by one of them indexes the others, so change their sizes
-        /// together.
+        /// MAX_CHANNELS entries, and a loop bounded by one of them indexes the others.
         /// </summary>
-        Byte[] PlotValues = new Byte[10];
-        byte[,] ChannelScanArray = new byte[10, 4];
-        double[] ChannelScanPeakValues = new double[10];
-        double[] ChannelScanAverageValues = new double[10];
-        double[] InterferenceDensity = new Double[10];
+        Byte[] PlotValues = new Byte[MAX_CHANNELS];
+        byte[,] ChannelScanArray = new byte[MAX_CHANNELS, 4];
+        double[] ChannelScanPeakValues = new double[MAX_CHANNELS];
+        double[] ChannelScanAverageValues = new double[MAX_CHANNELS];
+        double[] InterferenceDensity = new Double[MAX_CHANNELS];
         /// <summary>
         /// GraphicsUnit.Pixel makes this a 9-pixel font rather than 9 points, so the text does not
         /// scale with display DPI.
@@ -212,8 +208,8 @@ namespace MeldeVex
         byte[] active_channel_mask = null;
         bool PollingDevice = true;
         bool PollingRadio = false;
-        int counter = 0;
-        int counter1 = 0;
+        int relayPlotX = 0;
+        int masterPlotX = 0;
         int counterMissedPolls = 0;
         bool first_pass = true;
         bool AutoLayoutEnabled = true;
@@ -232,7 +228,7 @@ namespace MeldeVex
         bool TXEnabled = true;
         bool ALOEnabled = true;
         long maxRecords = 200;
-        BinaryFormatter w = new BinaryFormatter();
+        BinaryFormatter logFormatter = new BinaryFormatter();
         /// <summary>
         /// Each log record is handled as a fixed 64-byte block.
         /// </summary>

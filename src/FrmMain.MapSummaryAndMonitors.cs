@@ -316,7 +316,7 @@ namespace MeldeVex
                 window.DisplayRXChannel(1, net_db[node].rx_channel1);
                 window.DisplayRXChannel(2, net_db[node].rx_channel2);
                 window.DisplayUCCChannel(net_db[node].tx_ul_channel);
-                window.DisplayUplinkNodeID(link_db[ParseDownLinkList(node)].UplinkNode);
+                window.DisplayUplinkNodeID(link_db[FindLinkByDownlink(node)].UplinkNode);
                 window.DisplayRSSIValues(net_db[node].rx_rssi_ant1, net_db[node].rx_rssi_ant2);
                 window.DisplayPER(net_db[node].packet_error_rate, net_db[node].ALO_threshold);
                 window.DisplayAudioLevel(net_db[node].audio_peak);

@@ -58,11 +58,11 @@ namespace MeldeVex
                     net_db[0].GUIDstring = current_guid;
                 }
                 NetworkMonitor_init();
-                SetOperatingMode(1);
+                SetOperatingMode(OPMODE_MASTER);
                 SetClearUCCbuffer();
                 InitializeDSPList();
                 SendDSPPollList(0);
-                GetLocalSystemPoll(1);
+                GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
                 // Reads the gain reported by the preceding GetLocalSystemPoll; this must stay
                 // after that call, since it reads its reply from inputReportBuffer.
                 sliderMasterAudioGain.Value = inputReportBuffer[12];
@@ -84,8 +84,8 @@ namespace MeldeVex
                 mod_cw = false;
                 TimersOff();
                 PollingDevice = true;
-                SetOperatingMode(3);
-                // These reads rely on SetOperatingMode(3) leaving the device reply in
+                SetOperatingMode(OPMODE_RELAY);
+                // These reads rely on SetOperatingMode(OPMODE_RELAY) leaving the device reply in
                 // inputReportBuffer.
                 sliderAudioVolume.Value = inputReportBuffer[12];
                 // The device reports delay in half steps of the slider; a raw 20 becomes slider
@@ -109,7 +109,7 @@ namespace MeldeVex
                 TimersOff();
                 mod_cw = false;
                 ClearChannelScanArray();
-                SetOperatingMode(4); 
+                SetOperatingMode(OPMODE_SPECTRUM_ANALYZER); 
                 timerSweepTimer.Enabled = true;
             }
         }
@@ -134,7 +134,7 @@ namespace MeldeVex
                 SendReceiveUSBTransaction();
                 DSPFWVersionString = "V " + inputReportBuffer[2].ToString("X1") + "." + inputReportBuffer[3].ToString("X1");
                 labelDSPFWVersion.Text = DSPFWVersionString;
-                SetOperatingMode(5);
+                SetOperatingMode(OPMODE_SET_UP);
                 GetLocalRadioAntSelMode();
                 SetLocalRadioTXOFF();
                 UpdateDisplay();
@@ -148,7 +148,7 @@ namespace MeldeVex
             mod_cw = false;
             mod_packets = false;
             TimersOff();
-            SetOperatingMode(5);
+            SetOperatingMode(OPMODE_SET_UP);
             GetLocalRadioFEMGain();
             GetLocalRadioAntSelMode();
             SetLocalRadioTXOFF();
@@ -255,12 +255,12 @@ namespace MeldeVex
             if (myDeviceDetected)
                 SetLocalAudioOutputGain();
         }
-        private void sliderAudioVolLocal_MouseUp(object sender, MouseEventArgs e)
+        private void sliderAudioVolume_MouseUp(object sender, MouseEventArgs e)
         {
             UpdateAudioOutputVolumeLocal();
         }
 
-        private void sliderAudioVolLocal_KeyUp(object sender, KeyEventArgs e)
+        private void sliderAudioVolume_KeyUp(object sender, KeyEventArgs e)
         {
             UpdateAudioOutputVolumeLocal();
         }
@@ -279,7 +279,7 @@ namespace MeldeVex
             UpdateAudioDelayLocal();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonAddDemoNode_Click(object sender, EventArgs e)
         {
             var NewNode = new DemoNodeForm();
             NewNode.StartPosition = FormStartPosition.CenterScreen;
@@ -287,11 +287,11 @@ namespace MeldeVex
             {
                 var rnd = new Random();
                 var range = 100;
-                int NewCommPort = rnd.Next(range);
-                AddNewRelayNode(NewCommPort, 1);
-                // Random port in 0 to 99 identifies the demo relay node; duplicates are possible.
+                int demoNodeNumber = rnd.Next(range);
+                AddNewRelayNode(demoNodeNumber, 1);
+                // A random node number in 0 to 99 identifies the demo relay node; duplicates are possible.
                 if (NewNode.UplinkNode == 0)
-                    NewNode.UplinkNode = 255;
+                    NewNode.UplinkNode = MASTER_NODE_NUMBER;
             }
         }
 
@@ -320,7 +320,7 @@ namespace MeldeVex
                 SetLocalAudioMute();
         }
 
-        private void switchLed1_ValueChanged(object sender, ValueBooleanEventArgs e)
+        private void switchLedCreateMonitorWindow_ValueChanged(object sender, ValueBooleanEventArgs e)
         {
             CreateRelayMonitorWindow(selected_node);
         }
@@ -333,13 +333,13 @@ namespace MeldeVex
             {
                 UnregisteredNodesAllowed = true;
                 switchLedAllowUnregistered.Text = "Open \nNetwork";
-                SetLocalSystemSecurity(0);
+                SetLocalSystemSecurity(SET_LOCAL_NODE_SYSTEM_NETWORK_SECURITY_OPEN);
             }
             else
             {
                 UnregisteredNodesAllowed = false;
                 switchLedAllowUnregistered.Text = "Secure Network";
-                SetLocalSystemSecurity(1);
+                SetLocalSystemSecurity(SET_LOCAL_NODE_SYSTEM_NETWORK_SECURITY_SECURE);
             }
         }
 
@@ -379,14 +379,14 @@ namespace MeldeVex
                         return;
                     }
                     var MSPFWDLWindow = new FirmwareUpgradeMSPDownload(this);
-                    MSPFWDLW.Add(MSPFWDLWindow);
+                    mspDownloadWindows.Add(MSPFWDLWindow);
                     MSPFWDLWindow.StartPosition = FormStartPosition.CenterParent;
                     TimersOff();
                     FWUpgradeInProgress = true;
                     // FWUpgradeInProgress is held only for the modal download dialog; the monitor
                     // is reinitialized afterwards because the device restarted.
                     MSPFWDLWindow.ShowDialog();
-                    MSPFWDLW.Remove(MSPFWDLWindow);
+                    mspDownloadWindows.Remove(MSPFWDLWindow);
                     FWUpgradeInProgress = false;
                     NetworkMonitor_init();
                     MainTabs.SelectedIndex = STARTUP_MODE_TAB;
@@ -407,10 +407,10 @@ namespace MeldeVex
                 if (result != DialogResult.Cancel)
                 {
                     var DSPFWDLWindow = new FirmwareUpgradeDSPDownload(this);
-                    DSPFWDLW.Add(DSPFWDLWindow);
+                    dspDownloadWindows.Add(DSPFWDLWindow);
                     DSPFWDLWindow.StartPosition = FormStartPosition.CenterParent;
                     DSPFWDLWindow.ShowDialog();
-                    DSPFWDLW.Remove(DSPFWDLWindow);
+                    dspDownloadWindows.Remove(DSPFWDLWindow);
                     DSPFWDLWindow.Dispose();
                 }
             }
@@ -419,12 +419,12 @@ namespace MeldeVex
         public void FirmwareUpgradeAbortMSP()
         {
             FirmwareUpgradeMSPDownload Child;
-            foreach (var Item in MSPFWDLW)
+            foreach (var Item in mspDownloadWindows)
             {
                 Child = Item;
                 // Modifying the list inside foreach is only allowed because the loop breaks right
                 // after, before the enumerator moves on; this removes just the first window.
-                MSPFWDLW.Remove(Child);
+                mspDownloadWindows.Remove(Child);
                 break;
             }
         }
@@ -432,12 +432,12 @@ namespace MeldeVex
         public void FirmwareUpgradeAbortDSP()
         {
             FirmwareUpgradeDSPDownload Child;
-            foreach (var Item in DSPFWDLW)
+            foreach (var Item in dspDownloadWindows)
             {
                 Child = Item;
                 Child.Close();
                 // Same single-item pattern: close and remove the first DSP download window only.
-                DSPFWDLW.Remove(Child);
+                dspDownloadWindows.Remove(Child);
                 break;
             }
         }
@@ -465,7 +465,7 @@ namespace MeldeVex
         {
         }
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void radioButtonPollingOn_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButtonPollingOn.Checked)
                 PollListActive = true;
@@ -516,9 +516,9 @@ namespace MeldeVex
         private void buttonALO_Click(object sender, EventArgs e)
         {
             if (ALOEnabled)
-                SetLocalSystemALO(0);
+                SetLocalSystemALO(SET_LOCAL_NODE_SYSTEM_ALO_OFF);
             else
-                SetLocalSystemALO(1);
+                SetLocalSystemALO(SET_LOCAL_NODE_SYSTEM_ALO_ON);
         }
 
         private void buttonRescan_Click(object sender, EventArgs e)
@@ -554,7 +554,7 @@ namespace MeldeVex
                 // The threshold is kept in 0.1 to 2, which keeps both BCD nibbles within one
                 // decimal digit.
                 if (ALO_PERthreshold < 0.1)
-                    ALO_PERthreshold = (float)0.1;
+                    ALO_PERthreshold = 0.1f;
                 else
                 if (ALO_PERthreshold > 2)
                     ALO_PERthreshold = 2;
@@ -572,7 +572,7 @@ namespace MeldeVex
         {
             if (e.KeyCode == Keys.Return)
             {
-                SelectNextControl((Control)ActiveControl, true, true, true, true);
+                SelectNextControl(ActiveControl, true, true, true, true);
                 e.Handled = true;
             }
         }
@@ -611,12 +611,12 @@ namespace MeldeVex
             WaitTimerTimeout = true;
         }
 
-        private void buttonRxDiversity_Click(object sender, EventArgs e)
+        private void buttonRxDiversityRelay_Click(object sender, EventArgs e)
         {
-            buttonDiversity_Click(sender, e);
+            buttonDiversitySetup_Click(sender, e);
         }
 
-        private void buttonDiversity_Click(object sender, EventArgs e)
+        private void buttonDiversitySetup_Click(object sender, EventArgs e)
         {
             if (myDeviceDetected)
             {
@@ -655,17 +655,17 @@ namespace MeldeVex
 
         private void buttonLeftAndRightRelay_Click(object sender, EventArgs e)
         {
-            SetLocalAudioOutMode(1);
+            SetLocalAudioOutMode(SET_LOCAL_NODE_AUDIO_OUT_MODE_LEFT_AND_RIGHT);
         }
 
         private void buttonLeftOnlyRelay_Click(object sender, EventArgs e)
         {
-            SetLocalAudioOutMode(2);
+            SetLocalAudioOutMode(SET_LOCAL_NODE_AUDIO_OUT_MODE_LEFT);
         }
 
         private void buttonRightOnlyRelay_Click(object sender, EventArgs e)
         {
-            SetLocalAudioOutMode(3);
+            SetLocalAudioOutMode(SET_LOCAL_NODE_AUDIO_OUT_MODE_RIGHT);
         }
 
         private void switchLedStereoMono_ValueChanged(object sender, ValueBooleanEventArgs e)
@@ -741,7 +741,7 @@ namespace MeldeVex
         {
             if (e.KeyCode == Keys.Return)
             {
-                SelectNextControl((Control)ActiveControl, true, true, true, true);
+                SelectNextControl(ActiveControl, true, true, true, true);
                 e.Handled = true;
             }
         }
@@ -819,7 +819,7 @@ namespace MeldeVex
                 {
                     LogRecord[i] = inputReportBuffer[i];
                 }
-                w.Serialize(LogFileStream, LogRecord);
+                logFormatter.Serialize(LogFileStream, LogRecord);
                 NumberOfLogRecords++;
                 labelRecordCount.Text = "Record " + NumberOfLogRecords.ToString() + " of " + maxRecords;
             }
@@ -922,12 +922,12 @@ namespace MeldeVex
                 // Record count shown to the user assumes every record takes 92 bytes on disk,
                 // which holds only when each logged array is exactly 64 bytes, as LogPollRecord
                 // writes.
-                long postions = file_length / 92;
+                long totalRecords = file_length / 92;
                 LogRecord = ReadLogRecord(LogFileStream);
                 for (int i = 0; i < 64; i++)
                     inputReportBuffer[i] = LogRecord[i];
                 NumberOfLogRecords++;
-                labelRecordCount.Text = "Record " + NumberOfLogRecords.ToString() + " of " + postions;
+                labelRecordCount.Text = "Record " + NumberOfLogRecords.ToString() + " of " + totalRecords;
             }
             else
             {
@@ -968,7 +968,7 @@ namespace MeldeVex
         {
             outputReportBuffer[0] = 0x3F;
             outputReportBuffer[1] = 0x21;
-            outputReportBuffer[2] = 0x11; // Function ID
+            outputReportBuffer[2] = RX_PASSWORD; // Function ID
             // Sends 32 bytes of 0xFF as the bootloader password after the three header bytes.
             for (int i = 0; i < 32; i++)
                 outputReportBuffer[i+3] = 0xFF;
@@ -981,7 +981,7 @@ namespace MeldeVex
         {
             outputReportBuffer[0] = 0x3F;
             outputReportBuffer[1] = 0x01;
-            outputReportBuffer[2] = 0x15; // Function ID
+            outputReportBuffer[2] = MASS_ERASE; // Function ID
             InitializeInputReportBuffer();
             ExchangeInputAndOutputReports();
             return USBTransactionSuccessful;
@@ -991,7 +991,7 @@ namespace MeldeVex
         {
             outputReportBuffer[0] = 0x3F;
             outputReportBuffer[1] = 0x01;
-            outputReportBuffer[2] = 0x19; // Function ID
+            outputReportBuffer[2] = TX_BSL_VERSION; // Function ID
             InitializeInputReportBuffer();
             ExchangeInputAndOutputReports();
             return USBTransactionSuccessful;
@@ -1008,7 +1008,7 @@ namespace MeldeVex
 
             outputReportBuffer[0] = 0x3F;
             outputReportBuffer[1] = 0x04;
-            outputReportBuffer[2] = 0x12; // Function ID
+            outputReportBuffer[2] = ERASE_SEGMENT; // Function ID
             outputReportBuffer[3] = BSLAddrL; // Address byte 0
             outputReportBuffer[4] = BSLAddrM; // Address byte 1
             outputReportBuffer[5] = BSLAddrH; // Address byte 2
@@ -1025,7 +1025,7 @@ namespace MeldeVex
 
             outputReportBuffer[0] = 0x3F;
             outputReportBuffer[1] = 0x04;
-            outputReportBuffer[2] = 0x17; // Function ID
+            outputReportBuffer[2] = LOAD_PC; // Function ID
             outputReportBuffer[3] = BSLAddrL; // Address byte 0
             outputReportBuffer[4] = BSLAddrM; // Address byte 1
             outputReportBuffer[5] = BSLAddrH; // Address byte 2  
@@ -1038,7 +1038,7 @@ namespace MeldeVex
         {
             outputReportBuffer[0] = 0x3F;
             outputReportBuffer[1] = 0x01;
-            outputReportBuffer[2] = 0x1A; // Function ID
+            outputReportBuffer[2] = TX_BUFFER_SIZE; // Function ID
             InitializeInputReportBuffer();
             ExchangeInputAndOutputReports();
             return USBTransactionSuccessful;
@@ -1048,7 +1048,7 @@ namespace MeldeVex
         {
             outputReportBuffer[0] = 0x3F;
             outputReportBuffer[1] = 0x01;
-            outputReportBuffer[2] = 0x19; // Function ID
+            outputReportBuffer[2] = TX_BSL_VERSION; // Function ID
             InitializeInputReportBuffer();
             ExchangeInputAndOutputReports();
             return USBTransactionSuccessful;
@@ -1065,9 +1065,9 @@ namespace MeldeVex
             byte Length = 0;
             outputReportBuffer[0] = 0x3F;
             if (WriteSpeed == FastSlow.FAST)
-                outputReportBuffer[2] = 0x1B; // Function ID - fast write
+                outputReportBuffer[2] = RX_DATA_BLOCK_FAST; // Function ID - fast write
             else
-                outputReportBuffer[2] = 0x10; // Function ID - slow write
+                outputReportBuffer[2] = RX_DATA_BLOCK; // Function ID - slow write
 
             while (BSLBlockPointer < BSLBlockLength && this.transaction_successful)
             {
@@ -1112,7 +1112,7 @@ namespace MeldeVex
                     {
                         // Example: 580 of 1160 bytes sent gives 50 percent.
                         percentComplete = (100f * BSLBlockPointer) / BSLBlockLength;
-                        MSPFW.UpdateProgressBar(percentComplete);
+                        mspDownloadWindow.UpdateProgressBar(percentComplete);
                     }
                     returnCode = true;
                 }
@@ -1132,8 +1132,8 @@ namespace MeldeVex
         {
             // Lowercase letters are shifted down 32 to uppercase before subtracting '0'.
             if (ascii > 'F')
-                ascii -= (byte)32;
-            ascii -= (byte)48;
+                ascii -= 32;
+            ascii -= 48;
             if (ascii > 9)
             {
                 switch (ascii)

@@ -210,7 +210,7 @@ namespace MeldeVex
       }
       link_db[link_index].UplinkNode = current_link.UplinkNode;
       link_db[link_index].DownlinkNode = current_link.DownlinkNode;
-      if (current_link.UplinkNode == 255)
+      if (current_link.UplinkNode == MASTER_NODE_NUMBER)
         link_db[link_index].LinkType = LinkType.MR;
       else
         link_db[link_index].LinkType = LinkType.RR;
@@ -237,16 +237,16 @@ namespace MeldeVex
     }
     /// <summary>
     /// Returns the index of the link whose downlink is node, or MAX_NETWORK_NODES-1 as the
-    /// not-found sentinel. ParseUpLinkList follows the same rule for the uplink.
+    /// not-found sentinel. FindLinkByUplink follows the same rule for the uplink.
     /// </summary>
-    private int ParseDownLinkList(int node)
+    private int FindLinkByDownlink(int node)
     {
       int counter = 0;
       while ((counter < (MAX_NETWORK_NODES - 1)) && ((link_db[counter].DownlinkNode != node)))
         counter++;
       return (counter);
     }
-    private int ParseUpLinkList(int node)
+    private int FindLinkByUplink(int node)
     {
       int counter = 0;
       while ((counter < (MAX_NETWORK_NODES - 1)) && ((link_db[counter].UplinkNode != node)))
@@ -320,7 +320,7 @@ namespace MeldeVex
     {
      bool packetInterpreted = false;
 
-      if ((inputReportBuffer[3] == 255) || (inputReportBuffer[16] > (MAX_NETWORK_NODES) && (inputReportBuffer[16] != 255)) || (inputReportBuffer[4] >= MAX_NETWORK_NODES))
+      if ((inputReportBuffer[3] == 255) || (inputReportBuffer[16] > (MAX_NETWORK_NODES) && (inputReportBuffer[16] != MASTER_NODE_NUMBER)) || (inputReportBuffer[4] >= MAX_NETWORK_NODES))
       {
         packetInterpreted = false;
       }
@@ -437,7 +437,7 @@ namespace MeldeVex
           }
           // A node that is the uplink of some link has its TX stub removed. A node with no
           // downstream link gets a stub drawn instead.
-          int link_index = ParseUpLinkList(node_id);
+          int link_index = FindLinkByUplink(node_id);
           
           
           
@@ -454,7 +454,7 @@ namespace MeldeVex
 
           // When no link exists for this downlink, one is created, drawn in both directions, and
           // shown.
-          link_index = ParseDownLinkList(node_id);
+          link_index = FindLinkByDownlink(node_id);
           if (link_index == (MAX_NETWORK_NODES - 1))
           {
             link_index = AssignLinkID();
@@ -499,17 +499,17 @@ namespace MeldeVex
           // and PER traces. RSSI is negated so that larger raw values plot lower.
           if (selected_node == node_id)
           {
-            counter1++;
+            masterPlotX++;
             float temp1;
             //RSSI Plot
-            plotMasterRSSI.Channels.Trace[0].AddXY(counter1, -net_db[node_id].rx_rssi_ant1);
-            plotMasterRSSI.Channels.Trace[1].AddXY(counter1, -net_db[node_id].rx_rssi_ant2);
+            plotMasterRSSI.Channels.Trace[0].AddXY(masterPlotX, -net_db[node_id].rx_rssi_ant1);
+            plotMasterRSSI.Channels.Trace[1].AddXY(masterPlotX, -net_db[node_id].rx_rssi_ant2);
                         
             //Packet Plot
             temp1 = BCD2Float(net_db[node_id].packet_error_rate);
             float temp2 = BCD2Float(net_db[node_id].ALO_threshold);
-            plotMasterPER.Channels.Trace[0].AddXY(counter1, temp1);
-            plotMasterPER.Channels.Trace[1].AddXY(counter1, temp2);
+            plotMasterPER.Channels.Trace[0].AddXY(masterPlotX, temp1);
+            plotMasterPER.Channels.Trace[1].AddXY(masterPlotX, temp2);
 
             ledFrameLocked.Value = true;
           }
@@ -518,12 +518,11 @@ namespace MeldeVex
         }
       }
     }
-    #endregion PROCESS POLL RESPONSE I PACKET
+    #endregion PROCESS POLL RESPONSE 1 PACKET
     #region POLL LIST METHODS
     /// <summary>
     /// Removes dl_node_id from this node's downstream list by shifting the later entries left and
-    /// clearing the last entry. When the id is absent, the list is left as it is. The hard-coded
-    /// 11 assumes MAX_DOWNSTREAM_NODES is 12.
+    /// clearing the last entry. When the id is absent, the list is left as it is.
     /// </summary>
     private void RemoveNodeFromPollList(int this_node_id, int dl_node_id)
     {
@@ -540,7 +539,7 @@ namespace MeldeVex
           counter++;
         }
       }
-      dsp_list[this_node_id, 11] = 0;
+      dsp_list[this_node_id, MAX_DOWNSTREAM_NODES - 1] = 0;
     }
     /// <summary>
     /// Places dl_node_id in the first empty (0) entry unless it is already present. The search
@@ -558,8 +557,8 @@ namespace MeldeVex
     }
     private void UpdatePollList(int this_node_id, int dl_node_id, AddRemove action)
     {
-      // The master uplink marker 255 is stored in poll-list row 0.
-      if (this_node_id == 255)
+      // The master uplink marker MASTER_NODE_NUMBER is stored in poll-list row 0.
+      if (this_node_id == MASTER_NODE_NUMBER)
         this_node_id = 0;
       if (action == AddRemove.ADD && this_node_id < MAX_DOWNSTREAM_NODES)
         AddNodeToPollList(this_node_id, dl_node_id);
@@ -573,8 +572,9 @@ namespace MeldeVex
       labelNodeID.Text = "Node " + selected_node.ToString();
 
       missed_polls = net_db[node].missed_polls;
-      // Missed polls are shown as a percentage of 10. For example, 3 misses gives 30 percent.
-      missed_polls_percent = ((float)missed_polls / (float)10) * 100f;
+      // Missed polls are shown as a percentage of MAX_MISSED_POLLS_ALLOWED (10). For example, 3
+      // misses gives 30 percent.
+      missed_polls_percent = (missed_polls / MAX_MISSED_POLLS_ALLOWED) * 100f;
 
       sevenSegmentIntegerDroppedPackets.Value.AsInteger = net_db[node].dropped_packets;
 
@@ -606,7 +606,7 @@ namespace MeldeVex
         joining_node.uplink_node_number = inputReportBuffer[12];
         joining_node.alo_threshold = inputReportBuffer[13];
 
-        net_id = ParseNetDB();
+        net_id = FindNetIdForJoiningNode();
         string guid = joining_node.guid_byte0.ToString("X2")
           + joining_node.guid_byte1.ToString("X2")
           + "-" + joining_node.guid_byte2.ToString("X2")
@@ -640,12 +640,12 @@ namespace MeldeVex
       }
     }
     #endregion
-    #region PARSE NET DB
+    #region FIND NET ID FOR JOINING NODE
     /// <summary>
     /// Returns the slot whose GUID matches and clears new_node, or else the first empty slot with
     /// new_node set. Returns MAX_NETWORK_NODES when there is neither a match nor a free slot.
     /// </summary>
-    private int ParseNetDB()
+    private int FindNetIdForJoiningNode()
     {
       int counter;
       int new_net_id = MAX_NETWORK_NODES;
@@ -725,7 +725,7 @@ namespace MeldeVex
         myNodeConfig[i].description = NodeDescriptionArray[i, 2].Text;
       }
     }
-    // START HERE NODE INFORMATION SCREEN
+    // NODE INFORMATION SCREEN
     public void InitializeNodeDescriptions()
     {
       //Initialze the Grid list
@@ -978,7 +978,7 @@ namespace MeldeVex
     //Creates a relay monitor window
     public void CreateRelayMonitorWindow(int node)
     {
-      string gweguid;
+      string guid;
       bool window_exists = false;
 
       // The master gets no monitor window.
@@ -1002,7 +1002,7 @@ namespace MeldeVex
           new_window.window_number = node;
           new_window.NodeID = node;
           new_window.NodeNumber = node;
-          gweguid = net_db[node].guid_byte0.ToString("X2")
+          guid = net_db[node].guid_byte0.ToString("X2")
             + net_db[node].guid_byte1.ToString("X2")
             + "-" + net_db[node].guid_byte2.ToString("X2")
             + net_db[node].guid_byte3.ToString("X2")
@@ -1010,7 +1010,7 @@ namespace MeldeVex
             + net_db[node].guid_byte5.ToString("X2")
             + "-" + net_db[node].guid_byte6.ToString("X2")
             + net_db[node].guid_byte7.ToString("X2");
-          new_window.NodeGUID = gweguid;
+          new_window.NodeGUID = guid;
           if (GUIDexists(net_db[node].GUIDstring))
           {
             new_window.NodeDescription = current_description;

@@ -318,7 +318,7 @@ namespace MeldeVex
                     // Gives the unit time to switch modes before its state is read back.
                     WaitTimer(500);
 
-                    GetLocalSystemPoll(1);
+                    GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
                     if (USBTransactionSuccessful)
                     {
                         // The low three bits of the first poll byte hold the current mode, for
@@ -645,9 +645,7 @@ namespace MeldeVex
         {
             // Convert.ToByte throws OverflowException above 255, so a node number must fit in a
             // byte to become its net id.
-            ushort temp = (ushort)node_number;
-
-            joining_node.net_id = Convert.ToByte(temp);
+            joining_node.net_id = Convert.ToByte(node_number);
 
             command_buffer[0] = SET_NETWORK_NODE;
             command_buffer[1] = SET_NETWORK_NODE_ASSIGN_NODE_ID;
@@ -1049,30 +1047,30 @@ namespace MeldeVex
         public void FT_SetDSPLoopbackTest()
         {
             // Form.ActiveForm must be the factory test form when this is called; otherwise
-            // ActiveForm is null and the first LED access throws.
-            FactoryTestForm ActiveForm = Form.ActiveForm as FactoryTestForm;
+            // factoryTestForm is null and the first LED access throws.
+            FactoryTestForm factoryTestForm = Form.ActiveForm as FactoryTestForm;
 
             int i = 0;
             int count_sent = 0;
             int count_received = 0;
-            int count_all = 0;
+            int count_dropped = 0;
             float percentage_difference = 0;
             bool Transaction = true;
 
             // Every payload byte is 0x55, so any received byte that differs shows up as a
             // mismatch.
-            byte[] tempBytes = new byte[16];
+            byte[] loopbackPattern = new byte[16];
 
             for (i = 0; i < 16; i++)
             {
-                tempBytes[i] = 0x55;
+                loopbackPattern[i] = 0x55;
             }
 
             // Periodic timers are stopped so their own USB traffic does not overwrite
             // command_buffer between send and compare.
             TimersOff();
 
-            ActiveForm.ledDSPLoopback.Indicator.ColorActive = Color.Lime;
+            factoryTestForm.ledDSPLoopback.Indicator.ColorActive = Color.Lime;
 
             // The test runs at most 10000 round trips. It also stops when DSPLoopbackEnabled is
             // cleared through the toggle while DoEvents runs.
@@ -1083,34 +1081,34 @@ namespace MeldeVex
                 count_sent++;
                 // Byte 0 is the loopback opcode. bytesSent keeps a copy for SendReceiveMatch to
                 // compare against the reply.
-                bytesSent[0] = command_buffer[0] = 0xFE;
+                bytesSent[0] = command_buffer[0] = DSP_LOOPBACK;
 
                 for (i = 1; i < 16; i++)
                 {
-                    bytesSent[i] = command_buffer[i] = tempBytes[i];
+                    bytesSent[i] = command_buffer[i] = loopbackPattern[i];
                 }
-                ActiveForm.labelSent.Text = "Sent: " + count_sent.ToString();
+                factoryTestForm.labelSent.Text = "Sent: " + count_sent.ToString();
 
                 SendReceiveUSBTransaction();
                 if (transaction_successful && SendReceiveMatch())
                 {
                     count_received++;
                     DSPLoopbackEnabled = true;
-                    ActiveForm.ledDSPLoopback.Value = true;
-                    ActiveForm.labelReceived.Text = "Received: " + count_received.ToString();
+                    factoryTestForm.ledDSPLoopback.Value = true;
+                    factoryTestForm.labelReceived.Text = "Received: " + count_received.ToString();
                 }
                 else
                 {
                     // Once any round trip fails, the LED stays red for the rest of the run.
-                    ActiveForm.ledDSPLoopback.Indicator.ColorActive = Color.Red;
+                    factoryTestForm.ledDSPLoopback.Indicator.ColorActive = Color.Red;
                 }
-                count_all = count_sent - count_received;
-                ActiveForm.labelDifference.Text = "Difference: " + count_all.ToString();
+                count_dropped = count_sent - count_received;
+                factoryTestForm.labelDifference.Text = "Difference: " + count_dropped.ToString();
 
                 // Fraction lost so far, for example 3 missed out of 200 sent gives 0.015, shown as
                 // 1.50 %.
-                percentage_difference = ((float)count_all / (float)count_sent);
-                ActiveForm.labelPercentDiff.Text = "Dropped: " + percentage_difference.ToString("p");
+                percentage_difference = ((float)count_dropped / (float)count_sent);
+                factoryTestForm.labelPercentDiff.Text = "Dropped: " + percentage_difference.ToString("p");
 
                 // DoEvents repaints the counters and lets the toggle button be handled during this
                 // tight loop.
@@ -1119,7 +1117,7 @@ namespace MeldeVex
 
             // The flag and LED are cleared however the loop ended.
             DSPLoopbackEnabled = false;
-            ActiveForm.ledDSPLoopback.Value = false;
+            factoryTestForm.ledDSPLoopback.Value = false;
         }
 
         public void FT_SetAnt1()
@@ -1218,16 +1216,16 @@ namespace MeldeVex
 
         public void FT_ToggleMCLKOut()
         {
-            FactoryTestForm ActiveForm = Form.ActiveForm as FactoryTestForm;
+            FactoryTestForm factoryTestForm = Form.ActiveForm as FactoryTestForm;
             // The LED state is the only record of the clock output; the command sent follows it.
-            if (ActiveForm.ledMCLKOut.Value == false)
+            if (factoryTestForm.ledMCLKOut.Value == false)
             {
-                ActiveForm.ledMCLKOut.Value = true;
+                factoryTestForm.ledMCLKOut.Value = true;
                 SetMCLKOut(1);
             }
             else
             {
-                ActiveForm.ledMCLKOut.Value = false;
+                factoryTestForm.ledMCLKOut.Value = false;
                 SetMCLKOut(0);
             }
         }

@@ -221,16 +221,16 @@ namespace MeldeVex
         private void UpdateDisplay()
         {
             sbyte RSSI1, RSSI2;
-            int dispTemp;
+            int shownValue;
             float flp1, flp2, flp3, flp4;
-            bool bFrameStatus, bNetworkPoll;
+            bool frameLocked, networkPollActive;
             double Temperature;
 
             if (myDeviceDetected & !Playback)
             {
                 ledUSBConnected.Indicator.ColorActive = Color.Lime;
                 ledUSBConnected.Value = true;
-                counter += 1;
+                relayPlotX += 1;
 
                 // A status byte of 0xFF is treated as "no valid status". In that case nothing
                 // below is decoded and only the poll LED turns red.
@@ -256,19 +256,19 @@ namespace MeldeVex
                     }
                     if ((inputReportBuffer[2] & (byte)mask_bits.ALO) == 0)
                     {
-                        bFrameStatus = false;
+                        frameLocked = false;
                     }
                     else
                     {
-                        bFrameStatus = true;
+                        frameLocked = true;
                     }
                     if ((inputReportBuffer[2] & (byte)mask_bits.POLL) == 0)
                     {
-                        bNetworkPoll = false;
+                        networkPollActive = false;
                     }
                     else
                     {
-                        bNetworkPoll = true;
+                        networkPollActive = true;
                     }
                     if ((inputReportBuffer[2] & (byte)mask_bits.NW_SELECT) == 0)
                     {
@@ -421,45 +421,45 @@ namespace MeldeVex
                         sevenSegmentIntegerRXchannel2.Segment.ColorOn = Color.Lime;
                     }
                     //UPLINK USB NODE
-                    if (inputReportBuffer[13] == 255) dispTemp = 0;
-                    else dispTemp = inputReportBuffer[13];
-                    // An uplink node of 255 is shown as 0.
-                    sevenSegmentIntegerUplinkNode.Value.AsInteger = dispTemp;
-                    MyNetID = inputReportBuffer[14];  // ypdate my net id
+                    if (inputReportBuffer[13] == MASTER_NODE_NUMBER) shownValue = 0;
+                    else shownValue = inputReportBuffer[13];
+                    // The master as uplink node (MASTER_NODE_NUMBER) is shown as 0.
+                    sevenSegmentIntegerUplinkNode.Value.AsInteger = shownValue;
+                    MyNetID = inputReportBuffer[14];  // update my net id
                     textBoxDescription.Text = current_description;
                     labelGUIDRelay.Text = "GUID: " + current_guid;
                     labelGUIDMaster.Text = "GUID: " + current_guid;
                     ledPoll.Indicator.ColorActive = Color.Lime;
                     ledPoll.Value = true;
-                    sevenSegmentIntegerPApower.Value.AsInteger = dispTemp = inputReportBuffer[5];
-                    sevenSegmentIntegerPAPowMaster.Value.AsInteger = dispTemp;
+                    sevenSegmentIntegerPApower.Value.AsInteger = shownValue = inputReportBuffer[5];
+                    sevenSegmentIntegerPAPowMaster.Value.AsInteger = shownValue;
                     // Each channel byte packs two channels, one per nibble. Example: 0x5A shows
                     // channel 5 in the first display and 10 in the second.
                     sevenSegmentIntegerRXchannel1.Value.AsInteger = (int)inputReportBuffer[7] >> 4;
                     sevenSegmentIntegerRXchannel2.Value.AsInteger = inputReportBuffer[7] & 0x0F;
-                    sevenSegmentIntegerTXchannel1.Value.AsInteger = dispTemp = (int)inputReportBuffer[6] >> 4;
-                    sevenSegmentIntegerTxCh1Master.Value.AsInteger = dispTemp;
+                    sevenSegmentIntegerTXchannel1.Value.AsInteger = shownValue = (int)inputReportBuffer[6] >> 4;
+                    sevenSegmentIntegerTxCh1Master.Value.AsInteger = shownValue;
                     
                     // This depends on ledTXDiversity having been set above in this same pass. Both
                     // branches show the second TX channel, but only the colour differs, dim gray
                     // meaning diversity is off.
                     if (ledTXDiversity.Value == true)
                     {
-                        sevenSegmentIntegerTXchannel2.Value.AsInteger = dispTemp = inputReportBuffer[6] & 0x0F;
-                        sevenSegmentIntegerTxCh2Master.Value.AsInteger = dispTemp;
+                        sevenSegmentIntegerTXchannel2.Value.AsInteger = shownValue = inputReportBuffer[6] & 0x0F;
+                        sevenSegmentIntegerTxCh2Master.Value.AsInteger = shownValue;
                         sevenSegmentIntegerTxCh2Master.Segment.ColorOn = sevenSegmentIntegerTXchannel2.Segment.ColorOn = System.Drawing.Color.Lime;
                     }
                     else
                     {
-                        sevenSegmentIntegerTXchannel2.Value.AsInteger = dispTemp = inputReportBuffer[6] & 0x0F;
-                        sevenSegmentIntegerTxCh2Master.Value.AsInteger = dispTemp;
+                        sevenSegmentIntegerTXchannel2.Value.AsInteger = shownValue = inputReportBuffer[6] & 0x0F;
+                        sevenSegmentIntegerTxCh2Master.Value.AsInteger = shownValue;
                         sevenSegmentIntegerTxCh2Master.Segment.ColorOn = sevenSegmentIntegerTXchannel2.Segment.ColorOn = System.Drawing.Color.DimGray;
                     }
                     // Byte 10 counts audio delay in steps of two display units. Example: 7 shows
                     // as 14.
                     sevenSegmentIntegerAudioDelay.Value.AsInteger = inputReportBuffer[10]*2;
-                    sevenSegmentIntegerUCC.Value.AsInteger = dispTemp = inputReportBuffer[11];
-                    sevenSegmentIntegerUCC_master.Value.AsInteger = dispTemp;
+                    sevenSegmentIntegerUCC.Value.AsInteger = shownValue = inputReportBuffer[11];
+                    sevenSegmentIntegerUCC_master.Value.AsInteger = shownValue;
                     sevenSegmentIntegerAudioVolume.Value.AsInteger = (sbyte)inputReportBuffer[18];
                     sevenSegmentIntegerMasterAudioGain.Value.AsInteger = (sbyte)inputReportBuffer[18];
                     // The peak byte is scaled from a 0 to 121 range to the bar's 0 to 100 range by
@@ -484,7 +484,7 @@ namespace MeldeVex
                     }
                     // Signal strength, packet error and net ID are shown only while the frame is
                     // locked. Otherwise the gauges are parked at -95 and the digits at -99.
-                    if (bFrameStatus || Playback)
+                    if (frameLocked || Playback)
                     {
                         first_pass = true;
                         ledFrameLocked.BlinkerEnabled = false;
@@ -496,8 +496,8 @@ namespace MeldeVex
                         gaugeRSSI_Ant2.Value.AsInteger = RSSI2;
                         sevenSegmentIntegerRSSI1.Value.AsInteger = RSSI1;
                         sevenSegmentIntegerRSSI2.Value.AsInteger = RSSI2;
-                        plotRSSI.Channels.Trace[0].AddXY(counter, RSSI1);
-                        plotRSSI.Channels.Trace[1].AddXY(counter, RSSI2);
+                        plotRSSI.Channels.Trace[0].AddXY(relayPlotX, RSSI1);
+                        plotRSSI.Channels.Trace[1].AddXY(relayPlotX, RSSI2);
                         sevenSegmentIntegerDroppedPackets.Value.AsInteger = inputReportBuffer[8];
                         // Packet error rate is dropped packets / 320 * 100. Example: 32 gives 10.0
                         // percent. A byte can reach only 255, so the highest value shown is about
@@ -507,9 +507,9 @@ namespace MeldeVex
                         flp3 = 100.0f;  // Scale PER
                         flp4 = flp1 / flp2;
                         sevenSegmentAnalogPER.Value.AsDouble = (flp3 * flp4);
-                        plotPER.Channels.Trace[0].AddXY(counter, (flp3 * flp4));
+                        plotPER.Channels.Trace[0].AddXY(relayPlotX, (flp3 * flp4));
                         sevenSegmentIntegerNetID.Value.AsInteger = MyNetID;
-                        if (bNetworkPoll == true) ledNetworkPoll.Value = true;
+                        if (networkPollActive == true) ledNetworkPoll.Value = true;
                         else ledNetworkPoll.Value = false;
                     }
                     else
@@ -639,14 +639,14 @@ namespace MeldeVex
         private void PollLocalDevice()
         {
 
-                GetLocalSystemPoll(1);
+                GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
                 UpdateDisplay();
                 // The type 2 poll, which feeds the ALO threshold and poll list, runs only on every
                 // fifth call. Each type 2 poll overwrites inputReportBuffer, so UpdateDisplay2
                 // must be called right after it.
                 if (LocalNodePollCounter == 5)
                 {
-                    GetLocalSystemPoll(2);
+                    GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL2);
                     UpdateDisplay2();
                     if (PollListActive)
                         UpdatePollListString();
@@ -914,7 +914,7 @@ namespace MeldeVex
         }
         #endregion
 
-        #region "Mthod - Timer Controls"
+        #region "Method - Timer Controls"
         // subroutine to turn off timers
         private void TimersOff()
         {
@@ -926,7 +926,7 @@ namespace MeldeVex
             timerLayout.Enabled = false;
         }
         #endregion
-        #region "Methods to let Slave mode function"
+        #region "Method - Start Page Mode"
         private void Startup_mode()
         {
             // Timers are stopped before the DSP list is cleared and sent, so no poll or sweep tick
@@ -940,7 +940,7 @@ namespace MeldeVex
             // A zeroed DSP list is sent to node 0, which tells the local node to poll nothing
             // downstream.
             SendDSPPollList(0);
-            GetLocalSystemPoll(1);
+            GetLocalSystemPoll(GET_LOCAL_NODE_SYSTEM_POLL1);
             // Returning to startup redraws the startup view with the current descriptions and
             // resumes USB scanning, which refreshes it.
             InitStartupView();

@@ -57,8 +57,8 @@ namespace MeldeVex
         public static ABconfig.NodeConfigRecord[] myNodeConfig = new ABconfig.NodeConfigRecord[MAX_NETWORK_NODES];
 
         private static System.Timers.Timer timerWaitTimer = new System.Timers.Timer();
-        private static List<FirmwareUpgradeMSPDownload> MSPFWDLW = new List<FirmwareUpgradeMSPDownload>();
-        private static List<FirmwareUpgradeDSPDownload> DSPFWDLW = new List<FirmwareUpgradeDSPDownload>();
+        private static List<FirmwareUpgradeMSPDownload> mspDownloadWindows = new List<FirmwareUpgradeMSPDownload>();
+        private static List<FirmwareUpgradeDSPDownload> dspDownloadWindows = new List<FirmwareUpgradeDSPDownload>();
         private static string LogDataPath = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
         
         #endregion Declarations
@@ -269,7 +269,7 @@ namespace MeldeVex
          ref bool success);
     #endregion Delegates
 
-    #region .NO_NET
+    #region Northwoods.Go layout
 
     public class WeldaRiaFDAL : Northwoods.Go.Layout.GoLayoutForceDirected
     {
@@ -289,7 +289,7 @@ namespace MeldeVex
 
     }
 
-    #endregion .NO_NET
+    #endregion Northwoods.Go layout
 
     #region Program Data Storage
     [Serializable]
@@ -301,7 +301,7 @@ namespace MeldeVex
 
     #endregion Program Data Storage
 
-    #region BusLink Update
+    #region BSL Update
 
         //Methods
     public void BSL_ParseChar()
@@ -390,7 +390,7 @@ namespace MeldeVex
             for (i = 5; i > 0; i--)     
                 AddressBlock[i] = AddressBlock[i - 1];
 
-            AddressBlock[0] = (byte)0;                      // Zero pad left of address
+            AddressBlock[0] = 0;                      // Zero pad left of address
             ptr++;
         }
             
@@ -461,7 +461,7 @@ namespace MeldeVex
     {
         bool success = true; ;
 
-        BytesSent = (float)0;
+        BytesSent = 0;
         EndOfFile = false;                                // Not yet at end of file
         StartOfBlock = false;                             // Not yet at start of new block
 
@@ -531,7 +531,7 @@ namespace MeldeVex
     }
 
 
-  #endregion Bus Link Update
+  #endregion BSL Update
 
 
 
@@ -567,17 +567,17 @@ namespace MeldeVex
         {
             int attempts = 0;
             bool status=false;
-            string RAM_BSL_name = AppDataPath + "\\WeldaRia\\RAM_BSL.00.06.05.34.txt";
+            string RAM_BSL_name = AppDataPath + "\\WeldaRia\\" + RAM_BSL_v6;
 
             // Timers are stopped first so no other traffic reaches the device while it is in the
             // bootloader.
             TimersOff();   // Stop all timers on the FrmMain page
 
-            foreach (FirmwareUpgradeMSPDownload f in MSPFWDLW)
+            foreach (FirmwareUpgradeMSPDownload f in mspDownloadWindows)
             {
-                MSPFW = f;   // Pointer to window form called from FrmMain
-                MSPFW.UpdateTextBoxNL("Device found. Starting uprgrade process.");
-                MSPFW.UpdateTextBoxNL("Verifying file.");
+                mspDownloadWindow = f;   // Pointer to window form called from FrmMain
+                mspDownloadWindow.UpdateTextBoxNL("Device found. Starting uprgrade process.");
+                mspDownloadWindow.UpdateTextBoxNL("Verifying file.");
                 status = VerifyFirmwareFile(filename);
                 if (status)
                 {
@@ -586,36 +586,36 @@ namespace MeldeVex
                     while (attempts < 4 && status == false)
                     {
                         attempts++;
-                        MSPFW.UpdateTextBoxNL("Transferring data to MSP. Please wait...");
+                        mspDownloadWindow.UpdateTextBoxNL("Transferring data to MSP. Please wait...");
                         // Sent twice with waits between them. The password is the vector table: the first
                         // send, wrong while firmware is in flash, mass-erases main flash; the second matches.
                         BSL_RXPassword();                                 // Password, erase  (MSP stuff)
                         WaitTimer(500);                              // This works with the timer below (both needed)
                         BSL_RXPassword();                                 // Just in case first password times out
-                        MSPFW.UpdateTextBoxNL("Device erased...");
+                        mspDownloadWindow.UpdateTextBoxNL("Device erased...");
                         WaitTimer(500);                              // Keep waiting...
                         // The RAM BSL image must be in the application-data WeldaRia folder. The
                         // FAST speed is used for it, while the user file below uses SLOW.
                         status = BSL_LoadFile(RAM_BSL_name, FrmMain.FastSlow.FAST, false); // Reading RAM BSL file
-                        MSPFW.UpdateTextBoxNL("RAM BSL loaded...");
+                        mspDownloadWindow.UpdateTextBoxNL("RAM BSL loaded...");
                         if (status)
                         {
                             // Starts execution at the loaded RAM BSL. The existing comment
                             // requires the start address to be a multiple of four.
                             BSL_LoadPC(0x2504);                       // Address of RAM_BSL we just loaded - force program counter to start at multiple of four!!!
-                            MSPFW.UpdateTextBoxNL("Waiting for BSL to start...");
-                            MSPFW.UpdateTextBoxNL("");
+                            mspDownloadWindow.UpdateTextBoxNL("Waiting for BSL to start...");
+                            mspDownloadWindow.UpdateTextBoxNL("");
                             WaitTimer(2000);                          // 1 second ok here, use 2 for a little more time
                             // Polls every 2 s. A RAM BSL that has not enumerated after 30 s fails
                             // this attempt, and the sequence starts again.
                             int bslPolls = 0;
                             while (status && !(FindMSPBSLDevices()))
                             {
-                                MSPFW.UpdateTextBoxAppend(". ");
+                                mspDownloadWindow.UpdateTextBoxAppend(". ");
                                 WaitTimer(2000);                      //  Keep waiting (2s)
                                 status = ++bslPolls < 15;
                             }
-                            MSPFW.UpdateTextBoxNL(status ? "BSL Device Found." : "BSL Device not found.");
+                            mspDownloadWindow.UpdateTextBoxNL(status ? "BSL Device Found." : "BSL Device not found.");
                             if (status)
                             {
                                 WaitTimer(500);   // Wait a little so BSL talks when we first send password (allows RAM BSL to come up to speed)
@@ -623,17 +623,17 @@ namespace MeldeVex
                                 // the new image is loaded to 0x1800.
                                 status = BSL_EraseSegment(0x1800);    // Erase segment with old firmware
                                 WaitTimer(500);   // Wait for flash to erase and RAM BSL to get back to main
-                                MSPFW.UpdateTextBoxNL("Segment Erased.");
+                                mspDownloadWindow.UpdateTextBoxNL("Segment Erased.");
                                 if (status)
                                 {
-                                    MSPFW.UpdateTextBoxNL("BSL started. Loading new firmware...");
+                                    mspDownloadWindow.UpdateTextBoxNL("BSL started. Loading new firmware...");
                                     status = BSL_LoadFile(filename, FastSlow.SLOW, true);
                                     if (status)
                                     {
                                             System.Media.SystemSounds.Exclamation.Play();
-                                            MSPFW.UpdateTextBoxNL("Firmware loaded successfully.");
-                                            MSPFW.UpdateTextBoxNL("Flash programming completed.\r\nPlease remove and re-apply power to unit.");
-                                            MSPFW.UpdateTextBoxNL("Hit 'Close' to continue.");
+                                            mspDownloadWindow.UpdateTextBoxNL("Firmware loaded successfully.");
+                                            mspDownloadWindow.UpdateTextBoxNL("Flash programming completed.\r\nPlease remove and re-apply power to unit.");
+                                            mspDownloadWindow.UpdateTextBoxNL("Hit 'Close' to continue.");
                                     }
                                 }
                             }
@@ -642,7 +642,7 @@ namespace MeldeVex
                     if (status == false)
                     {
                         System.Media.SystemSounds.Hand.Play();
-                        MSPFW.UpdateTextBoxNL("Firmware load error. Please try again.");
+                        mspDownloadWindow.UpdateTextBoxNL("Firmware load error. Please try again.");
                         // Another password attempt is made to return the device to its main boot
                         // after all attempts fail.
                         BSL_RXPassword();                             // Force MSP back to main boot
@@ -650,10 +650,10 @@ namespace MeldeVex
                     return status;
             }
                 System.Media.SystemSounds.Hand.Play();
-                MSPFW.UpdateTextBoxNL("Firmware file format error. Please verify your firmware file.");
+                mspDownloadWindow.UpdateTextBoxNL("Firmware file format error. Please verify your firmware file.");
             }
             return status;
         }
-    #endregion firmware load
+    #endregion Firmware Load
 }
 }

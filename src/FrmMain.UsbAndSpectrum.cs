@@ -211,9 +211,9 @@ namespace MeldeVex
             try
             {
                 // The WParam value identifies what is occurring.
-                // WParam  contains DBT_DEVICE_ARRIVAL when a device has been attached
-                // WParam  contains DBT_DEVICE_REMOVE_COMPLETE field contains when a device has been removed.
-                // Type of event: DBT_DEVICE_REMOVAL
+                // WParam  contains DBT_DEVICEARRIVAL when a device has been attached
+                // WParam  contains DBT_DEVICEREMOVECOMPLETE when a device has been removed.
+                // Type of event: DBT_DEVICEREMOVECOMPLETE
                 if (m.WParam.ToInt32() == DeviceManagement.DBT_DEVICEREMOVECOMPLETE)
                 {
 
@@ -230,8 +230,8 @@ namespace MeldeVex
 
                         NetworkMonitor_init();
 
-                        // TabChange is called directly so the tab handling runs even when tab 0
-                        // was already selected.
+                        // TabChange is called directly so the tab handling runs even when the start
+                        // tab was already selected.
                         MainTabs.SelectedIndex = STARTUP_MODE_TAB;
                         TabChange(this, System.EventArgs.Empty);
 
@@ -239,7 +239,7 @@ namespace MeldeVex
                     }
                 }
 
-                //Type of event: DBT_DEVICE_ARRIVAL
+                //Type of event: DBT_DEVICEARRIVAL
                 if (m.WParam.ToInt32() == DeviceManagement.DBT_DEVICEARRIVAL)
                 {
 
@@ -259,13 +259,13 @@ namespace MeldeVex
 
             // Points are added at x 0 to 10 so that channels 0-9 can be set at x 1 to 10. The
             // value -100 keeps them below the visible range.
-            for (int i = 0; i < 11; i++)    // initialize plot channels
+            for (int i = 0; i <= MAX_CHANNELS; i++)    // initialize plot channels
                 (plot1SpectrumAnalyzer.Channels.Bar[0]).AddXY(i, -100);
 
-            for (int i = 0; i < 11; i++)    // initialize plot channels
+            for (int i = 0; i <= MAX_CHANNELS; i++)    // initialize plot channels
                 (plot1SpectrumAnalyzer.Channels.Bar[1]).AddXY(i, -100);
 
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < MAX_CHANNELS; i++)
             {
 
                 // 99 is the start value for level, average and peak, and it is plotted as -99.
@@ -313,7 +313,7 @@ namespace MeldeVex
         /// </summary>
         public void ClearChannelScanArray()
         {
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < MAX_CHANNELS; i++)
             {
                 ChannelScanArray[i, 0] = 99;
                 ChannelScanArray[i, 1] = 0;
@@ -340,9 +340,9 @@ namespace MeldeVex
             ArrayOffset = (poll_no - 1) * 5;
 
             // channel_scan command
-            command_buffer[0] = 0x01;
-            command_buffer[1] = 0x02;
-            command_buffer[2] = 0x01;
+            command_buffer[0] = GET_LOCAL_NODE;
+            command_buffer[1] = GET_LOCAL_NODE_RADIO;
+            command_buffer[2] = GET_LOCAL_NODE_RADIO_CHANNEL_SCAN;
             command_buffer[3] = (byte)poll_no;
             SendReceiveUSBTransaction();
 
@@ -403,7 +403,7 @@ namespace MeldeVex
                         if (ScanArrayPointer == 9)      // plot all the data and process it
                         {
                             index = 0;
-                            for (; index < 10; index++)     // process each channel
+                            for (; index < MAX_CHANNELS; index++)     // process each channel
                             {
 
                                 str_len = ChannelScanArray[index, 1];
@@ -496,7 +496,7 @@ namespace MeldeVex
 
         private void buttonResetPeaks_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < MAX_CHANNELS; i++)
             {
                 // Resetting sets each peak to the current average, not to the 99 start value.
                 ChannelScanPeakValues[i] = ChannelScanAverageValues[i];

@@ -451,7 +451,7 @@ namespace MeldeVex
         int previous_tx_channels = 0;
 
 
-        FirmwareUpgradeMSPDownload MSPFW;
+        FirmwareUpgradeMSPDownload mspDownloadWindow;
 
         /// <summary>
         /// The "pending" flags mark a command to be sent at the next chance. A flag set twice
@@ -684,7 +684,7 @@ namespace MeldeVex
         private Iocomp.Instrumentation.Standard.Led ledTXDiversityRelay;
         private Iocomp.Instrumentation.Standard.Label label15;
         private System.Windows.Forms.Timer timerConnectRequestDelay;
-        private GroupBox groupBoxDemo;
+        private GroupBox groupBoxLogging;
         private Iocomp.Instrumentation.Standard.Led ledPlaybackSession;
         private Iocomp.Instrumentation.Standard.Led ledRecordingSession;
         private Button buttonPlaybackSession;

@@ -61,7 +61,7 @@ namespace MeldeVex
             return textBoxNodeDescription.Text;
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void buttonOK_Click(object sender, System.EventArgs e)
         {
             // The entered text is handed back through a static field on FrmMain, so only one
             // dialog result is held at a time.

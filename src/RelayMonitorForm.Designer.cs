@@ -34,11 +34,11 @@ namespace MeldeVex
         private bool Locating = false;
         private System.Windows.Forms.Timer LocateTimer = new System.Windows.Forms.Timer();
         private System.Windows.Forms.Timer FlashTimer = new System.Windows.Forms.Timer();
-        private bool ON = true;
+        private bool FlashBright = true;
 
         // Required code to get ALO to work - to pick default PER values
         float ALO_PERthreshold;
-        int c; 
+        int nodeNumber; 
 
         /// <summary> 
         /// Clean up any resources being used.

@@ -84,13 +84,13 @@ namespace MeldeVex
         {
             get //accessor for private var
             {
-                // The node number lives in the designer field c and is what every network request
+                // The node number lives in the designer field nodeNumber and is what every network request
                 // is sent with.
-                return c;
+                return nodeNumber;
             }
             set
             {
-                c = value;
+                nodeNumber = value;
             }
 
         }
@@ -265,7 +265,7 @@ namespace MeldeVex
         {
             // Gain arrives as an int holding a signed byte; casting through sbyte turns 0xF6 into
             // -10 instead of 246, matching the slider's -10..20 dB range.
-            sevenSegmentIntegerAudioVolume.Value.AsInteger = (int)((sbyte)volume);
+            sevenSegmentIntegerAudioVolume.Value.AsInteger = (sbyte)volume;
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace MeldeVex
             // The node reports half the delay; the display doubles it. The slider handlers below
             // halve before sending, so slider, display and node stay in the same scale. Example:
             // node value 120 shows as 240.
-            sevenSegmentIntegerAudioDelay.Value = ((long)(delay * 2)); // this is being displayed twice because we measure it on extremes now.
+            sevenSegmentIntegerAudioDelay.Value = delay * 2;
         }
 
         /// <summary>
@@ -307,21 +307,21 @@ namespace MeldeVex
             // LEDs unchanged.
             switch (mode)
             {
-                case 1:
+                case FrmMain.SET_NETWORK_NODE_AUDIO_OUT_LEFT_AND_RIGHT:
                     {
                         ledAudioOutLeftAndRight.Value = true;
                         ledAudioOutLeft.Value = false;
                         ledAudioOutRight.Value = false;
                         break;
                     }
-                case 2:
+                case FrmMain.SET_NETWORK_NODE_AUDIO_OUT_LEFT:
                     {
                         ledAudioOutLeftAndRight.Value = false;
                         ledAudioOutLeft.Value = true;
                         ledAudioOutRight.Value = false;
                         break;
                     }
-                case 3:
+                case FrmMain.SET_NETWORK_NODE_AUDIO_OUT_RIGHT:
                     {
                         ledAudioOutLeftAndRight.Value = false;
                         ledAudioOutLeft.Value = false;
@@ -335,14 +335,14 @@ namespace MeldeVex
         /// </summary>
         public void SetAudioVolume(sbyte volume)
         {
-            sliderAudioVolume.Value = (int)volume;
+            sliderAudioVolume.Value = volume;
         }
         /// <summary>
         /// Sets the user's audio delay
         /// </summary>
         public void SetAudioDelay(int delay)
         {
-            sliderAudioDelay.Value = (double)delay;
+            sliderAudioDelay.Value = delay;
         }
         /// <summary>
         /// Displays the state of the ALO checkbox on the relay monitor window
@@ -561,19 +561,19 @@ namespace MeldeVex
         private void buttonAudioOutLeftAndRight_Click(object sender, System.EventArgs e)
         {
             CurrentOutputConnectorState = OutputConnectorState.AUDIO_OUT_LEFT_AND_RIGHT;
-            FrmMy.SetNetworkAudioOutConnector(1, NodeNumber);
+            FrmMy.SetNetworkAudioOutConnector(FrmMain.SET_NETWORK_NODE_AUDIO_OUT_LEFT_AND_RIGHT, NodeNumber);
         }
         private void buttonAudioOutLeft_Click(object sender, System.EventArgs e)
         {
              CurrentOutputConnectorState = OutputConnectorState.AUDIO_OUT_LEFT;
-             FrmMy.SetNetworkAudioOutConnector(2, NodeNumber);
+             FrmMy.SetNetworkAudioOutConnector(FrmMain.SET_NETWORK_NODE_AUDIO_OUT_LEFT, NodeNumber);
 
         }
 
         private void buttonAudioOutRight_Click(object sender, System.EventArgs e)
         {
              CurrentOutputConnectorState = OutputConnectorState.AUDIO_OUT_RIGHT;
-             FrmMy.SetNetworkAudioOutConnector(3, NodeNumber);
+             FrmMy.SetNetworkAudioOutConnector(FrmMain.SET_NETWORK_NODE_AUDIO_OUT_RIGHT, NodeNumber);
         }
 
         private void buttonALO_Click(object sender, System.EventArgs e)
@@ -628,7 +628,7 @@ namespace MeldeVex
                 // Input is clamped to 0.1..2.0 before packing, so the BCD byte stays within
                 // 0x01..0x20. A text that does not parse throws, and the catch leaves the node
                 // unchanged and puts the threshold last sent back in the box.
-                ALO_PERthreshold = (float)System.Convert.ToSingle(textBoxALOthresholdSet.Text);
+                ALO_PERthreshold = System.Convert.ToSingle(textBoxALOthresholdSet.Text);
                 if (ALO_PERthreshold < 0.1f)
                     ALO_PERthreshold = 0.1f;
                 else if (ALO_PERthreshold > 2.0f)
@@ -765,7 +765,7 @@ namespace MeldeVex
             if (!Locating)
             {
                 Locating = true;
-                ON = true;
+                FlashBright = true;
                 // Removing before adding keeps exactly one handler attached however many times
                 // Locate is pressed.
                 LocateTimer.Tick -= new EventHandler(LocateTimer_Tick);
@@ -779,7 +779,7 @@ namespace MeldeVex
             {
                 Locating = false;
                 // Resets the blink phase so the next locate starts from the bright colour.
-                ON = true;
+                FlashBright = true;
                 LocateTimer.Stop();
                 FlashTimer.Stop();
                 sevenSegmentIntegerNetID.Segment.ColorOn = System.Drawing.Color.Lime;
@@ -807,14 +807,14 @@ namespace MeldeVex
         private void LocateTimerFlash_Tick(object sender, EventArgs e)
         {
             // Alternates the Net ID colour every 500 ms while locating.
-            if (ON)
+            if (FlashBright)
             {
-                ON = false;
+                FlashBright = false;
                 sevenSegmentIntegerNetID.Segment.ColorOn = System.Drawing.Color.DarkGreen;
             }
             else
             {
-                ON = true;
+                FlashBright = true;
                 sevenSegmentIntegerNetID.Segment.ColorOn = System.Drawing.Color.Lime;
             }
         }

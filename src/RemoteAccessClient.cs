@@ -16,7 +16,7 @@ namespace MeldeVex
         public bool Connected;
         public string msg;
         public byte[] myReadBuffer = new byte[256];
-        IPAddress localAddr;
+        IPAddress serverAddress;
         string IPAddrString;
 
         public void InitClient()
@@ -54,13 +54,13 @@ namespace MeldeVex
         {
             try
             {
-                if (IPAddress.TryParse(IPAddressString, out localAddr))
+                if (IPAddress.TryParse(IPAddressString, out serverAddress))
                 {
                     // initialize client with command port input
                     if (RAClient != null)
                         RAClient.Close();
                     RAClient = new TcpClient();
-                    RAClient.Connect(localAddr, port);
+                    RAClient.Connect(serverAddress, port);
                     Connected = true;
                     return "Connected";
                 }

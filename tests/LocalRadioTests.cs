@@ -32,7 +32,7 @@ namespace MeldeVex.Tests
                 p.Scan();
                 p.SelectTab(3);
                 Ui.Run(() => ((Slider)p["sliderAudioVolume"]).Value.AsInteger = 15);
-                p.Call("sliderAudioVolLocal_MouseUp", null, null);
+                p.Call("sliderAudioVolume_MouseUp", null, null);
                 p.Call("PollLocalDevice");
                 Assert.Equal(15, Display(p, "sevenSegmentIntegerAudioVolume"));
                 Assert.NotEqual(0, Display(p, "ledBarAudioLevel"));
@@ -170,7 +170,7 @@ namespace MeldeVex.Tests
         }
 
         [Fact]
-        public void AMaxRecordsValueOutOfRangeIsRefused()
+        public void AMaxRecordsValueOutOfRangeIsClamped()
         {
             using (var p = new Program())
             {

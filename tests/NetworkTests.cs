@@ -235,7 +235,7 @@ namespace MeldeVex.Tests
                     p.Scan();
                     p.SelectTab(1);
                     Ui.WhenShown<DemoNodeForm>(f => ((Button)Ui.Get(f, "buttonOK")).PerformClick());
-                    Ui.Run(() => ((Button)p["button2"]).PerformClick());
+                    Ui.Run(() => ((Button)p["buttonAddDemoNode"]).PerformClick());
                     Ui.Pump(2000);
                     var view = (GoView)p["myView"];
                     ARLIconicNode demo = Ui.Run(() => view.Document.OfType<ARLIconicNode>().Single(n => !n.IsMaster));

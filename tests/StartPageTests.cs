@@ -100,7 +100,7 @@ namespace MeldeVex.Tests
                 Ui.WhenShown<NodeDescriptionForm>(f =>
                 {
                     ((TextBox)Ui.Get(f, "textBoxNodeDescription")).Text = "Front of house";
-                    Ui.Call(f, "button1_Click", null, EventArgs.Empty);
+                    Ui.Call(f, "buttonOK_Click", null, EventArgs.Empty);
                 });
                 Ui.Run(() => ((GoView)p["startupView"]).Selection.Select(radio));
                 Assert.Contains("Front of house", File.ReadAllText(Ui.ConfigFile));

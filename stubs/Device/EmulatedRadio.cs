@@ -8,7 +8,7 @@ namespace MeldeVex
 {
     /// <summary>
     /// Firmware the radio runs: its application or, after the enter-BSL command, the MSP
-    /// bootloader (that part is added in its own file).
+    /// bootloader (Bootloader.cs).
     /// </summary>
     public enum RadioState { Application, Bootloader }
 
@@ -18,8 +18,8 @@ namespace MeldeVex
     public enum RadioModulation { Off, Packets, Cw, Fhss }
 
     /// <summary>
-    /// The emulated radio, one per process (Instance). Relay network, bootloader and DSP update go
-    /// in further partial files; the partial methods below are their hooks.
+    /// The emulated radio, one per process (Instance). The relay network (RelayNetwork.cs), the
+    /// bootloader and the DSP update (Bootloader.cs) hang on the partial methods below.
     /// </summary>
     public partial class EmulatedRadio
     {
@@ -59,7 +59,7 @@ namespace MeldeVex
         byte[] PollList = new byte[12];
         bool AloEnabled, TxDiversity, RxDiversity;
         byte AloThreshold;
-        int NetId, UplinkNode = 255;
+        int NetId, UplinkNode = MASTER_UPLINK;
         readonly Queue<byte[]> ucc = new Queue<byte[]>();
 
         // Radio
@@ -219,7 +219,7 @@ namespace MeldeVex
                     }
                     break;
                 case SYSTEM << 8 | 6:   // temperature, signed Celsius
-                    r[2] = (byte)(sbyte)(Temperature + rnd.Next(0, 2));
+                    r[2] = (byte)(Temperature + rnd.Next(0, 2));
                     break;
                 case RADIO << 8 | 1:
                     ChannelScan(c[3], r);
@@ -343,8 +343,8 @@ namespace MeldeVex
             int peak = Mute || !locked ? 0 : Agc ? 70 + Noise(4) : 40 + (sbyte)gain + Noise(10);
 
             r[2] = (byte)(OpMode | (Antenna == 1 ? 0x08 : 0) | (locked ? 0x10 : 0) | (pollList ? 0x20 : 0) | (Managed ? 0x40 : 0) | (Stereo ? 0x80 : 0));
-            r[3] = (byte)(sbyte)rssi1;
-            r[4] = (byte)(sbyte)rssi2;
+            r[3] = (byte)rssi1;
+            r[4] = (byte)rssi2;
             r[5] = (byte)PaPower;
             r[6] = (byte)(TxChannel1 << 4 | TxChannel2);
             r[7] = (byte)(RxChannel1 << 4 | RxChannel2);
@@ -357,7 +357,7 @@ namespace MeldeVex
             r[14] = (byte)NetId;
             r[15] = (byte)(OutMode << 4);
             r[16] = (byte)((TxDiversity ? 0x02 : 0) | (RxDiversity ? 0x04 : 0) | (TxEnabled ? 0x10 : 0) | (AutoChannel ? 0x20 : 0) | (AloEnabled ? 0x40 : 0));
-            r[17] = (byte)(sbyte)Temperature;
+            r[17] = (byte)Temperature;
             r[18] = (byte)gain;
             if (relock > 0) relock--;
         }
@@ -416,7 +416,7 @@ namespace MeldeVex
         }
         #endregion
 
-        // Hooks for the parts that come in their own files.
+        // Hooks for RelayNetwork.cs and Bootloader.cs.
         partial void EnterBootloader();
         partial void BootloaderReport(byte[] report, ref byte[] reply);    // reply null: no answer
         partial void NetworkCommand(byte[] command);

@@ -185,7 +185,7 @@ namespace MeldeVex
             p[9] = (byte)Math.Max(0, Math.Min(122, peak));
             p[10] = (byte)n.Delay;
             p[11] = (byte)UccChannel;
-            p[12] = (byte)(sbyte)n.OutputGain;
+            p[12] = (byte)n.OutputGain;
             p[13] = MASTER_UPLINK;
             p[14] = (byte)(n.OutMode << 4);
             if (n.relock > 0) n.relock--;
@@ -202,7 +202,7 @@ namespace MeldeVex
             p[1] = (byte)n.NetId;
             p[2] = n.AloThreshold;
             Array.Copy(n.PollList, 0, p, 3, 11);
-            p[14] = (byte)(sbyte)(22 + n.PaPower / 2 + n.Index % 4 + rnd.Next(0, 2));
+            p[14] = (byte)(22 + n.PaPower / 2 + n.Index % 4 + rnd.Next(0, 2));
             return p;
         }
 
