@@ -1095,7 +1095,7 @@ namespace MeldeVex
                 {
                     InitializeInputReportBuffer();
                     ExchangeInputAndOutputReports();
-                    if (inputReportBuffer[3] != 0x00 || !USBTransactionSuccessful)
+                    if (inputReportBuffer[3] != SUCCESSFUL_OPERATION || !USBTransactionSuccessful)
                         this.transaction_successful = false;
                 }
                 if (this.transaction_successful)
