@@ -345,13 +345,6 @@ namespace MeldeVex
         const int SYSTEM_SETUP_TAB = 5;
         const int FACTORY_TEST_TAB = 6;
 
-        /// <summary>
-        /// The delay range and its step count are separate limits: 500 units spread over 160 steps,
-        /// about 3.1 units per step.
-        /// </summary>
-        public const int MAX_AUDIO_DELAY = 500;
-        public const int MAX_AUDIO_DELAY_COUNT = 160;
-
         //Define all MSP BSL commands
 
         const byte RX_DATA_BLOCK = 0x10;
