@@ -60,7 +60,13 @@ namespace MeldeVex.Tests
             WithFactoryTest(p, f =>
             {
                 var stop = new Timer { Interval = 300 };
-                stop.Tick += (s, e) => { stop.Dispose(); Ui.Call(f, "buttonDSPLoopback_Click", null, EventArgs.Empty); };
+                stop.Tick += (s, e) =>
+                {
+                    // A slow machine may reach the first tick after a single round trip.
+                    if (int.Parse(f.labelSent.Text.Replace("Sent: ", "")) < 3) return;
+                    stop.Dispose();
+                    Ui.Call(f, "buttonDSPLoopback_Click", null, EventArgs.Empty);
+                };
                 stop.Start();
                 Ui.Call(f, "buttonDSPLoopback_Click", null, EventArgs.Empty);
                 result = new[] { f.labelSent.Text.Replace("Sent: ", ""), f.labelReceived.Text.Replace("Received: ", ""), f.ledDSPLoopback.Indicator.ColorActive.Name };
