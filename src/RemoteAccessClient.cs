@@ -101,6 +101,12 @@ namespace MeldeVex
                     try
                     {
                         numberOfBytesRead = stream.Read(readBuffer, 0, readBuffer.Length);
+                        if (numberOfBytesRead == 0)
+                        {
+                            // The server has ended the session.
+                            DisconnectFromServer();
+                            return "Network connection did not respond";
+                        }
                         completeMessage.AppendFormat("{0}", Encoding.ASCII.GetString(readBuffer, 0, numberOfBytesRead));
                     }
                     catch

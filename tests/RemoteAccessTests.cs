@@ -156,7 +156,19 @@ namespace MeldeVex.Tests
                     p.Call("Get_MSP_GUID");
                     Assert.Equal("A2A3-A4A5-A6A7-A8A9", (string)p["current_guid"]);
                     Assert.True((bool)p["myDeviceDetected"]);
+
+                    // The server ends the session: the next exchange reports the connection lost,
+                    // and polling goes on without an exception.
+                    session.Close();
+                    p.Call("Get_MSP_GUID");
+                    Assert.Equal("Network connection did not respond", Ui.Run(() => ((TextBox)p["textBoxConnectionStatus"]).Text));
+                    Assert.False((bool)p["myDeviceDetected"]);
+                    p.Call("timerPollDeviceTimer_Tick", null, EventArgs.Empty);
                 }
+                accept = listener.AcceptTcpClientAsync();
+                p.Call("buttonConnectToServer_Click", null, EventArgs.Empty);
+                Assert.Equal("Connected", Ui.Run(() => ((TextBox)p["textBoxConnectionStatus"]).Text));
+                accept.Result.Close();
                 listener.Stop();
             }
         }
